@@ -1,0 +1,210 @@
+using System;
+using Android.App;
+using Android.OS;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+using Android.Graphics;
+using MobileFramework.UI.Listener;
+using Zaltario.Analytics.Client.UI.PresentationModels;
+using Zaltario.Analytics.Client.AndroidGui.Activities;
+
+namespace Zaltario.Analytics.Client.AndroidGui.Views
+{
+    /// <summary>
+    /// Same four period tab layout, here showing totals per payment type for each period.
+    /// </summary>
+    public class TotalByPaymentTypeTabsView : Java.Lang.Object,
+        TabHost.ITabContentFactory,
+        TabHost.IOnTabChangeListener, View.IOnClickListener
+    {
+        public View View { get { return _View; } }
+
+        private Activity _ParentActivity;
+        private TextView _DateLabel;
+        private PmTotalByPaymentTypeTabs _Pm;
+        private TabHost _TabHost;
+        private TotalByPaymentTypeView _ViewDay;
+        private TotalByPaymentTypeView _ViewWeek;
+        private TotalByPaymentTypeView _ViewMonth;
+        private TotalByPaymentTypeView _ViewYear;
+        private View _View;
+
+        public TotalByPaymentTypeTabsView(Activity parentActivity, ViewGroup parentView, 
+            PmTotalByPaymentTypeTabs pm)
+        {
+            _ParentActivity = parentActivity;
+            // The subscription comes before the views exist, so an early property change would
+            // find _TabHost and _DateLabel still null.
+            InitPm(pm);
+
+            // The inner view
+            _View = _ParentActivity.LayoutInflater.Inflate(Resource.Layout.Generic_SelectorTabs, 
+                parentView, false);
+
+            // Setup the tab views
+            InitTabViews(parentActivity, parentView);
+
+            // Find the view objects
+            var LeftArrow = _View.FindViewById<ImageView>(Resource.Id.SelectTabsLeftArrow);
+            var RightArrow = _View.FindViewById<ImageView>(Resource.Id.SelectTabsRightArrow);
+            _DateLabel = _View.FindViewById<TextView>(Resource.Id.SelectTabsDateLabel);
+
+            // Connect event handlers
+            LeftArrow.SetOnClickListener(this);
+            RightArrow.SetOnClickListener(this);
+
+            // Tabs must be added before a tab is selected by tag, and the inner views built before
+            // AddTab requests them.
+            InitTabs();
+            UpdateFromModel();
+        }
+
+        private void InitTabViews(Activity parentActivity, ViewGroup parentView)
+        {
+            _ViewDay = new TotalByPaymentTypeView(parentActivity, parentView, _Pm.PmDay);
+            _ViewWeek = new TotalByPaymentTypeView(parentActivity, parentView, _Pm.PmWeek);
+            _ViewMonth = new TotalByPaymentTypeView(parentActivity, parentView, _Pm.PmMonth);
+            _ViewYear = new TotalByPaymentTypeView(parentActivity, parentView, _Pm.PmYear);
+        }
+
+        // Update this view when the model changes
+        private void InitPm(PmTotalByPaymentTypeTabs pm)
+        {
+            _Pm = pm;
+            _Pm.PropertyChanged += _Pm_PropertyChanged;
+
+        }
+
+        private void InitTabs()
+        {
+            // Initialize the tab host and add tabs to it
+            _TabHost = _View.FindViewWithTag("T") as TabHost;
+            _TabHost.Setup();
+            // Tab ids must match the tags in UpdateFromModel, CreateTabContent and OnTabChanged;
+            // -1 means no image.
+            AddTab("Day", Resource.String.Day, -1);
+            AddTab("Week", Resource.String.Week, -1);
+            AddTab("Month", Resource.String.Month, -1);
+            AddTab("Year", Resource.String.Year, -1);
+            // Attached last, so adding tabs does not write a range type into the model.
+            _TabHost.SetOnTabChangedListener(this);
+        }
+
+        private void AddTab(string tabId, int labelId, int drawableId)
+        {
+            // Create the tab spec element
+            var tabSpec = _TabHost.NewTabSpec(tabId);
+
+            // Set the indicator view
+            var inflatedViewTabLabel = _ParentActivity.LayoutInflater.Inflate(
+                Resource.Layout.Generic_SquaredTabSingleLabelWithImageAndDivider, 
+                _TabHost.TabWidget, false);
+            inflatedViewTabLabel.FindViewById<TextView>(Resource.Id.TabName).SetText(labelId);
+            if (drawableId != -1)
+            {
+                inflatedViewTabLabel.FindViewById<ImageView>(Resource.Id.TabImage).SetImageResource(drawableId);
+            }
+            tabSpec.SetIndicator(inflatedViewTabLabel);
+
+            // Set the content
+            tabSpec.SetContent(this);
+
+            // Add the tab spec to the tab host
+            _TabHost.AddTab(tabSpec);
+        }
+
+        private void UpdateFromModel()
+        {
+            // Set the selected tab
+            switch (_Pm.RangeType)
+            {
+                case UI.AnalyticsWS.TimeRangeType.DailyTimeRange:
+                    // This raises OnTabChanged, which writes the same range type back; it ends
+                    // only if the model ignores an unchanged value.
+                    _TabHost.SetCurrentTabByTag("Day");
+                    break;
+                case UI.AnalyticsWS.TimeRangeType.WeeklyTimeRange:
+                    _TabHost.SetCurrentTabByTag("Week");
+                    break;
+                case UI.AnalyticsWS.TimeRangeType.MonthlyTimeRange:
+                    _TabHost.SetCurrentTabByTag("Month");
+                    break;
+                case UI.AnalyticsWS.TimeRangeType.YearlyTimeRange:
+                    _TabHost.SetCurrentTabByTag("Year");
+                    break;
+            }
+
+            // Update the date shown
+            _DateLabel.Text = _Pm.TimeRangeString;
+
+            // Update the arrow states
+            View LeftArrow = _View.FindViewById(Resource.Id.SelectTabsLeftArrow);
+            View RightArrow = _View.FindViewById(Resource.Id.SelectTabsRightArrow);
+            // Invisible keeps the arrow's space so the date label does not move.
+            LeftArrow.Visibility = _Pm.IsPreviousRangeVisible ? ViewStates.Visible : ViewStates.Invisible;
+            RightArrow.Visibility = _Pm.IsNextRangeVisible ? ViewStates.Visible : ViewStates.Invisible;
+        }
+
+        private void _Pm_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            UpdateFromModel();
+        }
+
+        // TabHost gets the contents for a new tab via this method
+        public View CreateTabContent(string tag)
+        {
+            switch (tag)
+            {
+                case "Day":
+                    return _ViewDay.View;
+                case "Week":
+                    return _ViewWeek.View;
+                case "Month":
+                    return _ViewMonth.View;
+                case "Year":
+                    return _ViewYear.View;
+                default:
+                    // Only the four tags from InitTabs are valid.
+                    throw new Exception("Tab view not found");
+            }
+        }
+
+        // When the user changes tabs, adjust presentation model
+        public void OnTabChanged(string tabId)
+        {
+            switch (tabId)
+            {
+                case "Day":
+                    _Pm.RangeType = UI.AnalyticsWS.TimeRangeType.DailyTimeRange;
+                    break;
+                case "Week":
+                    _Pm.RangeType = UI.AnalyticsWS.TimeRangeType.WeeklyTimeRange;
+                    break;
+                case "Month":
+                    _Pm.RangeType = UI.AnalyticsWS.TimeRangeType.MonthlyTimeRange;
+                    break;
+                case "Year":
+                    _Pm.RangeType = UI.AnalyticsWS.TimeRangeType.YearlyTimeRange;
+                    break;
+                default:
+                    throw new Exception("Invalid tab");
+            }
+        }
+
+        // Arrow button press handler
+        public void OnClick(View v)
+        {
+            switch (v.Id)
+            {
+                case Resource.Id.SelectTabsLeftArrow:
+                    // -1 moves one period back, +1 one period forward.
+                    _Pm.IncRange(-1);
+                    break;
+                case Resource.Id.SelectTabsRightArrow:
+                    _Pm.IncRange(+1);
+                    break;
+            }
+        }
+    }
+}

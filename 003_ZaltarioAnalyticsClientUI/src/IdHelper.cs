@@ -1,0 +1,11 @@
+using MobileFramework.UI;
+
+namespace Zaltario.Analytics.Client.UI
+{
+	/// <summary>
+	/// Empty class with no members.
+	/// </summary>
+	class IdHelper
+	{
+	}
+}

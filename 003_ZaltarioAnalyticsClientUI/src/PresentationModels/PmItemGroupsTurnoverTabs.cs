@@ -1,0 +1,167 @@
+using System.ComponentModel;
+
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+
+using Zaltario.Analytics.Client.UI.AnalyticsWS;
+using MobileFramework.UI;
+using MobileFramework.UI.PresentationModels;
+
+
+namespace Zaltario.Analytics.Client.UI.PresentationModels
+{
+    /// <summary>
+    /// Owns one turnover model per period: day, week, month and year. Only the model chosen by
+    /// RangeType is active.
+    /// </summary>
+    public class PmItemGroupsTurnoverTabs : PmContextAwareBase
+    {
+        public PmItemGroupsTurnover PmDay { get; private set; }
+        public PmItemGroupsTurnover PmWeek { get; private set; }
+        public PmItemGroupsTurnover PmMonth { get; private set; }
+        public PmItemGroupsTurnover PmYear { get; private set; }
+
+        public PmItemGroupsTurnoverTabs(IContextProxy proxy, bool loadFirst, bool loadAll)
+            : base(proxy)
+        {
+            // Only the day model can load at creation, unless loadAll is set. The others load
+            // later through Reload when their tab is chosen.
+            PmDay = new PmItemGroupsTurnover(proxy, TimeRangeHelper.Today, null, "", loadFirst || loadAll);
+            PmWeek = new PmItemGroupsTurnover(proxy, TimeRangeHelper.ThisWeek, null, "", loadAll);
+            PmMonth = new PmItemGroupsTurnover(proxy, TimeRangeHelper.ThisMonth, null, "", loadAll);
+            PmYear = new PmItemGroupsTurnover(proxy, TimeRangeHelper.ThisYear, null, "", loadAll);
+
+            PmDay.CloseRequested += new CloseRequestedEventHandler(PmChild_CloseRequested);
+            PmWeek.CloseRequested += new CloseRequestedEventHandler(PmChild_CloseRequested);
+            PmMonth.CloseRequested += new CloseRequestedEventHandler(PmChild_CloseRequested);
+            PmYear.CloseRequested += new CloseRequestedEventHandler(PmChild_CloseRequested);
+
+            PmDay.PropertyChanged += new PropertyChangedEventHandler(Pm_PropertyChanged);
+            PmWeek.PropertyChanged += new PropertyChangedEventHandler(Pm_PropertyChanged);
+            PmMonth.PropertyChanged += new PropertyChangedEventHandler(Pm_PropertyChanged);
+            PmYear.PropertyChanged += new PropertyChangedEventHandler(Pm_PropertyChanged);
+
+            // Assigning Day here differs from the field's default value of Day, so the setter does
+            // not run. _ActivePm stays null until RangeType changes, and the null checks in
+            // TimeRangeString and IsNextRangeVisible guard against that. TimeRange and BackPressed
+            // do not check and would throw.
+            RangeType = TimeRangeType.Day;
+        }
+
+        /// <summary>
+        /// Passes a child's TimeRange change up, so a view bound to this object refreshes its range
+        /// label.
+        /// </summary>
+        void Pm_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "TimeRange")
+            {
+                NotifyPropertyChanged("TimeRange");
+            }
+        }
+
+        void PmChild_CloseRequested(object sender)
+        {
+            RequestClose();
+        }
+
+        private TimeRangeType _RangeType;
+        public TimeRangeType RangeType
+        {
+            get
+            {
+                return _RangeType;
+            }
+            set
+            {
+                // Each switch to a different period reloads that period's model, even if it
+                // already holds data.
+                if (value != _RangeType)
+                {
+                    _RangeType = value;
+                    _ActivePm = GetPmForRangeType(_RangeType);
+                    _ActivePm.Reload();
+                    NotifyPropertyChanged("RangeType");
+                }
+            }
+        }
+
+        public TimeRange TimeRange { get { return _ActivePm.TimeRange; } }
+        public string TimeRangeString { get { return (_ActivePm != null) ? TimeRangeHelper.GetRangeDisplayLabel(_ActivePm.TimeRange) : "#"; } }
+
+        /// <summary>
+        /// Stepping forward is hidden once the active range contains today, so the user cannot move
+        /// into the future.
+        /// </summary>
+        public bool IsNextRangeVisible 
+        {
+            get 
+            { 
+                return _ActivePm == null || !TimeRangeHelper.ContainsDate(_ActivePm.TimeRange, TimeRangeHelper.Today.RangeFrom);
+            }
+        }
+
+        public bool IsPreviousRangeVisible
+        { 
+            get
+            {
+                return true;
+            }
+        }
+
+        private PmItemGroupsTurnover _ActivePm;
+        private PmItemGroupsTurnover GetPmForRangeType(TimeRangeType _RangeType)
+        {
+            switch (_RangeType)
+            {
+                case TimeRangeType.Day:
+                    return PmDay;
+                case TimeRangeType.Week:
+                    return PmWeek;
+                case TimeRangeType.Month:
+                    return PmMonth;
+                case TimeRangeType.Year:
+                    return PmYear;
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// A positive amount steps forward and a negative one steps back. Zero does nothing.
+        /// Setting TimeRange on the child starts the reload.
+        /// </summary>
+        public void IncRange(int incAmount)
+        {
+            if ((incAmount > 0 && IsNextRangeVisible) || (incAmount < 0 && IsPreviousRangeVisible))
+            {
+                _ActivePm.TimeRange = TimeRangeHelper.IncRange(_ActivePm.TimeRange, incAmount);
+            }
+        }
+
+        /// <summary>
+        /// Stops and starts all four children together, not only the active one.
+        /// </summary>
+        protected override void OnStop()
+        {
+            PmDay.Stop();
+            PmWeek.Stop();
+            PmMonth.Stop();
+            PmYear.Stop();
+        }
+
+        protected override void OnStart()
+        {
+            PmDay.Start();
+            PmWeek.Start();
+            PmMonth.Start();
+            PmYear.Start();
+        }
+
+        public void BackPressed()
+        {
+            _ActivePm.BackPressed();
+        }
+    }
+}

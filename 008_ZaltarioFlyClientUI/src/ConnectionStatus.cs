@@ -1,0 +1,11 @@
+namespace Zaltario.Fly.Client.UI
+{
+    /// <summary>
+    /// Current state of the server link.
+    /// </summary>
+    public enum ConnectionStatus
+    {
+        Connected,
+        Disconnected
+    }
+}

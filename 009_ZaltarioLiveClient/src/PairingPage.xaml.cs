@@ -1,0 +1,119 @@
+using System;
+
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+using ZXing.Net.Mobile.Forms;
+
+using Zaltario.Live.Client.XamarinForms.UI;
+using Acr.UserDialogs;
+
+namespace Zaltario.Live.Client {
+	public partial class PairingPage : ContentPage
+	{
+		/// <summary>
+		/// Shared with the bound view, so code set here appears on screen and is used by
+		/// ExecutePairing.
+		/// </summary>
+		private PmPairing _Pm = null;
+
+        public PairingPage (PmPairing pm)
+		{
+			_Pm = pm;
+			BindingContext = _Pm;		
+			InitializeComponent ();
+            // On resume the clipboard may hold a new code, so it is checked again. Because this
+            // goes through CalcPasteCodeEnabled, a valid code there starts pairing with no tap.
+            MessagingCenter.Subscribe<App>(this, "OnResume", (sender) =>
+            {
+                CalcPasteCodeEnabled();
+            });            
+		}
+		void OnBtnPasteCode(object sender, EventArgs args)		
+		{
+			// Clipboard access failures are swallowed so that a failed paste leaves the current
+			// code unchanged.
+			try
+			{			
+                string pairingCode = DependencyService.Get<IClipboard>().GetTextFromClipBoard();
+                _Pm.PairingCode = pairingCode;
+			}
+			catch
+			{
+			}
+		}
+		async void OnBtnEnterCodeTapped(object sender, EventArgs args)		
+		{
+            // One extension instance is reused for all four dialog texts by switching its key,
+            // since all of them come from the pairing resources.
+            PairingTranslationExt ext = new PairingTranslationExt();
+            PromptConfig cfg = new PromptConfig();
+            cfg.SetInputMode(InputType.Default);
+            cfg.SetCancellable(true);
+            ext.Text = "Pairing_Ok";
+            cfg.SetOkText((String)ext.ProvideValue(null));
+            ext.Text = "Pairing_Cancel";
+            cfg.SetCancelText((String)ext.ProvideValue(null));
+            ext.Text = "Pairing_PairingCode";
+            cfg.SetTitle((String)ext.ProvideValue(null));
+            ext.Text = "Pairing_Code";
+            cfg.SetPlaceholder((String)ext.ProvideValue(null));
+            // Prefills the prompt with the current code so the user can edit it instead of
+            // retyping.
+            cfg.SetText(_Pm.PairingCode);
+			var promptResult = await UserDialogs.Instance.PromptAsync(cfg);
+            if (promptResult.Ok)
+            {
+                _Pm.PairingCode = promptResult.Text;
+                _Pm.ExecutePairing();
+            }
+		}
+		async void OnBtnScanCodeTapped(object sender, EventArgs args)		
+		{
+			var scanPage = new ZXingScannerPage();
+			// Scanning is stopped first so that further detections do not pair again. The pop and
+			// pairing run on the main thread because the scan result may arrive on another thread.
+			scanPage.OnScanResult += (result) => {
+				// Stop scanning
+				scanPage.IsScanning = false;
+
+				Device.BeginInvokeOnMainThread(() => {
+					Navigation.PopModalAsync();
+					_Pm.PairingCode = result.Text;
+					_Pm.ExecutePairing();
+
+				});
+			};
+			await Navigation.PushModalAsync(scanPage);
+		}
+
+        protected override void OnAppearing()
+        {
+            CalcPasteCodeEnabled();
+            base.OnAppearing();
+        }
+
+        /// <summary>
+        /// If the clipboard holds text that CheckClipboard accepts, as shown by PasteCodeVisible,
+        /// pairing starts at once. Opening or resuming the page can therefore pair with no user
+        /// action.
+        /// </summary>
+        void CalcPasteCodeEnabled()
+        {
+			try
+			{			
+                String text = DependencyService.Get<IClipboard>().GetTextFromClipBoard();
+                _Pm.CheckClipboard(text);
+                if (_Pm.PasteCodeVisible)
+                {
+                    _Pm.PairingCode = text;
+                    _Pm.ExecutePairing();
+                }
+			}
+			catch
+			{
+			}
+        }
+
+	}
+}

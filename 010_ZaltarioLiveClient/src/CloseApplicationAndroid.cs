@@ -1,0 +1,14 @@
+using Android.App;
+using Zaltario.Live.Client;
+using Xamarin.Forms;
+
+namespace Zaltario.Live.Client {
+  public class CloseApplicationAndroid : ICloseApplication {
+    /// <summary>
+    /// Finishes this activity and every activity below it in the same task.
+    /// </summary>
+    public void CloseApplication() {
+      ( (Activity) Forms.Context ).FinishAffinity();
+    }
+  }
+}

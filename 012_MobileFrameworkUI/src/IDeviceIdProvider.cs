@@ -1,0 +1,8 @@
+namespace MobileFramework.UI
+{
+    public interface IDeviceIdProvider
+    {
+        string GetDeviceId();
+        string GetDeviceName();
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+
+namespace MobileFramework.UI2.PresentationModels
+{
+    /// <summary>
+    /// Process-wide log hook; Default throws until Initialize has run.
+    /// </summary>
+    public class PmLogger
+    {
+        private string _ApplicationPrefix;
+        private static PmLogger _Default;
+        private static string TAG = typeof(PmLogger).Name;
+        public delegate void LogRequestedEventHandler(string tag, string message, Exception e);
+
+        public event LogRequestedEventHandler LogRequested;
+
+        public static PmLogger Default
+        {
+            get
+            {
+                if (_Default == null)
+                {
+                    throw new Exception("MobileFramework.UI.Logger not initialized. Call Initialize() first.");
+                }
+
+                return _Default;
+            }
+        }
+
+        public static void Initialize(string applicationPrefix, LogRequestedEventHandler logHandler)
+        {
+            // Later calls are ignored, so the first prefix and handler stay in place.
+            if (_Default != null) return;
+
+            _Default = new PmLogger(applicationPrefix, logHandler);
+        }
+
+        private PmLogger(string applicationPrefix, LogRequestedEventHandler logHandler)
+        {
+            if (logHandler == null)
+            {
+                throw new Exception("Log handler must be specified.");
+            }
+
+            LogRequested += logHandler;
+
+            _ApplicationPrefix = applicationPrefix;
+            // Logs right away, so the handler receives a message during Initialize.
+            Log(TAG, "PmLogger initialized");
+        }
+
+        public void Log(string tag, string message)
+        {
+            Log(tag, message, null);
+        }
+
+        public void Log(string tag, string message, Exception e)
+        {
+            // Tags are prefixed, so "App" and "Foo" give "App/Foo".
+            LogRequested(string.Format("{0}/{1}", _ApplicationPrefix, tag), message, e);
+        }
+    }
+}

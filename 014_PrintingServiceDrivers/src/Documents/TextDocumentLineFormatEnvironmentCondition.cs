@@ -1,0 +1,9 @@
+namespace PrintingService.Drivers.Documents
+{
+    /// <summary>
+    ///     Line format environment condition
+    /// </summary>
+    public class TextDocumentLineFormatEnvironmentCondition
+    {
+    }
+}
