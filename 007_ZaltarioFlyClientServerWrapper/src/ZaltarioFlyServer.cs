@@ -164,22 +164,22 @@ namespace Zaltario.Fly.Client.ServerWrapper
 					// cache is marked out of sync; all other connections use the server cache.
 					if (ServerConnectionType == ServerConnectionType.Radio && !ClientCache.Default.NeedsSync)
 					{
-						deltaRequest.CacheRequestMode = CacheRequestMode.RequestFromServerDatabase;
+						deltaRequest.CacheRequestMode = CacheRequestMode.RequestCacheDeltaStatusOnly;
 					}
 					else if (ServerConnectionType == ServerConnectionType.Radio && ClientCache.Default.NeedsSync)
 					{
-						deltaRequest.CacheRequestMode = CacheRequestMode.InitiateSync;
+						deltaRequest.CacheRequestMode = CacheRequestMode.RequestNone;
 					}
 					else
 					{
-						deltaRequest.CacheRequestMode = CacheRequestMode.RequestFromServerCache;
+						deltaRequest.CacheRequestMode = CacheRequestMode.RequestCacheDelta;
 					}
 
 					// A login that is also a delta request always reads from the server database,
 					// whatever mode was chosen above.
 					if (request is LoginRequest)
 					{
-						deltaRequest.CacheRequestMode = CacheRequestMode.RequestFromServerDatabase;
+						deltaRequest.CacheRequestMode = CacheRequestMode.RequestCacheDeltaStatusOnly;
 					}
 
 					OnLog(TAG, string.Format("ExecuteRequest; Request is GetCacheDeltaRequest, Revision = {0}",
@@ -228,15 +228,15 @@ namespace Zaltario.Fly.Client.ServerWrapper
 				{
 					var deltaResponse = response as GetCacheDeltaResponse;
 
-					if (deltaResponse.Contents == CacheDeltaResponseContents.Normal)
+					if (deltaResponse.Contents == CacheDeltaResponseContents.CacheDelta)
 					{
 						this.OnLog(TAG, string.Format("ExecuteRequest; Response is GetCacheDeltaResponse, refreshing cache. Server cache revision = {0}",
 							(response as GetCacheDeltaResponse).Revision), null);
 						refreshHappened = ClientCache.Default.Refresh(response as GetCacheDeltaResponse);
 					}
-					else if (deltaResponse.Contents == CacheDeltaResponseContents.OnlyUpToDateRevision)
+					else if (deltaResponse.Contents == CacheDeltaResponseContents.CacheDeltaSyncStatus)
 					{
-						// An OnlyUpToDateRevision reply carries no data; it only updates
+						// A CacheDeltaSyncStatus reply carries no data; it only updates
 						// NeedsSync, which selects the mode of the next delta request.
 						ClientCache.Default.NeedsSync = deltaResponse.IsCacheOutOfSync;
 					}

@@ -1,6 +1,6 @@
 using System;
 
-namespace MobileFramework.UI2
+namespace MobileFramework.UI
 {
     /// <summary>
     /// A request that delivers a typed result; DataLoaded in the loader routes the outcome to
@@ -59,6 +59,8 @@ namespace MobileFramework.UI2
         }
 
         public long Id { get; private set; }
+
+        public string IdForLogging { get { return Id.ToString(); } }
 
         public Action OnExecute { get; set; }
 

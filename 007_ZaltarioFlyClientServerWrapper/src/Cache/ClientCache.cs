@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Zaltario.Fly.Client.ServerInterface;
 using Zaltario.Fly.Server.Interface.Responses;
 using Zaltario.Fly.Server.Interface.Types;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace MobileFramework.UI2.PresentationModels
+namespace MobileFramework.UI.PresentationModels
 {
     /// <summary>
     /// Navigation and dialog calls do nothing themselves: each raises an event that the host

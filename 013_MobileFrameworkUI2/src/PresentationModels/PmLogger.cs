@@ -1,6 +1,6 @@
 using System;
 
-namespace MobileFramework.UI2.PresentationModels
+namespace MobileFramework.UI.PresentationModels
 {
     /// <summary>
     /// Process-wide log hook; Default throws until Initialize has run.
