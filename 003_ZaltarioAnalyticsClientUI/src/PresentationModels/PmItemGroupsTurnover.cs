@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Android.Content;
-using Android.OS;
-using Android.Runtime;
 
 using MobileFramework.UI;
 using MobileFramework.UI.PresentationModels;
@@ -171,7 +168,7 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
             // drilled into in place.
             if (!Items[position].HasChildGroups)
             {
-                PmApplication.Default.StartActivity(ContextProxy.Context, ActivityId.ItemsSalesGroups, new Dictionary<string, string>()
+                PmApplication.Default.StartActivity(ContextProxy.Context, ActivityId.ItemsSalesTabs, new Dictionary<string, string>()
                 {
                     {PmItemsSalesTabs.ITEM_GROUP_ID_PARAM_NAME, groupId.ToString()},
                     {PmItemsSalesTabs.ITEM_GROUP_NAME_PARAM_NAME, groupName}
@@ -193,7 +190,7 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
             LoadDataRequest request = new LoadDataRequest();
             request.OnExecute = delegate
             {
-                ServerProxy.Default.GetItemSalesByGroupAsync(_TimeRange, _ParentGroupId, request);
+                ServerProxy.Default.GetItemGroupsTurnover(request, _TimeRange, _ParentGroupId, DataLoaded);
             };
 
             request.OnLoaded = delegate(ItemGroupsTurnoverData result)
@@ -216,9 +213,9 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
                 this._ParentGroupName = _History[_History.Count - 1].GroupName;
                 _ResultItems = _History[_History.Count - 1].DataItems;
                 _History.RemoveAt(_History.Count - 1);
-                LoadState = DataLoadState.BusyClear;
+                LoadState = DataLoadState.Loading;
                 ProcessItems(_ResultItems, true);
-                LoadState = DataLoadState.Success;
+                LoadState = DataLoadState.Loaded;
             }
             else
             {

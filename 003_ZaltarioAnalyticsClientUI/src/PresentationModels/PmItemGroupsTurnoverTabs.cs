@@ -1,8 +1,5 @@
 using System.ComponentModel;
 
-using Android.Content;
-using Android.OS;
-using Android.Runtime;
 
 using Zaltario.Analytics.Client.UI.AnalyticsWS;
 using MobileFramework.UI;

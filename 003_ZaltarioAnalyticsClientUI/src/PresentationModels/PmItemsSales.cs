@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Android.Content;
-using Android.OS;
-using Android.Runtime;
 
 using MobileFramework.UI;
 using MobileFramework.UI.PresentationModels;
@@ -116,7 +113,7 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
             LoadDataRequest request = new LoadDataRequest();
             request.OnExecute = delegate
             {
-                ServerProxy.Default.GetItemSalesByGroupAsync(_TimeRange, _ParentGroupId, request);
+                ServerProxy.Default.GetItemsSales(request, _TimeRange, _ParentGroupId, DataLoaded);
             };
 
             request.OnLoaded = delegate(ItemsSalesData result)

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using MobileFramework.Service.Protocol;
 using MobileFramework.UI.PresentationModels;
-using Zaltario.Analytics.Client.Protocol;
 using System.ComponentModel;
 using MobileFramework.UI;
 using Zaltario.Analytics.Client.UI.AnalyticsWS;
@@ -136,7 +134,7 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
         }
 
         public bool IsProgressVisible { 
-            get { return this.LoadState == DataLoadState.Idle || this.LoadState == DataLoadState.Loading || this.IsDownloadingUpdate; }
+            get { return this.LoadState == DataLoadState.NotLoaded || this.LoadState == DataLoadState.Loading || this.IsDownloadingUpdate; }
         }
 
         public bool IsMenuVisible { 
@@ -144,7 +142,7 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
         }
 
         public bool IsErrorScreenVisible { 
-            get { return this.LoadState == DataLoadState.CommunicationError || this.LoadState == DataLoadState.LogicError; }
+            get { return this.LoadState == DataLoadState.LoadError; }
         }
 
         public bool IsSubtitleBarVisible { 
@@ -220,7 +218,7 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
         private Request CreateGetEstablishmentDataRequest()
         {
             var request = new GetEstablishmentDataRequest();
-            request.OnExecute = () => request.Result = PmApplication.Default.Service.GetEstablishmentInformation();
+            request.OnExecute = () => ServerProxy.Default.GetEstablishmentData(request, DataLoaded);
             request.OnLoaded = result =>
             {
                 PmApplication.Default.EstablishmentData = result;
@@ -235,7 +233,7 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
         private Request CreateGetVersionInfoDataRequest(int clientVersionCode, String clientVersionName)
         {
             var request = new GetVersionInfoDataRequest();
-            request.OnExecute = () => request.Result = PmApplication.Default.Service.GetVersionInfo(clientVersionCode);
+            request.OnExecute = () => ServerProxy.Default.GetVersionInfoData(request, clientVersionCode, DataLoaded);
             request.OnLoaded = result => {
                 if (result.LatestClientVersionCode > clientVersionCode)
                 {
@@ -276,7 +274,7 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
             var request = new GetUpdateDataRequest();
             request.OnExecute = () =>
             {
-                request.Result = PmApplication.Default.Service.GetClientUpdate(updateRequired, PmLocation.UpdateLocation);
+                ServerProxy.Default.GetUpdateData(request, DataLoaded);
             };
             request.OnLoaded = result => {
                 if (result.Data != null && result.Data.Length > 0)

@@ -59,7 +59,7 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
         private Request CreateLoadDataRequest()
         {
             var request = new LoadDataRequest();
-            request.OnExecute = () => request.Result = PmApplication.Default.Service.GetPeriodStatistics(this.TimeRange);
+            request.OnExecute = () => ServerProxy.Default.GetPeriodStatistics(request, this.TimeRange, DataLoaded);
             request.OnLoaded = result => this.Statistics = result;
             return request;
         }

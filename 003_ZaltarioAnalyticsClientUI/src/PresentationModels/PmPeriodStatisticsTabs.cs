@@ -1,7 +1,5 @@
 using System;
-using MobileFramework.Service.Protocol;
 using MobileFramework.UI.PresentationModels;
-using Zaltario.Analytics.Client.Protocol;
 using MobileFramework.UI;
 using Zaltario.Analytics.Client.UI.AnalyticsWS;
 

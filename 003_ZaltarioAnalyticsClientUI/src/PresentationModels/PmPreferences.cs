@@ -1,12 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Android.App;
-using Android.Content;
-using Android.OS;
-using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 
 
 using MobileFramework.UI;

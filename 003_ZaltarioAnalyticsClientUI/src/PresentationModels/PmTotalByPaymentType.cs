@@ -1,4 +1,3 @@
-using MobileFramework.Collections;
 using MobileFramework.UI;
 using MobileFramework.UI.PresentationModels;
 using Zaltario.Analytics.Client.UI.AnalyticsWS;
@@ -158,7 +157,7 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
 			var request = new LoadDataRequest ();
 			request.OnExecute = () =>
 			{
-				request.Result = LoadData ();
+				ServerProxy.Default.GetTotalByPaymentType(request, _TimeRange, DataLoaded);
 			};
 			// The list is cleared before refilling, so an empty result leaves an empty list rather
 			// than the previous period's rows. Totals are copied from the result as sent, not

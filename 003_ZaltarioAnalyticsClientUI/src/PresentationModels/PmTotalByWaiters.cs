@@ -1,6 +1,5 @@
 using System;
 using MobileFramework.UI;
-using MobileFramework.Collections;
 using MobileFramework.UI.PresentationModels;
 using Zaltario.Analytics.Client.UI.AnalyticsWS;
 using System.Collections.Generic;
@@ -123,7 +122,7 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
 			var request = new LoadDataRequest ();
 			request.OnExecute = () =>
 			{
-				request.Result = LoadData ();
+				ServerProxy.Default.GetTotalByWaiters(request, _TimeRange, DataLoaded);
 			};
 			// The totals are summed here from the waiter rows rather than taken from the result.
 			// maxTotal starts at 0, so when every waiter is zero or negative MaxTotal stays 0.
@@ -181,7 +180,7 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
 			
 			// Everything is passed as strings; RangeType goes as its integer value, so the detail
 			// screen must parse it back the same way.
-			PmApplication.Default.StartActivity (ContextProxy.Context, ActivityId.ByWaiterDetail,
+			PmApplication.Default.StartActivity (ContextProxy.Context, ActivityId.WaiterSummary,
 				new Dictionary<string, string> () {
 					{"WaiterId", waiterId},
 					{"WaiterName", waiterName},

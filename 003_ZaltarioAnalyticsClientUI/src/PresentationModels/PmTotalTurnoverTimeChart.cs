@@ -47,8 +47,7 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
 			var request = new LoadDataRequest ();
 			request.OnExecute = () =>
 			{
-				// Unlike the other reports, the current range is passed explicitly to LoadData.
-				request.Result = LoadData(_TimeRange);
+				ServerProxy.Default.GetTotalTurnoverTimeData(request, _TimeRange, DataLoaded);
 			};
 			request.OnLoaded = (TimeRangeValuesData result) => {
 				Items.Clear();

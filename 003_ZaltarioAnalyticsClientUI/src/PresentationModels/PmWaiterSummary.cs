@@ -183,7 +183,7 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
 
             // Runs through the base async loader. The waiter id and time range are read when the
             // request executes, and neither is ever changed after construction.
-            request.OnExecute = () => { return PmApplication.Default.Service.GetWaiterSummary(GUID, _WaiterId, _TimeRange); };
+            request.OnExecute = () => ServerProxy.Default.GetWaiterSummary(request, _WaiterId, _TimeRange, DataLoaded);
 
             request.OnLoaded = (result) => 
             {
