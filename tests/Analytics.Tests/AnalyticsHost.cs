@@ -28,10 +28,7 @@ namespace Analytics.Tests
 
         public AnalyticsHost()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            Port = FreePort();
             _Server = Zaltario.Analytics.Stubs.Server.Program.Build(new[] { "--port", Port.ToString() });
             _Server.StartAsync().Wait();
 
@@ -47,6 +44,15 @@ namespace Analytics.Tests
             WaitFor(() => PmPreferences.Default.CurrentAccount != null);
             Main = new PmMain(this);
             WaitFor(() => PmApplication.Default.EstablishmentData != null && Main.IsLoaded);
+        }
+
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         public static void WaitFor(Func<bool> condition)

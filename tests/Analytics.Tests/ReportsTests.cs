@@ -54,6 +54,27 @@ namespace Analytics.Tests
         }
 
         [Fact]
+        public void AnUnreachableServerIsReportedAsACommunicationError()
+        {
+            string message = null;
+            PmApplication.ShowYesNoCancelDialogRequestedEventHandler handler = (context, text, yes, no, cancel, yesAction, noAction, cancelAction) => message = text;
+            PmApplication.Default.ShowYesNoCancelDialogRequested += handler;
+            var url = ServerProxy.Default.Url;
+            ServerProxy.Default.Url = "http://127.0.0.1:" + AnalyticsHost.FreePort() + "/";
+            try
+            {
+                var main = new PmMain(_Host);
+                AnalyticsHost.WaitFor(() => main.IsErrorScreenVisible);
+                Assert.StartsWith(PmStrings.Default[StringId.CommunicationError], message);
+            }
+            finally
+            {
+                ServerProxy.Default.Url = url;
+                PmApplication.Default.ShowYesNoCancelDialogRequested -= handler;
+            }
+        }
+
+        [Fact]
         public void TotalByPaymentTypeSumsChargedReceiptsPerPaymentType()
         {
             var tabs = new PmTotalByPaymentTypeTabs(_Host, true, false);
