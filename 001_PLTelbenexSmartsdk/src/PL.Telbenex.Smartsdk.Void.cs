@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using Android.Runtime;
 using Java.Interop;
-using Java.Lang.Annotation;
 
 namespace PL.Telbenex.Smartsdk {
 	/// <summary>

@@ -147,7 +147,7 @@ namespace Com.Ellevia.Psconnector.Pos {
 		{
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue ((exception == null) ? IntPtr.Zero : ((global::Java.Lang.Object) exception).Handle);
+				__args [0] = new JniArgumentValue ((exception == null) ? IntPtr.Zero : ((global::Java.Lang.Throwable) exception).Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod ("onError.(Lcom/ellevia/psecr/exceptions/PSECRException;)V", this, __args);
 			} finally {
 				global::System.GC.KeepAlive (exception);

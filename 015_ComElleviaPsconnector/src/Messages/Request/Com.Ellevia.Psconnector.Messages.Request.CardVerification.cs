@@ -5,7 +5,7 @@ using Java.Interop;
 namespace Com.Ellevia.Psconnector.Messages.Request {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.ellevia.psconnector.messages.request']/class[@name='CardVerification']"
 	[global::Android.Runtime.Register ("com/ellevia/psconnector/messages/request/CardVerification", DoNotGenerateAcw=true)]
-	public class CardVerification : global::Com.Ellevia.Psconnector.Messages.Request.BaseRequest, global::Com.Ellevia.Psconnector.Messages.Request.IMessage {
+	public class CardVerification : global::Com.Ellevia.Psconnector.Messages.Request.BaseRequest, global::Com.Ellevia.Psconnector.Messages.IMessage {
 
 		internal static IntPtr class_ref {
 			get {

@@ -5,7 +5,7 @@ using Java.Interop;
 namespace Com.Ellevia.Psconnector.Messages.Request {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.ellevia.psconnector.messages.request']/class[@name='Completion']"
 	[global::Android.Runtime.Register ("com/ellevia/psconnector/messages/request/Completion", DoNotGenerateAcw=true)]
-	public class Completion : global::Com.Ellevia.Psconnector.Messages.Request.BaseRequest, global::Com.Ellevia.Psconnector.Messages.Request.IMessage {
+	public class Completion : global::Com.Ellevia.Psconnector.Messages.Request.BaseRequest, global::Com.Ellevia.Psconnector.Messages.IMessage {
 
 		internal static IntPtr class_ref {
 			get {

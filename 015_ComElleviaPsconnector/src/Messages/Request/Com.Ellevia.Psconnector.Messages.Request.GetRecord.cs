@@ -5,7 +5,7 @@ using Java.Interop;
 namespace Com.Ellevia.Psconnector.Messages.Request {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.ellevia.psconnector.messages.request']/class[@name='GetRecord']"
 	[global::Android.Runtime.Register ("com/ellevia/psconnector/messages/request/GetRecord", DoNotGenerateAcw=true)]
-	public class GetRecord : global::Com.Ellevia.Psconnector.Messages.Request.BaseRequest, global::Com.Ellevia.Psconnector.Messages.Request.IMessage {
+	public class GetRecord : global::Com.Ellevia.Psconnector.Messages.Request.BaseRequest, global::Com.Ellevia.Psconnector.Messages.IMessage {
 
 		internal static IntPtr class_ref {
 			get {

@@ -10,7 +10,7 @@ namespace Com.Ellevia.Psconnector.Messages.Response
     /// emitted for it, so this Java name must match the class shipped in the library.
     /// </summary>
     [Register("com/ellevia/psconnector/messages/response/CompletionRsp", DoNotGenerateAcw = true)]
-    public class CompletionRsp : BaseResponse
+    public class CompletionRsp : BaseResponse, global::Com.Ellevia.Psconnector.Messages.IMessage
     {
         /// <summary>
         /// Every field and method lookup goes through this peer table, which is keyed by the same

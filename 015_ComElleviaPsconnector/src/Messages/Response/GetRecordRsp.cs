@@ -10,7 +10,7 @@ namespace Com.Ellevia.Psconnector.Messages.Response
     /// shipped in the library.
     /// </summary>
     [Register("com/ellevia/psconnector/messages/response/GetRecordRsp", DoNotGenerateAcw = true)]
-    public class GetRecordRsp : BaseResponse
+    public class GetRecordRsp : BaseResponse, global::Com.Ellevia.Psconnector.Messages.IMessage
     {
         /// <summary>
         /// Every member lookup resolves through this table. A wrong class name fails only at

@@ -11,7 +11,7 @@ namespace Com.Ellevia.Psconnector.Messages.Response {
     /// class from being emitted, so the JNI name must match the Java class exactly.
     /// </summary>
     [Register("com/ellevia/psconnector/messages/response/PreauthRsp", DoNotGenerateAcw = true)]
-    public class PreauthRsp : Com.Ellevia.Psconnector.Messages.Response.BaseResponse, Com.Ellevia.Psconnector.Messages.Response.IMessage {
+    public class PreauthRsp : Com.Ellevia.Psconnector.Messages.Response.BaseResponse, Com.Ellevia.Psconnector.Messages.IMessage {
         /// <summary>
         /// This JNI class handle is shared by all instances and owned by _members, so callers must
         /// not delete it.

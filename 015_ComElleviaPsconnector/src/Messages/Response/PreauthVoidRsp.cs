@@ -11,7 +11,7 @@ namespace Com.Ellevia.Psconnector.Messages.Response {
     /// match that class exactly.
     /// </summary>
     [Register ("com/ellevia/psconnector/messages/response/PreauthVoidRsp", DoNotGenerateAcw=true)]
-    public class PreauthVoidRsp : Com.Ellevia.Psconnector.Messages.Response.BaseResponse, Com.Ellevia.Psconnector.Messages.Response.IMessage {
+    public class PreauthVoidRsp : Com.Ellevia.Psconnector.Messages.Response.BaseResponse, Com.Ellevia.Psconnector.Messages.IMessage {
         /// <summary>
         /// This shared JNI class handle is owned by _members and must not be deleted by callers.
         /// </summary>

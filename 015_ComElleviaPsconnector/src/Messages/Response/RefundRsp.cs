@@ -11,7 +11,7 @@ namespace Com.Ellevia.Psconnector.Messages.Response {
     /// that class exactly.
     /// </summary>
     [Register ("com/ellevia/psconnector/messages/response/RefundRsp", DoNotGenerateAcw=true)]
-    public class RefundRsp : Com.Ellevia.Psconnector.Messages.Response.BaseResponse, Com.Ellevia.Psconnector.Messages.Response.IMessage {
+    public class RefundRsp : Com.Ellevia.Psconnector.Messages.Response.BaseResponse, Com.Ellevia.Psconnector.Messages.IMessage {
         /// <summary>
         /// The class handle is shared and owned by _members. Do not delete it.
         /// </summary>

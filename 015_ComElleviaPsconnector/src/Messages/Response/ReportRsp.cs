@@ -8,7 +8,7 @@ namespace Com.Ellevia.Psconnector.Messages.Response
 {
     // Metadata.xml XPath class reference: path="/api/package[@name='com.ellevia.psconnector.messages.response']/class[@name='ReportRsp']"
     [global::Android.Runtime.Register("com/ellevia/psconnector/messages/response/ReportRsp", DoNotGenerateAcw = true)]
-    public class ReportRsp : global::Com.Ellevia.Psconnector.Messages.Response.BaseResponse
+    public class ReportRsp : global::Com.Ellevia.Psconnector.Messages.Response.BaseResponse, global::Com.Ellevia.Psconnector.Messages.IMessage
     {
         /// <summary>
         /// Hides the base class_ref so that this type resolves to the Java class for ReportRsp, not

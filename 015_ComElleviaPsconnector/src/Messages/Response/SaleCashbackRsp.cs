@@ -8,7 +8,7 @@ namespace Com.Ellevia.Psconnector.Messages.Response
 {
     // Metadata.xml XPath class reference: path="/api/package[@name='com.ellevia.psconnector.messages.response']/class[@name='SaleCashbackRsp']"
     [global::Android.Runtime.Register("com/ellevia/psconnector/messages/response/SaleCashbackRsp", DoNotGenerateAcw = true)]
-    public class SaleCashbackRsp : global::Com.Ellevia.Psconnector.Messages.Response.BaseResponse
+    public class SaleCashbackRsp : global::Com.Ellevia.Psconnector.Messages.Response.BaseResponse, global::Com.Ellevia.Psconnector.Messages.IMessage
     {
         /// <summary>
         /// Hides the base class_ref so that this type resolves to the SaleCashbackRsp Java class.

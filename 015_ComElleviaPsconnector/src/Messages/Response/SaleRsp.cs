@@ -8,7 +8,7 @@ namespace Com.Ellevia.Psconnector.Messages.Response
 {
     // Metadata.xml XPath class reference: path="/api/package[@name='com.ellevia.psconnector.messages.response']/class[@name='SaleRsp']"
     [global::Android.Runtime.Register("com/ellevia/psconnector/messages/response/SaleRsp", DoNotGenerateAcw = true)]
-    public class SaleRsp : global::Com.Ellevia.Psconnector.Messages.Response.BaseResponse
+    public class SaleRsp : global::Com.Ellevia.Psconnector.Messages.Response.BaseResponse, global::Com.Ellevia.Psconnector.Messages.IMessage
     {
         /// <summary>
         /// Hides the base class_ref so that this type resolves to the SaleRsp Java class.

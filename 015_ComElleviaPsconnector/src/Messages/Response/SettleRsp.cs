@@ -6,7 +6,7 @@ using Java.Interop;
 namespace Com.Ellevia.Psconnector.Messages.Response
 {
 	[Register ("com/ellevia/psconnector/messages/response/SettleRsp", DoNotGenerateAcw=true)]
-	public partial class SettleRsp : global::Com.Ellevia.Psconnector.Messages.Response.BaseResponse, global::Com.Ellevia.Psconnector.Messages.Response.IMessage {
+	public partial class SettleRsp : global::Com.Ellevia.Psconnector.Messages.Response.BaseResponse, global::Com.Ellevia.Psconnector.Messages.IMessage {
 
 		internal static IntPtr class_ref {
 			get {

@@ -46,7 +46,7 @@ namespace Com.Ellevia.Psconnector.Messages.Response
 		/// <para>Returns the amount of the approved transaction where it is relevant, as a numeric value representing the amount (e.g. 1031L = $USD 10.31). 
 		/// If this response message does not return any amount where applicable, it may return as a zero.</para>
 		/// </summary>
-		public virtual long Amount
+		public virtual unsafe long Amount
 		{
 			[Register ("getAmount", "()J", "GetGetAmountHandler")]
 			get {
@@ -64,7 +64,7 @@ namespace Com.Ellevia.Psconnector.Messages.Response
 		/// <para>Returns the receipt string which returned from PED or back-end processor to PT as is.
 		/// The format and content of this string is determined by PED and/or back-end processor, and it’s out of the control of SDK</para>
 		/// </summary>
-		public virtual string Receipt
+		public virtual unsafe string Receipt
 		{
 			[Register ("getReceipt", "()Ljava/lang/String;", "GetGetReceiptHandler")]
 			get {
