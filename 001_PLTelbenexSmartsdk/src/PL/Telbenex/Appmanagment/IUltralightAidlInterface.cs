@@ -5,6 +5,27 @@ using Java.Interop;
 namespace PL.Telbenex.Appmanagment
 {
     /// <summary>
+    /// The AIDL interface of the Mifare Ultralight card service; $Default and $Stub below implement it.
+    /// </summary>
+    [global::Android.Runtime.Register("pl/telbenex/appmanagment/IUltralightAidlInterface", DoNotGenerateAcw = true)]
+    public interface IUltralightAidlInterface : global::Android.OS.IInterface
+    {
+        int Authority(byte[] key);
+
+        void Close();
+
+        bool Detect(long timeoutMillis);
+
+        byte[] ExchangeCmd(byte[] command);
+
+        void Open();
+
+        byte[] ReadBlock(sbyte block);
+
+        int WriteBlock(sbyte block, byte[] data);
+    }
+
+    /// <summary>
     /// This binds the existing Java class IUltralightAidlInterface$Default. DoNotGenerateAcw means
     /// no Java wrapper is generated for this type itself.
     /// </summary>
