@@ -11,7 +11,8 @@ namespace PrintingService.Abstractions
     {
         Model1 = 1,
         Model2 = 2,
-        Model3 = 3
+        Model3 = 3,
+        SecondModel = Model2
     }
 
     public enum QRCodeCorrectionLevel
@@ -19,7 +20,8 @@ namespace PrintingService.Abstractions
         Low,
         Medium,
         Quartile,
-        High
+        High,
+        LevelL = Low
     }
 
     /// <summary>
@@ -31,6 +33,7 @@ namespace PrintingService.Abstractions
         CODE_39 = 4,
         CODE_93 = 8,
         CODE_128 = 16,
+        CODE128 = CODE_128,
         EAN_8 = 64,
         EAN_13 = 128,
         ITF = 256,

@@ -21,7 +21,9 @@ namespace PrintingService.Drivers
             [System.ComponentModel.Description("Regular")]
             Regular = 0,
             [System.ComponentModel.Description("Eco")]
-            Eco = 1
+            Eco = 1,
+            [System.ComponentModel.Description("Epson")]
+            Epson = 2
         }
         private PrintDocument _Pd;
         private DocumentPrinter _Printer;

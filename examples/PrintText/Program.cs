@@ -1,8 +1,11 @@
 // The host's part of the printing service: builds it with its DI extension, adds an ESC/POS
 // text-mode printer whose port writes to a file, queues the text document JSON it is given,
 // waits until it is printed and shows the bytes and the plain-text render.
-// Usage: dotnet run --project examples/PrintText -- <document.json> [<output.bin>] [<database folder>]
+// With --graphics the printer is the ESC/POS raster printer ("Marvin"), and the raster it was
+// sent is also written as a PBM picture beside the output.
+// Usage: dotnet run --project examples/PrintText -- [--graphics] <document.json> [<output.bin>] [<database folder>]
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -14,11 +17,15 @@ using PrintingService.Abstractions;
 using PrintingService.Drivers;
 using PrintingService.Drivers.EpsonTMT88Compatible;
 using PrintingService.Drivers.EpsonTMT88Compatible.Abstractions;
+using PrintingService.Drivers.EscPosGraphicsPrinter;
+using PrintingService.Drivers.EscPosGraphicsPrinter.Abstractions;
 using PrintingService.Persistence.SQLite;
 
+bool graphics = args.FirstOrDefault() == "--graphics";
+args = args.Skip(graphics ? 1 : 0).ToArray();
 if (args.Length < 1)
 {
-    Console.Error.WriteLine("usage: PrintText <document.json> [<output.bin>] [<database folder>]");
+    Console.Error.WriteLine("usage: PrintText [--graphics] <document.json> [<output.bin>] [<database folder>]");
     return 2;
 }
 string documentJson = File.ReadAllText(args[0]);
@@ -28,6 +35,7 @@ const string printerName = "Receipt";
 
 var registry = new PrinterTypeRegistry();
 registry.RegisterPrinterType<EpsonTMT88CompatiblePrinterSettings, EpsonTMT88CompatibleDriver>();
+registry.RegisterPrinterType<EscPosGraphicsPrinterSettings, EscPosGraphicsPrinterDriver>();
 
 var services = new ServiceCollection();
 services.AddLogging(builder => builder.AddSimpleConsole().SetMinimumLevel(Microsoft.Extensions.Logging.LogLevel.Warning));
@@ -48,11 +56,11 @@ File.Delete(outputPath);
 var printingService = provider.GetRequiredService<IPrintingService>();
 printingService.StartService();
 
-var settings = new EpsonTMT88CompatiblePrinterSettings
-{
-    PortSettings = new PrinterPortSettings { PortType = PrinterPortType.File, FilePort = new FilePortSettings { FileName = outputPath } }
-};
-var printer = new Printer { Name = printerName, Description = "ESC/POS text printer", PrinterType = settings.PrinterType, Default = true, Settings = settings };
+var portSettings = new PrinterPortSettings { PortType = PrinterPortType.File, FilePort = new FilePortSettings { FileName = outputPath } };
+PrinterSettings settings = graphics
+    ? new EscPosGraphicsPrinterSettings { PortSettings = portSettings }
+    : new EpsonTMT88CompatiblePrinterSettings { PortSettings = portSettings };
+var printer = new Printer { Name = printerName, Description = "ESC/POS printer", PrinterType = settings.PrinterType, Default = true, Settings = settings };
 if (printingService.GetPrinterByName(printerName) == null)
 {
     printingService.AddPrinter(printer);
@@ -80,12 +88,38 @@ for (int i = 0; i < bytes.Length; i += 16)
     Console.WriteLine($"{i:X6}  {string.Join(" ", line.Select(b => b.ToString("X2"))),-47}  {text}");
 }
 
+if (graphics)
+    WriteRasterPicture(bytes, Path.ChangeExtension(outputPath, ".pbm"));
+
 Console.WriteLine();
 Console.WriteLine("Plain-text render (42 columns):");
 var document = provider.GetRequiredService<IObjectSerializerService>().Deserialize<TextDocument>(documentJson);
 foreach (var line in printingService.PrintTextDocumentToString(document, 42))
     Console.WriteLine("|" + line);
 return 0;
+
+// Stacks the GS v 0 raster images in the bytes into one plain PBM picture.
+static void WriteRasterPicture(byte[] bytes, string path)
+{
+    var rows = new List<byte[]>();
+    int width = 0;
+    for (int i = 0; i + 8 <= bytes.Length; i++)
+    {
+        if (bytes[i] != 0x1D || bytes[i + 1] != 0x76 || bytes[i + 2] != 0x30)
+            continue;
+        width = bytes[i + 4] + bytes[i + 5] * 256;
+        int height = bytes[i + 6] + bytes[i + 7] * 256;
+        for (int y = 0; y < height; y++)
+            rows.Add(bytes.Skip(i + 8 + y * width).Take(width).ToArray());
+        i += 8 + height * width - 1;
+    }
+    using var file = File.Create(path);
+    var header = Encoding.ASCII.GetBytes($"P4\n{width * 8} {rows.Count}\n");
+    file.Write(header);
+    foreach (var row in rows)
+        file.Write(row);
+    Console.WriteLine($"Raster {width * 8} x {rows.Count} px written to {path}");
+}
 
 /// <summary>
 /// A printer port that appends to a file, behind a 500-byte BufferPort.

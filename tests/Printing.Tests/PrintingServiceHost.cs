@@ -10,6 +10,8 @@ using PrintingService.Abstractions;
 using PrintingService.Drivers;
 using PrintingService.Drivers.EpsonTMT88Compatible;
 using PrintingService.Drivers.EpsonTMT88Compatible.Abstractions;
+using PrintingService.Drivers.EscPosGraphicsPrinter;
+using PrintingService.Drivers.EscPosGraphicsPrinter.Abstractions;
 using PrintingService.Persistence.SQLite;
 
 namespace Printing.Tests
@@ -30,6 +32,7 @@ namespace Printing.Tests
             DatabasePath = databasePath ?? Path.Combine(Path.GetTempPath(), "printing-tests-" + Guid.NewGuid().ToString("N"));
             var registry = new PrinterTypeRegistry();
             registry.RegisterPrinterType<EpsonTMT88CompatiblePrinterSettings, EpsonTMT88CompatibleDriver>();
+            registry.RegisterPrinterType<EscPosGraphicsPrinterSettings, EscPosGraphicsPrinterDriver>();
             var services = new ServiceCollection();
             services.AddLogging();
             services.AddPrintingService(registry);
@@ -62,6 +65,19 @@ namespace Printing.Tests
             };
         }
 
+        public static Printer GraphicsPrinter(string name, string port)
+        {
+            return new Printer
+            {
+                Name = name,
+                PrinterType = "Marvin",
+                Settings = new EscPosGraphicsPrinterSettings
+                {
+                    PortSettings = new PrinterPortSettings { PortType = PrinterPortType.File, FilePort = new FilePortSettings { FileName = port } }
+                }
+            };
+        }
+
         public void WaitUntil(Func<bool> condition)
         {
             var deadline = DateTime.Now.AddSeconds(20);
@@ -77,7 +93,8 @@ namespace Printing.Tests
         public byte[] Print(string printerName, TextDocument document)
         {
             WaitUntil(() => Service.CanPrinterReceiveCommands(printerName));
-            var port = Ports[Service.GetPrinterByName(printerName).Settings is EpsonTMT88CompatiblePrinterSettings s ? s.PortSettings.FilePort.FileName : null];
+            var settings = Service.GetPrinterByName(printerName).Settings;
+            var port = Ports[((PrinterPortSettings)settings.GetType().GetProperty("PortSettings").GetValue(settings)).FilePort.FileName];
             int before = port.Written.Count;
             Service.QueueTextDocument(printerName, document);
             WaitUntil(() => !Service.GetPrinterCommandQueue(printerName).Any());
@@ -121,6 +138,9 @@ namespace Printing.Tests
         public readonly List<byte> Written = new List<byte>();
         public readonly ManualResetEventSlim OpenAllowed = new ManualResetEventSlim(true);
         public string OpenError;
+        /// <summary>The write with this number (from 1) fails once.</summary>
+        public int FailingWrite;
+        private int _Writes;
 
         public void Open()
         {
@@ -133,7 +153,12 @@ namespace Printing.Tests
         public void Flush() { }
         public void Write(byte[] buffer) { Write(buffer, 0, buffer.Length); }
         public void Write(byte[] buffer, int count) { Write(buffer, 0, count); }
-        public void Write(byte[] buffer, int start, int count) { lock (Written) Written.AddRange(buffer.Skip(start).Take(count)); }
+        public void Write(byte[] buffer, int start, int count)
+        {
+            if (++_Writes == FailingWrite)
+                throw new PrinterPortException("Out of paper");
+            lock (Written) Written.AddRange(buffer.Skip(start).Take(count));
+        }
         public void Read(byte[] buffer) { }
         public void Read(byte[] buffer, int count) { }
         public void Read(byte[] buffer, int start, int count) { }
@@ -141,6 +166,27 @@ namespace Printing.Tests
 
     static class EscPos
     {
+        /// <summary>
+        /// The GS v 0 raster images in the bytes, stacked into one picture; true is dark.
+        /// </summary>
+        public static List<bool[]> Raster(byte[] bytes, out int widthInBytes)
+        {
+            var rows = new List<bool[]>();
+            widthInBytes = 0;
+            for (int i = 0; i + 8 <= bytes.Length; i++)
+            {
+                if (bytes[i] != 0x1D || bytes[i + 1] != 0x76 || bytes[i + 2] != 0x30)
+                    continue;
+                int width = widthInBytes = bytes[i + 4] + bytes[i + 5] * 256;
+                int height = bytes[i + 6] + bytes[i + 7] * 256;
+                int start = i + 8;
+                for (int y = 0; y < height; y++)
+                    rows.Add(Enumerable.Range(0, width * 8).Select(x => (bytes[start + y * width + x / 8] & (0x80 >> (x % 8))) != 0).ToArray());
+                i = start + height * width - 1;
+            }
+            return rows;
+        }
+
         /// <summary>
         /// The printed text of ESC/POS text-mode bytes: mode and code table commands dropped, the
         /// rest read as Latin-1, one string a line.

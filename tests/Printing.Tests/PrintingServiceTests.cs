@@ -69,6 +69,25 @@ namespace Printing.Tests
         }
 
         [Fact]
+        public void AJobThatFailedIsRetriedWithTheFailureNoticeAfterTheLinesAlreadySent()
+        {
+            using var host = new PrintingServiceHost();
+            host.Ports["bar"].FailingWrite = 3;
+            host.Service.AddPrinter(PrintingServiceHost.TextPrinter("Bar", "bar", columns: 24));
+            var document = new TextDocument("waiter", "retry");
+            int format = document.AddLineFormat(@"{\Al}");
+            for (int i = 1; i <= 6; i++)
+                document.Operations.Add(new PrintLineOperation(format, "line " + i));
+
+            var lines = EscPos.Lines(host.Print("Bar", document)).Select(l => l.Trim()).ToList();
+            var retry = lines.Skip(lines.IndexOf("***  ERROR PRINTING  ***")).ToList();
+
+            Assert.Contains("line 1", lines);
+            Assert.DoesNotContain("line 1", retry);
+            Assert.Equal(new[] { "line 4", "line 5", "line 6" }, retry.Where(l => l.StartsWith("line")));
+        }
+
+        [Fact]
         public void DocumentIsRenderedToPlainText()
         {
             using var host = new PrintingServiceHost();
