@@ -32,7 +32,6 @@ namespace PrintingService.Abstractions
         public PrinterCommandType CommandType { get; set; }
         public string Object { get; set; }
         public DateTime Queued { get; set; }
-        public DateTime? Started { get; set; }
         public DateTime? Finished { get; set; }
         public string Description { get; set; }
         public string User { get; set; }

@@ -186,7 +186,7 @@ CREATE TABLE IF NOT EXISTS PrinterCommandQueue (
 
         #region Commands
 
-        private const string CommandColumns = "c.Id, c.PrinterId, c.CommandType, c.Object, c.Queued, c.Started, c.Finished, c.Description, c.User, c.Error, c.Status, c.ErrorDescription, c.ErrorDetails";
+        private const string CommandColumns = "c.Id, c.PrinterId, c.CommandType, c.Object, c.Queued, c.Finished, c.Description, c.User, c.Error, c.Status, c.ErrorDescription, c.ErrorDetails";
 
         public void AddPrinterCommand(PrinterCommand command)
         {
@@ -214,14 +214,13 @@ CREATE TABLE IF NOT EXISTS PrinterCommandQueue (
                     CommandType = (PrinterCommandType)reader.GetInt32(2),
                     Object = reader.IsDBNull(3) ? null : reader.GetString(3),
                     Queued = FromText(reader.GetString(4)).Value,
-                    Started = reader.IsDBNull(5) ? null : FromText(reader.GetString(5)),
-                    Finished = reader.IsDBNull(6) ? null : FromText(reader.GetString(6)),
-                    Description = reader.IsDBNull(7) ? null : reader.GetString(7),
-                    User = reader.IsDBNull(8) ? null : reader.GetString(8),
-                    Error = reader.GetInt32(9),
-                    Status = (PrinterCommandStatus)reader.GetInt32(10),
-                    ErrorDescription = reader.IsDBNull(11) ? null : reader.GetString(11),
-                    ErrorDetails = reader.IsDBNull(12) ? null : reader.GetString(12)
+                    Finished = reader.IsDBNull(5) ? null : FromText(reader.GetString(5)),
+                    Description = reader.IsDBNull(6) ? null : reader.GetString(6),
+                    User = reader.IsDBNull(7) ? null : reader.GetString(7),
+                    Error = reader.GetInt32(8),
+                    Status = (PrinterCommandStatus)reader.GetInt32(9),
+                    ErrorDescription = reader.IsDBNull(10) ? null : reader.GetString(10),
+                    ErrorDetails = reader.IsDBNull(11) ? null : reader.GetString(11)
                 }, ("$printerId", printerId));
         }
 
@@ -237,8 +236,8 @@ CREATE TABLE IF NOT EXISTS PrinterCommandQueue (
 
         public void UpdatePrinterCommand(PrinterCommand command)
         {
-            Execute("UPDATE PrinterCommand SET Started = $started, Finished = $finished, Error = $error, Status = $status, ErrorDescription = $errorDescription, ErrorDetails = $errorDetails WHERE Id = $id",
-                ("$started", ToText(command.Started)), ("$finished", ToText(command.Finished)), ("$error", command.Error), ("$status", (int)command.Status),
+            Execute("UPDATE PrinterCommand SET Finished = $finished, Error = $error, Status = $status, ErrorDescription = $errorDescription, ErrorDetails = $errorDetails WHERE Id = $id",
+                ("$finished", ToText(command.Finished)), ("$error", command.Error), ("$status", (int)command.Status),
                 ("$errorDescription", command.ErrorDescription), ("$errorDetails", command.ErrorDetails), ("$id", command.Id));
         }
 

@@ -39,6 +39,19 @@ namespace Printing.Tests
         }
 
         [Fact]
+        public void TheEmbeddedTestReceiptPrints()
+        {
+            using var host = new PrintingServiceHost();
+            host.Service.AddPrinter(PrintingServiceHost.TextPrinter("Bar", "bar", columns: 42));
+            host.WaitUntil(() => host.Service.CanPrinterReceiveCommands("Bar"));
+
+            host.Service.PrintTestDocument("Bar", TestDocumentKind.FiscalReceipt);
+            host.WaitUntil(() => !host.Service.GetPrinterCommandQueue("Bar").Any());
+
+            Assert.Contains("UKUPAN IZNOS:                     2.650,00", EscPos.Lines(host.Ports["bar"].Written.ToArray()));
+        }
+
+        [Fact]
         public void LinesAreAlignedAndWrappedInTheirCells()
         {
             using var host = new PrintingServiceHost();
@@ -121,11 +134,17 @@ namespace Printing.Tests
             host.Ports["bar"].OpenAllowed.Reset();
             host.Service.AddPrinter(PrintingServiceHost.TextPrinter("Bar", "bar"));
 
-            var error = Assert.Throws<PrintingServiceException>(() => host.Service.QueueTextDocument("Bar", new TextDocument("waiter", "x")));
+            try
+            {
+                var error = Assert.Throws<PrintingServiceException>(() => host.Service.QueueTextDocument("Bar", new TextDocument("waiter", "x")));
 
-            Assert.Equal(PrintingServiceErrorCode.PrinterStopped, error.ErrorCode);
-            Assert.False(host.Service.CanPrinterReceiveCommands("Bar"));
-            host.Ports["bar"].OpenAllowed.Set();
+                Assert.Equal(PrintingServiceErrorCode.PrinterStopped, error.ErrorCode);
+                Assert.False(host.Service.CanPrinterReceiveCommands("Bar"));
+            }
+            finally
+            {
+                host.Ports["bar"].OpenAllowed.Set();
+            }
         }
 
         [Fact]
