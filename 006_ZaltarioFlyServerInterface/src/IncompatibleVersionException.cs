@@ -34,6 +34,10 @@ namespace Zaltario.Fly.Server.Interface
 		}
 
 
+		public override string Message {
+			get { return ToString (); }
+		}
+
 		/// <summary>
 		/// The text is shown to users as is, so the wording names the client or the server
 		/// according to the incompatibility type.

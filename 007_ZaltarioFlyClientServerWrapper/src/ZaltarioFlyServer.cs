@@ -191,8 +191,13 @@ namespace Zaltario.Fly.Client.ServerWrapper
 
 				this.OnLog(TAG, "ExecuteRequest; Received response", null);
 
-				// Version and error responses throw before RemoveResponse runs, so their stored
-				// response stays in ProcessedRequests under this RequestId.
+				// Version and error responses are dropped from ProcessedRequests before they throw,
+				// so a retry under this RequestId reaches the server again.
+				if (response is IncompatibleVersionResponse || response is ErrorResponse)
+				{
+					ProcessedRequests.Default.RemoveResponse(request.RequestId);
+				}
+
 				if (response is IncompatibleVersionResponse)
 				{
 					var incompatibleVersionResponse = response as IncompatibleVersionResponse;

@@ -208,6 +208,7 @@ namespace FlyServer.Tests
 					Assert.Equal(VersionIncompatibilityType.ClientTooOld, refused.IncompatibilityType);
 					Assert.Equal(FlyClientFixture.ClientVersion, refused.ActualVersion);
 					Assert.Equal(2000, refused.MinimumRequiredVersion);
+					Assert.Contains("2000", refused.Message);
 
 					var version = _Fly.Execute<CheckVersionResponse>(new CheckVersionRequest(Guid.NewGuid()) { ClientVersion = FlyClientFixture.ClientVersion });
 					Assert.True(version.UpdateRequired);
@@ -229,6 +230,18 @@ namespace FlyServer.Tests
 			Assert.Equal(LoginResponse.LoginStatus.AccessDenied, login.Status);
 			var statuses = Assert.Throws<Exception>(() => ZaltarioFlyServer.Default.ExecuteRequest(new GetTableStatusesRequest(Guid.NewGuid()) { UserId = Ana, DeviceId = "stranger" }));
 			Assert.Contains("not paired", statuses.Message);
+		}
+
+		[Fact]
+		public void RequestRefusedWithAnErrorReachesTheServerAgainWhenRetried()
+		{
+			var request = new GetTableStatusesRequest(Guid.NewGuid()) { UserId = Ana, DeviceId = "latecomer" };
+			Assert.Throws<Exception>(() => ZaltarioFlyServer.Default.ExecuteRequest(request));
+
+			var pairing = (GetAuthenticationDataResponse)ZaltarioFlyServer.Default.ExecuteRequest(new GetAuthenticationDataRequest(Guid.NewGuid()) { RequestString = "latecomer4321" });
+			request.AuthenticationToken = pairing.AuthenticationToken;
+			var statuses = (GetTableStatusesResponse)ZaltarioFlyServer.Default.ExecuteRequest(request);
+			Assert.NotEmpty(statuses.TableStatuses);
 		}
 	}
 }
