@@ -1,5 +1,4 @@
 using MobileFramework.UI;
-using MobileFramework.Service.Client;
 using Zaltario.Live.Client.XamarinForms.UI.ZaltarioLiveWS;
 using System;
 

@@ -1,6 +1,6 @@
 using System;
-using MobileFramework.UI2;
-using MobileFramework.UI2.PresentationModels;
+using MobileFramework.UI;
+using MobileFramework.UI.PresentationModels;
 using System.ServiceModel;
 using Zaltario.Live.Client.XamarinForms.UI.ZaltarioLiveWS;
 

@@ -1,5 +1,5 @@
-using MobileFramework.UI2;
-using MobileFramework.UI2.PresentationModels;
+using MobileFramework.UI;
+using MobileFramework.UI.PresentationModels;
 using System;
 
 namespace Zaltario.Live.Client.XamarinForms.UI

@@ -1,6 +1,6 @@
 using Zaltario.Live.Client.XamarinForms.UI.ZaltarioLiveWS;
-using MobileFramework.UI2;
-using MobileFramework.UI2.PresentationModels;
+using MobileFramework.UI;
+using MobileFramework.UI.PresentationModels;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -91,7 +91,15 @@ namespace Zaltario.Live.Client.XamarinForms.UI
             var request = new GetNewItemsRequest();
             request.OnExecute = delegate
             {
-                ExecutionContext.ExecuteGetEventLogFromAsync(GetPageIdForServices(), GetCancellationToken());
+                // Only entries newer than the newest one shown; with none shown yet, the latest page.
+                DateTime? fromTime = null;
+                int? maxReturnedItems = 30;
+                if (Items.Count > 0)
+                {
+                    fromTime = Items.Max(x => x.EventTime).AddMilliseconds(1);
+                    maxReturnedItems = null;
+                }
+                ServerProxy.Default.GetNewItems(request, fromTime, PmApplication.Default.Workday, maxReturnedItems, DataLoaded);
             };
 
             request.OnLoaded = delegate(EventLogData result)
@@ -156,8 +164,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
             int requestedRecordCount = Items.Count > 0 ? 20 : 30;
             request.OnExecute = delegate
             {
-                ExecutionContext.ExecuteLoadMoreEventLogFromAsync(GetPageIdForServices(), toTime,
-                            requestedRecordCount, GetCancellationToken());
+                ServerProxy.Default.GetOldItems(request, toTime, PmApplication.Default.Workday, requestedRecordCount, DataLoaded);
             };
 
             request.OnLoaded = delegate(EventLogData result)

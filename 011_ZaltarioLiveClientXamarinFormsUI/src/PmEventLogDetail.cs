@@ -1,6 +1,6 @@
 using Zaltario.Live.Client.XamarinForms.UI.ZaltarioLiveWS;
-using MobileFramework.UI2;
-using MobileFramework.UI2.PresentationModels;
+using MobileFramework.UI;
+using MobileFramework.UI.PresentationModels;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
-using MobileFramework.UI2;
-using MobileFramework.UI2.PresentationModels;
+using MobileFramework.UI;
+using MobileFramework.UI.PresentationModels;
 using Zaltario.Live.Client.XamarinForms.UI.ZaltarioLiveWS;
 using System;
 using System.Collections.Generic;
@@ -237,18 +237,8 @@ namespace Zaltario.Live.Client.XamarinForms.UI
             var request = new LoadDataRequest();
             request.OnExecute = () =>
                 {
-                    var itemsTurnoverService = this.Proxy.GetService<ItemsTurnoverService>();
-                    var currentLanguage = PmApplication.Default.CurrentLanguage;
-
-                    request.SendRequest(() => itemsTurnoverService.BeginGetItemGroupsTurnover(null, _TimeRange,
-                                              _ParentGroupId, null, _ParentGroupName, currentLanguage, _ParentGroupExternalKey, null),
-                        result =>
-                        {
-                            // Both the send callback and OnLoaded apply the result the same way.
-                            this.UnavaliableAdapters = result.UnavailableAdapters;
-                            this._ResultItems = result.Items;
-                            ProcessItems(this._ResultItems, true);
-                        });
+                    ServerProxy.Default.GetItemGroupsTurnover(request, _TimeRange, _ParentGroupId, _ParentBackofficeGroupId,
+                        _ParentGroupExternalKey, _ParentGroupName, _ParentGroupLevel, DataLoaded);
                 };
 
             request.OnLoaded = (result) =>
@@ -282,7 +272,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
 
                 // The state goes through Processing and then Loaded so the view redraws even
                 // though no request is sent.
-                this.LoadState = DataLoadState.Processing;
+                this.LoadState = DataLoadState.Loading;
                 ProcessItems(this._ResultItems, true);
                 this.LoadState = DataLoadState.Loaded;
 

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using MobileFramework.UI2;
-using MobileFramework.UI2.PresentationModels;
+using MobileFramework.UI;
+using MobileFramework.UI.PresentationModels;
 using Zaltario.Live.Client.XamarinForms.UI.ZaltarioLiveWS;
 
 namespace Zaltario.Live.Client.XamarinForms.UI
@@ -141,7 +141,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
 
                     // Re-sorts the loaded Items locally without a new request; the collection
                     // rebuild happens inside the Processing state.
-                    this.LoadState = DataLoadState.Processing;
+                    this.LoadState = DataLoadState.Loading;
                     ProcessItems(this.Items, false);
                     this.LoadState = DataLoadState.Loaded;
 
@@ -262,22 +262,17 @@ namespace Zaltario.Live.Client.XamarinForms.UI
         }
 
         /// <summary>
-        /// Builds a request for the group passed in at construction; _BackOfficeGroupId is not
-        /// sent.
+        /// Builds a request for the group passed in at construction.
         /// </summary>
         private Request CreateLoadDataRequest()
         {
             var request = new LoadDataRequest();
             request.OnExecute = () =>
             {
-                    var itemSalesService = this.Proxy.GetService<ItemsSalesService>();
-                    var currentLanguage = PmApplication.Default.CurrentLanguage;
-
-                    // Group id, name, time range and language are read when the request is sent,
-                    // so a later TimeRange change is picked up.
-                    request.SendRequest(() => itemSalesService.BeginGetItemSalesData(null, _TimeRange, _GroupId, null, _GroupName, currentLanguage, null),
-                        result => DataLoaded(result));
-                };
+                // Group id, name and time range are read when the request is sent, so a later
+                // TimeRange change is picked up.
+                ServerProxy.Default.GetItemsSales(request, _TimeRange, DataLoaded, _GroupId, _GroupName, _BackOfficeGroupId);
+            };
             request.OnLoaded = (result) =>
             {
                 DataLoaded(result);

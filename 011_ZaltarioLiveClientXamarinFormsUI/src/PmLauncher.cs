@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using MobileFramework.UI2;
+using MobileFramework.UI;
 
 namespace Zaltario.Live.Client.XamarinForms.UI
 {

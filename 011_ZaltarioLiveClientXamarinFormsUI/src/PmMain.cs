@@ -3,11 +3,10 @@ namespace Zaltario.Live.Client.XamarinForms.UI
     using System;
     using System.ComponentModel;
 
-    using MobileFramework.UI2;
-    using MobileFramework.UI2.PresentationModels;
+    using MobileFramework.UI;
+    using MobileFramework.UI.PresentationModels;
 
     using Zaltario.Live.Client.XamarinForms.UI.ZaltarioLiveWS;
-    using Zaltario.Live.Client.XamarinForms.UI.Properties;
 
     /// <summary>
     /// Presentation model of the main screen. Construction starts the version check, and the
@@ -17,6 +16,11 @@ namespace Zaltario.Live.Client.XamarinForms.UI
     {
         private static string TAG = typeof(PmMain).Name;
 
+
+        public PmMain()
+            : this(null)
+        {
+        }
 
         public PmMain(IContextProxy proxy)
             : base(proxy)
@@ -64,7 +68,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
             {
                 // The error menu follows LoadState alone. A failed load shows it and any other
                 // state hides it.
-                IsErrorMenuVisible = LoadState == DataLoadState.LoadFailed;
+                IsErrorMenuVisible = LoadState == DataLoadState.LoadError;
 
                 // Only a successful load clears the error text. Cancelled and Loading keep the
                 // last message.
@@ -275,7 +279,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
 
         public bool IsErrorScreenVisible
         {
-            get { return LoadState == DataLoadState.Cancelled || LoadState == DataLoadState.LoadFailed; }
+            get { return LoadState == DataLoadState.LoadInterrupted || LoadState == DataLoadState.LoadError; }
         }
 
         public bool IsSubtitleBarVisible
@@ -347,6 +351,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
             request.OnExecute = () =>
             {
                 LoadState = DataLoadState.Loading;
+                ServerProxy.Default.GetEstablishmentData(request, DataLoaded);
             };
 
             // Adapters are assigned before the establishment data is stored, and LoadState is set
@@ -380,6 +385,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
             request.OnExecute = () =>
             {
                 LoadState = DataLoadState.Loading;
+                ServerProxy.Default.GetVersionInfoData(request, clientVersion, DataLoaded);
             };
 
             // Version check. A newer version that is required shows a dialog whose OK closes the
@@ -428,6 +434,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
             request.OnExecute = () =>
             {
                 LoadState = DataLoadState.Loading;
+                ServerProxy.Default.GetUpdateData(request, DataLoaded);
             };
 
             request.OnLoaded = (result) =>
@@ -538,7 +545,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
 
         public void ItemsSalesClick()
         {
-            PmApplication.ShowPage(new PmItemsSales(null, TimeRangeHelper.Today, true));
+            PmApplication.ShowPage(new PmItemsSales(null, TimeRangeHelper.Today, true, null, null, null));
         }
 
         public void ItemGroupsTurnoverClick()

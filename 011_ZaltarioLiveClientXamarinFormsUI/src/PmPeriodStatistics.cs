@@ -3,11 +3,10 @@ namespace Zaltario.Live.Client.XamarinForms.UI
     using System;
     using System.Collections.ObjectModel;
 
-    using MobileFramework.UI2;
-    using MobileFramework.UI2.PresentationModels;
+    using MobileFramework.UI;
+    using MobileFramework.UI.PresentationModels;
 
     using Zaltario.Live.Client.XamarinForms.UI.ZaltarioLiveWS;
-    using Zaltario.Live.Client.XamarinForms.UI.Properties;
 
     /// <summary>
     /// Presentation model of the period statistics screen. It shows one row per top performer for
@@ -61,6 +60,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
             request.OnExecute = () =>
             {
                 LoadState = DataLoadState.Loading;
+                ServerProxy.Default.GetPeriodStatistics(request, _TimeRange, DataLoaded);
             };
 
             // Replaces all rows on each load. Every Top* member must be non-null, since each one

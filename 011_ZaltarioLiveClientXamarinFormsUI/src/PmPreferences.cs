@@ -1,7 +1,7 @@
 using System;
 using System.Text;
-using MobileFramework.UI2;
-using MobileFramework.UI2.PresentationModels;
+using MobileFramework.UI;
+using MobileFramework.UI.PresentationModels;
 
 namespace Zaltario.Live.Client.XamarinForms.UI
 {

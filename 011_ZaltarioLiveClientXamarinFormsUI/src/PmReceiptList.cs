@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using MobileFramework.UI2.PresentationModels;
+using MobileFramework.UI.PresentationModels;
 using Zaltario.Live.Client.XamarinForms.UI.ZaltarioLiveWS;
-using MobileFramework.UI2;
+using MobileFramework.UI;
 
 namespace Zaltario.Live.Client.XamarinForms.UI
 {
@@ -96,12 +96,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
 
             request.OnExecute = delegate()
             {
-                request.OperationAsync("LoadData", delegate()
-                {
-                    // ZaltarioWaiterId.Value throws InvalidOperationException if no waiter id is
-                    // set yet.
-                    _Proxy.Proxy.LoadReceiptListAsync(_WaiterId, _TableId, PmApplication.Default.ZaltarioWaiterId.Value, PmApplication.Default.SelectedOutletId, PmApplication.Default.SelectedTimeRangeId);
-                });
+                ServerProxy.Default.GetReceipts(request, _WaiterId, _TableId, TimeRangeHelper.Today, DataLoaded);
             };
 
             request.OnLoaded = delegate(ReceiptListData result)

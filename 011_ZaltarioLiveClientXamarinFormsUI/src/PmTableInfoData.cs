@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using MobileFramework.UI2;
-using MobileFramework.UI2.PresentationModels;
+using MobileFramework.UI;
+using MobileFramework.UI.PresentationModels;
 using Zaltario.Live.Client.XamarinForms.UI.ZaltarioLiveWS;
 
 namespace Zaltario.Live.Client.XamarinForms.UI
@@ -71,9 +71,6 @@ namespace Zaltario.Live.Client.XamarinForms.UI
 		{
 			var request=new LoadDataRequest()
 				{
-					OnExecute=delegate
-					{
-					},
 					OnLoaded=delegate(TableInfoData result)
 					{
 						// Assigned first so listeners of UnavaliableAdaptersChanged run before the
@@ -116,6 +113,10 @@ namespace Zaltario.Live.Client.XamarinForms.UI
 						PmApplication.Default.ResolveOnErrorAction(isCommunicationError, error, "Table info data");
 					}
 				};
+			request.OnExecute=delegate
+			{
+				ServerProxy.Default.GetTableInfoData(request, DataLoaded);
+			};
 
 			return request;
 		}
@@ -160,7 +161,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
 			var parameters = new Dictionary<string, string>();
 			parameters.Add("TableId", Items[position].TableId.ToString());
 			parameters.Add("TableName", Items[position].TableName);
-			PmApplication.Default.StartActivity(ContextProxy.Context, ActivityId.TableInfo, parameters);
+			PmApplication.Default.StartActivity(ContextProxy.Context, ActivityId.TableOrder, parameters);
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using MobileFramework.UI2.PresentationModels;
-using MobileFramework.UI2;
+using MobileFramework.UI.PresentationModels;
+using MobileFramework.UI;
 using System.Collections.ObjectModel;
 
 using Zaltario.Live.Client.XamarinForms.UI.ZaltarioLiveWS;
@@ -226,12 +226,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
 
             request.OnExecute = delegate()
             {
-                request.OperationAsync("LoadData", delegate()
-                {
-                    // ZaltarioWaiterId.Value throws InvalidOperationException if no waiter id is
-                    // set.
-                    _Proxy.Proxy.LoadTotalByPaymentTypeAsync(PmApplication.Default.ZaltarioWaiterId.Value, PmApplication.Default.SelectedOutletId, _TimeRange);
-                });
+                ServerProxy.Default.GetTotalByPaymentType(request, _TimeRange, DataLoaded);
             };
 
             request.OnLoaded = delegate(TotalByPaymentTypeData result)

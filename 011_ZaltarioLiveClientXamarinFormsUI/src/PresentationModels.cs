@@ -1,5 +1,5 @@
-using MobileFramework.UI2;
-using MobileFramework.UI2.PresentationModels;
+using MobileFramework.UI;
+using MobileFramework.UI.PresentationModels;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -170,6 +170,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
             var request = new LoadDataRequest();
             request.OnExecute = () =>
             {
+                ServerProxy.Default.GetTotalByWaiters(request, _TimeRange, DataLoaded);
             };
             request.OnLoaded = (result) =>
             {
@@ -357,6 +358,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
             var request = new LoadDataRequest();
             request.OnExecute = () =>
             {
+                ServerProxy.Default.GetTotalTurnoverTimeData(request, _TimeRange, DataLoaded);
             };
             request.OnLoaded = (result) =>
             {
@@ -747,6 +749,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
             var request = new LoadDataRequest();
             request.OnExecute = () =>
             {
+                ServerProxy.Default.GetWaiterSummary(request, _WaiterId, _TimeRange, DataLoaded);
             };
             request.OnLoaded = (result) =>
             {

@@ -3,9 +3,8 @@ using System.Threading.Tasks;
 using Zaltario.Live.Client.XamarinForms.UI.ZaltarioLiveWS;
 using System.ServiceModel.Channels;
 using System.ServiceModel;
-using MobileFramework.UI2.PresentationModels;
-using MobileFramework.UI2;
-using MobileFramework.UI2.ViewModels;
+using MobileFramework.UI.PresentationModels;
+using MobileFramework.UI;
 
 namespace Zaltario.Live.Client.XamarinForms.UI
 {

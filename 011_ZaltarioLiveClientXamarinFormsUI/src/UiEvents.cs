@@ -1,5 +1,5 @@
 using System;
-using MobileFramework.UI2.PresentationModels;
+using MobileFramework.UI.PresentationModels;
 
 namespace Zaltario.Live.Client.XamarinForms.UI
 {

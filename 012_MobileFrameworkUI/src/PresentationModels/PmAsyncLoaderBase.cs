@@ -380,7 +380,7 @@ namespace MobileFramework.UI.PresentationModels
             {
                 // The state change is marshalled to the UI thread, unlike ExecuteRequest, which
                 // sets LoadState on the calling thread.
-                ContextProxy.Dispatcher.Invoke(() => LoadState = DataLoadState.Loading);
+                InvokeOnUIThread(() => LoadState = DataLoadState.Loading);
 
                 LatestRequest = request;
 
@@ -447,7 +447,7 @@ namespace MobileFramework.UI.PresentationModels
 
                         // The callbacks and the LoadState change run on the UI thread. The Loaded
                         // and Error handlers are called from there.
-                        ContextProxy.Dispatcher.Invoke(() =>
+                        InvokeOnUIThread(() =>
                         {
                             if (result.Request.OnError != null)
                             {
@@ -467,7 +467,7 @@ namespace MobileFramework.UI.PresentationModels
                     }
                     else
                     {
-                        ContextProxy.Dispatcher.Invoke(() =>
+                        InvokeOnUIThread(() =>
                         {
                             PmLogger.Default.Log(TAG, "DataLoaded; Request processed successfully, calling Loaded handler");
 
@@ -497,7 +497,7 @@ namespace MobileFramework.UI.PresentationModels
 
                 _PendingLoadedHandlerAction = null;
 
-                ContextProxy.Dispatcher.Invoke(() => action());
+                InvokeOnUIThread(() => action());
             }
         }
 

@@ -201,7 +201,19 @@ namespace MobileFramework.UI.PresentationModels
         {
             // All property-change notifications are routed to the UI thread, whatever thread
             // raised them.
-            ContextProxy.Dispatcher.Invoke(() => base.NotifyPropertyChanged(propertyName));
+            InvokeOnUIThread(() => base.NotifyPropertyChanged(propertyName));
+        }
+
+        /// <summary>
+        /// Runs the action through the proxy's dispatcher; a model created without a proxy runs it
+        /// on the calling thread.
+        /// </summary>
+        protected void InvokeOnUIThread(Action action)
+        {
+            if (ContextProxy == null)
+                action();
+            else
+                ContextProxy.Dispatcher.Invoke(action);
         }
 
         public virtual void Dispose()
