@@ -262,7 +262,10 @@ namespace Zaltario.Live.Client.XamarinForms.UI
                 NotifyPropertyChanged("PosId");
 
             if (e.PropertyName == "EstablishmentData")
+            {
                 NotifyPropertyChanged("IsPosNameVisible");
+                NotifyPropertyChanged("EstablishmentName");
+            }
         }
 
         public bool IsProgressVisible

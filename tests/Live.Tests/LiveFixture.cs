@@ -72,10 +72,12 @@ namespace Live.Tests
         }
 
         public PmMain Main { get; private set; }
+        public static List<string> MainChanges { get; } = new List<string>();
 
         public static PmMain LoadMain()
         {
             var main = new PmMain(null);
+            main.PropertyChanged += (s, e) => { lock (MainChanges) MainChanges.Add(e.PropertyName); };
             Assert.True(SpinWait.SpinUntil(() => main.IsLoaded && PmApplication.Default.EstablishmentData != null, 20000), "main page not loaded");
             return main;
         }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using Xunit;
@@ -31,6 +32,7 @@ namespace Live.Tests
 
             var main = _F.Main;
             Assert.Equal("Restaurant Kalemegdan", main.EstablishmentName);
+            Assert.Contains("EstablishmentName", LiveFixture.MainChanges);
             Assert.Equal("27.11.2026.", main.WorkdayDate);
             Assert.True(main.IsPosNameVisible);
             Assert.Equal(new[] { "Restaurant", "Bar", "Terrace", "All" }, main.GetPosInfoItems("All"));
@@ -201,8 +203,12 @@ namespace Live.Tests
         public void Event_log_loads_the_workday_newest_first_asks_only_for_newer_ones_and_opens_a_detail()
         {
             var pm = new PmEventLog(null);
+            var footer = new List<bool>();
+            pm.PropertyChanged += (s, e) => { if (e.PropertyName == "IsFooterLayoutVisible") footer.Add(pm.IsFooterLayoutVisible); };
             pm.LoadOldItems();
             Assert.True(LiveFixture.WaitLoaded(pm));
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => footer.Count == 2, 5000));
+            Assert.Equal(new[] { true, false }, footer);
             Assert.Equal(new[] { EventType.IssueOrderEvent, EventType.IssueOrderEvent, EventType.IssueOrderEvent, EventType.CancelOrderEvent,
                     EventType.CancelItemEvent, EventType.CancelReceiptEvent, EventType.InvoiceEvent, EventType.CashInvoiceEvent,
                     EventType.ReceiptEvent, EventType.ReceiptEvent },

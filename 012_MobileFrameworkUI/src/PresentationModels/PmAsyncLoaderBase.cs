@@ -318,6 +318,7 @@ namespace MobileFramework.UI.PresentationModels
                 _LoadState = value;
 
                 NotifyPropertyChanged("LoadState");
+                NotifyPropertyChanged("IsLoading");
             }
         }
 
