@@ -285,9 +285,10 @@ namespace Zaltario.Live.Client.XamarinForms.UI
         private async Task CreateAsyncServerCall<T>(Request<T> request, Action<Result<T>> resultAction, Func<Task<T>> createServerTask)
         {
             var retry = false;
-            // retry is not really necessary in this context, but leave it as is
+            // One retry after a failover; a call that went through ends the loop.
             do
             {
+                retry = false;
                 try
                 {
                     PmLogger.Default.Log(TAG, "ServerCall: executing action()");
@@ -298,7 +299,10 @@ namespace Zaltario.Live.Client.XamarinForms.UI
                 }
                 catch (Exception ex)
                 {
-                    if (ex is System.Net.WebException || ex is TimeoutException || ex is EndpointNotFoundException)
+                    // A refused connection comes as a plain CommunicationException on .NET; a fault
+                    // the server sent is one too, but it is no communication error.
+                    if (ex is System.Net.WebException || ex is TimeoutException || ex is EndpointNotFoundException
+                        || (ex is CommunicationException && !(ex is FaultException)))
                     {
                         PmLogger.Default.Log(TAG, "ServerCall: Communication exception occurred while executing action", ex);
                         retry = OnDisconnected();

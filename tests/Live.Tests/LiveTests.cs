@@ -245,6 +245,41 @@ namespace Live.Tests
         }
 
         [Fact]
+        public void A_server_that_cannot_be_reached_switches_to_the_other_one_and_retries()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var deadPort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            // The stored settings, as the app's store hands them over on Load.
+            MobileFramework.UI.PresentationModels.PmPreferencesBase.LoadPreferencesEventHandler load = () =>
+            {
+                PmPreferences.Default.Loading = true;
+                PmPreferences.Default.PrimaryServer = "127.0.0.1";
+                PmPreferences.Default.PrimaryPort = deadPort;
+                PmPreferences.Default.SecondaryServer = "127.0.0.1";
+                PmPreferences.Default.SecondaryPort = _F.Port;
+                PmPreferences.Default.ActiveServerType = ConnectionServerType.Primary;
+                PmPreferences.Default.SwitchOnDisconnect = true;
+                PmPreferences.Default.Loading = false;
+            };
+            PmPreferences.Default.LoadRequested += load;
+            try
+            {
+                PmPreferences.Default.Load();
+                var pm = new PmTotalByPaymentType(null, TimeRangeHelper.Today, true);
+                Assert.True(LiveFixture.WaitLoaded(pm), string.Join("|", _F.Alerts.Select(a => a.Title + ": " + a.Message)));
+                Assert.Equal(63.50m, pm.Total);
+                Assert.Equal(ConnectionServerType.Secondary, PmPreferences.Default.ActiveServerType);
+            }
+            finally
+            {
+                PmPreferences.Default.LoadRequested -= load;
+            }
+        }
+
+        [Fact]
         public void Unavailable_point_of_sale_gets_the_adapter_fault()
         {
             PmApplication.Default.PosId = 3;
