@@ -112,7 +112,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
                 {
                     Type = PeriodStatisticsType.TopTableByCurrentOpenTime,
                     ItemName = Statistics.TopTableByCurrentOpenTime.Name,
-                    Amount = Statistics.TopTableByCurrentOpenTime.OpenTimeHours + ":" + Statistics.TopTableByCurrentOpenTime.OpenTimeMinutes
+                    Amount = Statistics.TopTableByCurrentOpenTime.OpenTimeHours + ":" + Statistics.TopTableByCurrentOpenTime.OpenTimeMinutes.ToString("00")
                 });
 
                 // The guest count row has no name, only the count.

@@ -187,6 +187,7 @@ namespace Live.Tests
             Assert.True(LiveFixture.WaitLoaded(pm));
             Assert.Equal(new[] { "Lemonade 15.00", "Lemonade 5.00", "Marko 20.00", "Table 2 20.00", "Table 1 17.50", "Table 1", " 8" },
                 pm.Items.Select(i => i.Type == PeriodStatisticsType.TopTableByCurrentOpenTime ? i.ItemName : i.ItemName + " " + i.Amount));
+            Assert.Matches(@"^\d+:\d\d$", pm.Items.Single(i => i.Type == PeriodStatisticsType.TopTableByCurrentOpenTime).Amount);
         }
 
         [Fact]
