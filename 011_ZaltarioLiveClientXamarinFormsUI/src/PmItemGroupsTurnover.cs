@@ -270,7 +270,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
                 _ResultItems = _History[_History.Count - 1].DataItems;
                 _History.RemoveAt(_History.Count - 1);
 
-                // The state goes through Processing and then Loaded so the view redraws even
+                // The state goes through Loading and then Loaded so the view redraws even
                 // though no request is sent.
                 this.LoadState = DataLoadState.Loading;
                 ProcessItems(this._ResultItems, true);

@@ -140,7 +140,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
                     _SortField = value;
 
                     // Re-sorts the loaded Items locally without a new request; the collection
-                    // rebuild happens inside the Processing state.
+                    // rebuild happens inside the Loading state.
                     this.LoadState = DataLoadState.Loading;
                     ProcessItems(this.Items, false);
                     this.LoadState = DataLoadState.Loaded;
