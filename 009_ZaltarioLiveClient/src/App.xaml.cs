@@ -1,5 +1,5 @@
 using ApplicationUI;
-using MobileFramework.UI2.PresentationModels;
+using MobileFramework.UI.PresentationModels;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -7,13 +7,11 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Zaltario.Live.Client.XamarinForms.UI;
-using MobileFramework.Shared;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Zaltario.Live.Client
 {
-	[XamlFilePath("App.xaml")]
 	public partial class App : Application
 	{
 		private static string _Error;

@@ -6,7 +6,7 @@ using Zaltario.Live.Client.XamarinForms.UI;
 namespace Zaltario.Live.Client
 {
     /// <summary>
-    /// Maps an EventType to a row colour; unmapped types fall back to the CONNECTIVITY grey.
+    /// Maps an EventType to a row colour; unmapped types, such as UndefinedEvent, fall back to grey.
     /// </summary>
     public class EventLogEventTypeColorConverter : IValueConverter
     {
@@ -22,37 +22,21 @@ namespace Zaltario.Live.Client
             Color color = new Color();
             switch (type)
             {
-                // APPLICATION is blue, the BIOMETRICAUTHORIZATION on/off and BIOMETRICOFF types
-                // green, the remaining biometric types red.
-                case EventType.APPLICATION:
+                // An order is blue, the sales documents green, the cancellations red.
+                case EventType.IssueOrderEvent:
                     color = Color.FromHex("#0000FF");
                     break;
-                case EventType.BIOMETRICAUTHORIZATIONOFF:
+                case EventType.ReceiptEvent:
+                case EventType.InvoiceEvent:
+                case EventType.CashInvoiceEvent:
                     color = Color.FromHex("#00FF00");
                     break;
-                case EventType.BIOMETRICAUTHORIZATIONON:
-                    color = Color.FromHex("#00FF00");
-                    break;
-                case EventType.BIOMETRICOFF:
-                    color = Color.FromHex("#00FF00");
-                    break;
-                case EventType.BIOMETRICOFFLINE:
+                case EventType.CancelItemEvent:
+                case EventType.CancelOrderEvent:
+                case EventType.CancelReceiptEvent:
+                case EventType.CancelInvoiceEvent:
+                case EventType.CancelCashInvoiceEvent:
                     color = Color.FromHex("#FF0000");
-                    break;
-                case EventType.BIOMETRICOFFLINEAUTORIZATIONOFF:
-                    color = Color.FromHex("#FF0000");
-                    break;
-                case EventType.BIOMETRICOFFLINEAUTORIZATIONON:
-                    color = Color.FromHex("#FF0000");
-                    break;
-                case EventType.BIOMETRICON:
-                    color = Color.FromHex("#FF0000");
-                    break;
-                case EventType.BIOMETRICONLINE:
-                    color = Color.FromHex("#FF0000");
-                    break;
-                case EventType.CONNECTIVITY:
-                    color = Color.FromHex("#808080");
                     break;
 
                 default:

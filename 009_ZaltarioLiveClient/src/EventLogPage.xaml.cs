@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Zaltario.Live.Client
 {
-    [XamlFilePathAttribute("Xaml\\EventLog\\EventLogPage.xaml")]
     public partial class EventLogPage : BasePage
     {
         private PmEventLog _Pm;

@@ -36,34 +36,34 @@ namespace Zaltario.Live.Client
             EventLogResources.Culture = new CultureInfo(PmPreferences.Default.GetSelectedLanguageCode());
             switch ((EventType)type)
             {
-                case EventType.IssueOrder:
+                case EventType.IssueOrderEvent:
                     ret = EventLogResources.EventLog_IssueOrder;
                     break;
-                case EventType.Receipt:
+                case EventType.ReceiptEvent:
                     ret = EventLogResources.EventLog_Receipt;
                     break;
-                case EventType.Invoice:
+                case EventType.InvoiceEvent:
                     ret = EventLogResources.EventLog_Invoice;
                     break;
-                case EventType.CashInvoice:
+                case EventType.CashInvoiceEvent:
                     ret = EventLogResources.EventLog_CashInvoice;
                     break;
-                case EventType.CancelItem:
+                case EventType.CancelItemEvent:
                     ret = EventLogResources.EventLog_CancelItem;
                     break;
-                case EventType.CancelOrder:
+                case EventType.CancelOrderEvent:
                     ret = EventLogResources.EventLog_CancelOrder;
                     break;
-                case EventType.CancelReceipt:
+                case EventType.CancelReceiptEvent:
                     ret = EventLogResources.EventLog_CancelReceipt;
                     break;
-                case EventType.CancelInvoice:
+                case EventType.CancelInvoiceEvent:
                     ret = EventLogResources.EventLog_CancelInvoice;
                     break;
-                case EventType.CancelCashInvoice:
+                case EventType.CancelCashInvoiceEvent:
                     ret = EventLogResources.EventLog_CancelCashInvoice;
                     break;
-                case EventType.Undefined:
+                case EventType.UndefinedEvent:
                     ret = EventLogResources.EventLog_Undefined;
                     break;
                 // Values outside the listed cases show this fixed English text rather than

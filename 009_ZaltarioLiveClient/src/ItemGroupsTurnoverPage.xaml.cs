@@ -7,7 +7,6 @@ using Zaltario.Live.Client.XamarinForms.Xaml.ItemGroupsTurnover.Resx;
 
 namespace Zaltario.Live.Client
 {
-    [XamlFilePath("Xaml\\ItemGroupsTurnover\\ItemGroupsTurnoverPage.xaml")]
     public partial class ItemGroupsTurnoverPage : BasePage
     {
         PmItemGroupsTurnover _Pm;

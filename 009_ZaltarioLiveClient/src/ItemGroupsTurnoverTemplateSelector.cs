@@ -13,13 +13,13 @@ namespace Zaltario.Live.Client
         public DataTemplate ItemGroupsTurnoverHeader { get; set; }
         public DataTemplate ItemGroupsTurnoverTotal { get; set; }
 
-        public override DataTemplate SelectTemplate(object item, BindableObject container)
+        protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
         {
             if (item is PmItemGroupsTurnoverItem)
             {
                     switch ((item as PmItemGroupsTurnoverItem).ItemType)
                     {
-                        case PmItemGroupsTurnoverItemType.Item:
+                        case PmItemGroupsTurnoverItemType.Regular:
                             return (ItemGroupsTurnoverItem);
                         case PmItemGroupsTurnoverItemType.Header:
                             return ItemGroupsTurnoverHeader;

@@ -10,7 +10,6 @@ using Zaltario.Live.Client.XamarinForms.UI;
 
 namespace Zaltario.Live.Client
 {
-    [XamlFilePath("Xaml\\ItemsSales\\ItemsSalesPage.xaml")]
     public partial class ItemsSalesPage : BasePage
     {
         PmItemsSales _Pm;

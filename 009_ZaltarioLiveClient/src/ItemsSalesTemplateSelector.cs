@@ -13,13 +13,13 @@ namespace Zaltario.Live.Client
         public DataTemplate ItemsSalesTypeHeader { get; set; }
         public DataTemplate ItemsSalesTypeTotal { get; set; }
 
-        public override DataTemplate SelectTemplate(object item, BindableObject container)
+        protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
         {
             if (item is PmItemsSalesItem)
             {
                 switch ((item as PmItemsSalesItem).ItemType)
                 {
-                    case PmItemsSalesItemType.Item:
+                    case PmItemsSalesItemType.Regular:
                         return (ItemsSalesTypeItem);
                     case PmItemsSalesItemType.Header:
                         return ItemsSalesTypeHeader;

@@ -9,7 +9,6 @@ using System.Globalization;
 
 namespace Zaltario.Live.Client
 {
-    [XamlFilePath("Xaml\\MainPage\\MainPage.xaml")]
     public partial class MainPage : BasePage, IDisposable
 	{
         ToolbarItem _BtnSettings;
@@ -161,7 +160,7 @@ namespace Zaltario.Live.Client
                 else if (action == MainPageResources.MainPage_Unpair)
                 {
                     // Unpairing needs a yes in a confirmation dialog first.
-                    if (await DisplayAlert(string.Empty, PmStrings.Default[StringId.UnpairDialogMessage], PmStrings.Default[StringId.Yes], PmStrings.Default[StringId.No]))
+                    if (await DisplayAlert(string.Empty, PmStrings.Default[StringId.ConfirmUnpair], PmStrings.Default[StringId.Yes], PmStrings.Default[StringId.No]))
                         _Pm.UnpairClick();
                 }
                 else if (action == MainPageResources.MainPage_Refresh)
@@ -185,7 +184,7 @@ namespace Zaltario.Live.Client
                 case MainMenuType.TableInfoData:
                     _Pm.TableInfoDataClick();
                     break;
-                case MainMenuType.ItemsSales:
+                case MainMenuType.ItemSales:
                     _Pm.ItemsSalesClick();
                     break;
                 case MainMenuType.ItemGroupsTurnover:

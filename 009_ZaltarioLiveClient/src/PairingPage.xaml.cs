@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 using ZXing.Net.Mobile.Forms;
 
 using Zaltario.Live.Client.XamarinForms.UI;
-using Acr.UserDialogs;
 
 namespace Zaltario.Live.Client {
 	public partial class PairingPage : ContentPage
@@ -47,24 +46,20 @@ namespace Zaltario.Live.Client {
             // One extension instance is reused for all four dialog texts by switching its key,
             // since all of them come from the pairing resources.
             PairingTranslationExt ext = new PairingTranslationExt();
-            PromptConfig cfg = new PromptConfig();
-            cfg.SetInputMode(InputType.Default);
-            cfg.SetCancellable(true);
             ext.Text = "Pairing_Ok";
-            cfg.SetOkText((String)ext.ProvideValue(null));
+            string okText = (String)ext.ProvideValue(null);
             ext.Text = "Pairing_Cancel";
-            cfg.SetCancelText((String)ext.ProvideValue(null));
+            string cancelText = (String)ext.ProvideValue(null);
             ext.Text = "Pairing_PairingCode";
-            cfg.SetTitle((String)ext.ProvideValue(null));
+            string title = (String)ext.ProvideValue(null);
             ext.Text = "Pairing_Code";
-            cfg.SetPlaceholder((String)ext.ProvideValue(null));
+            string placeholder = (String)ext.ProvideValue(null);
             // Prefills the prompt with the current code so the user can edit it instead of
-            // retyping.
-            cfg.SetText(_Pm.PairingCode);
-			var promptResult = await UserDialogs.Instance.PromptAsync(cfg);
-            if (promptResult.Ok)
+            // retyping. A cancelled prompt gives null.
+            string text = await DisplayPromptAsync(title, null, okText, cancelText, placeholder, -1, Keyboard.Default, _Pm.PairingCode);
+            if (text != null)
             {
-                _Pm.PairingCode = promptResult.Text;
+                _Pm.PairingCode = text;
                 _Pm.ExecutePairing();
             }
 		}

@@ -43,28 +43,28 @@ namespace Zaltario.Live.Client
             PeriodStatisticsResources.Culture = new CultureInfo(PmPreferences.Default.GetSelectedLanguageCode());
             switch (type)
             {
-                case PeriodStatisticsType.TOP_ITEM_BY_AMOUNT:
+                case PeriodStatisticsType.TopItemByAmount:
                     temp = PeriodStatisticsResources.PeriodStatistics_TopItemByAmount;
                     break;
-                case PeriodStatisticsType.TOP_ITEM_BY_QUANTITY:
+                case PeriodStatisticsType.TopItemByQuantity:
                     temp = PeriodStatisticsResources.PeriodStatistics_TopItemByQuantity;
                     break;
-                case PeriodStatisticsType.TOP_RECEIPT_BY_AMOUNT:
+                case PeriodStatisticsType.TopReceiptByAmount:
                     temp = PeriodStatisticsResources.PeriodStatistics_TopReceiptByAmount;
                     break;
-                case PeriodStatisticsType.TOP_WAITER_BY_TURNOVER:
+                case PeriodStatisticsType.TopWaiterByTurnover:
                     temp = PeriodStatisticsResources.PeriodStatistics_TopWaiterByTurnover;
                     break;
-                case PeriodStatisticsType.TOP_TABLE_BY_TURNOVER:
+                case PeriodStatisticsType.TopTableByTurnover:
                     temp = PeriodStatisticsResources.PeriodStatistics_TopTableByTurnover;
                     break;
-                case PeriodStatisticsType.TOP_TABLE_BY_UNCHARGED:
+                case PeriodStatisticsType.TopTableByUncharged:
                     temp = PeriodStatisticsResources.PeriodStatistics_TopTableByUncharged;
                     break;
-                case PeriodStatisticsType.TOP_TABLE_BY_CURRENT_OPEN_TIME:
+                case PeriodStatisticsType.TopTableByCurrentOpenTime:
                     temp = PeriodStatisticsResources.PeriodStatistics_TopTableByCurrentOpenTime;
                     break;
-                case PeriodStatisticsType.GUEST_COUNT:
+                case PeriodStatisticsType.GuestCount:
                     temp = PeriodStatisticsResources.PeriodStatistics_GuestCount;
                     break;
                 default:

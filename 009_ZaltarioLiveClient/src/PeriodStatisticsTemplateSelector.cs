@@ -6,7 +6,7 @@ using Zaltario.Live.Client.XamarinForms.UI;
 namespace Zaltario.Live.Client
 {
     /// <summary>
-    /// GUEST_COUNT entries get their own template, and every other statistics item shares one.
+    /// GuestCount entries get their own template, and every other statistics item shares one.
     /// Items that are not PmPeriodStatisticsItem get no template.
     /// </summary>
     public class PeriodStatisticsTemplateSelector : DataTemplateSelector
@@ -14,11 +14,11 @@ namespace Zaltario.Live.Client
         public DataTemplate PeriodStatisticsItem { get; set; }
         public DataTemplate PeriodStatisticsGuestsCount { get; set; }
 
-        public override DataTemplate SelectTemplate(object item, BindableObject container)
+        protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
         {
             if (item is PmPeriodStatisticsItem)
             {
-                if ((item as PmPeriodStatisticsItem).Type == PeriodStatisticsType.GUEST_COUNT)
+                if ((item as PmPeriodStatisticsItem).Type == PeriodStatisticsType.GuestCount)
                 {
                     return PeriodStatisticsGuestsCount;
                 }

@@ -13,15 +13,15 @@ namespace Zaltario.Live.Client
         public DataTemplate ReceiptListItem { get; set; }
         public DataTemplate ReceiptListTotal { get; set; }
 
-        public override DataTemplate SelectTemplate(object item, BindableObject container)
+        protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
         {
             if (item is PmReceiptListItem)
             {
                 switch ((item as PmReceiptListItem).ItemType)
                 {
-                    case PmReceiptListItemType.ITEM:
+                    case PmReceiptListItemType.Regular:
                         return ReceiptListItem;
-                    case PmReceiptListItemType.RECEIPT_TOTAL:
+                    case PmReceiptListItemType.Total:
                         return ReceiptListTotal;
                     default:
                         return null;

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Zaltario.Live.Client
 {
-    [XamlFilePath("Xaml\\TableInfoData\\TableInfoData.xaml")]
     public partial class TableInfoData : BasePage
     {
         /// <summary>
@@ -67,14 +66,14 @@ namespace Zaltario.Live.Client
         /// Returns null for objects that are not PmTableInfoDataItem and for unknown kinds, so
         /// every kind the list can show needs its own case here.
         /// </summary>
-        public override DataTemplate SelectTemplate(object item, BindableObject container)
+        protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
         {
             var itemType = item as PmTableInfoDataItem;
             if (itemType != null)
             {
                 switch (itemType.ItemType)
                 {
-                    case PmTableInfoDataItemType.Item:
+                    case PmTableInfoDataItemType.Regular:
                         return this.TableInfoDataItem;
                     case PmTableInfoDataItemType.Total:
                         return this.TableInfoDataTotal;

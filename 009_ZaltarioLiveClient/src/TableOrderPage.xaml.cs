@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Zaltario.Live.Client
 {
-    [XamlFilePath("Xaml\\TableOrder\\TableOrderPage.xaml")]
     public partial class TableOrderPage : BasePage
     {
         private PmTableOrder _Pm;

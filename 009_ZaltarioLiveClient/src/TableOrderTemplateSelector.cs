@@ -23,7 +23,7 @@ namespace Zaltario.Live.Client
         /// Objects that are not PmTableOrderItem, and unknown kinds, give a null template, so every
         /// row kind needs a case and a template set in XAML.
         /// </summary>
-        public override DataTemplate SelectTemplate(object item, BindableObject container)
+        protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
         {
             var itemType = item as PmTableOrderItem;
             if (itemType != null)

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Zaltario.Live.Client
 {
-    [XamlFilePath("Xaml\\TotalByPaymentType\\TotalByPaymentTypePage.xaml")]
     public partial class TotalByPaymentTypePage : BasePage
     {
         private PmTotalByPaymentType _Pm;
@@ -50,14 +49,14 @@ namespace Zaltario.Live.Client
         /// A new TotalByPaymentTypeItemType value needs a case and a template here; otherwise it
         /// reaches the default branch and gets a null template.
         /// </summary>
-        public override DataTemplate SelectTemplate(object item, BindableObject container)
+        protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
         {
             var itemType = item as PmTotalByPaymentTypeItem;
             if (itemType != null)
             {
                 switch (itemType.ItemType)
                 {
-                    case TotalByPaymentTypeItemType.Item:
+                    case TotalByPaymentTypeItemType.Regular:
                         return this.TotalByPaymentTypeItem;
                     case TotalByPaymentTypeItemType.Header:
                         return this.TotalByPaymentTypeHeader;

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Zaltario.Live.Client
 {
-    [XamlFilePath("Xaml\\TotalByWaiters\\TotalByWaitersPage.xaml")]
     public partial class TotalByWaitersPage : BasePage
     {
         private PmTotalByWaiters _Pm;
@@ -25,15 +24,15 @@ namespace Zaltario.Live.Client
         }
 
         /// <summary>
-        /// A tap opens the waiter's detail only for rows with a nonzero WaiterId; header and total
-        /// rows are ignored.
+        /// A tap opens the waiter's detail only for waiter rows; the header and total rows carry
+        /// WaiterId -1 and are ignored.
         /// </summary>
         private void OnListItemTapped(object sender, ItemTappedEventArgs e)
         {
             if (e.Item is PmTotalByWaitersItem)
             {
                 var item = e.Item as PmTotalByWaitersItem;
-                if (item.WaiterId != 0)
+                if (item.WaiterId != -1)
                 {
                     // Both flags are passed as true; what they mean is decided inside ItemClick.
                     _Pm.ItemClick(item.WaiterId, item.Waiter, true, true);
@@ -62,14 +61,14 @@ namespace Zaltario.Live.Client
         /// The switch must cover every TotalByWaitersItemType shown in the list, because the
         /// default returns null.
         /// </summary>
-        public override DataTemplate SelectTemplate(object item, BindableObject container)
+        protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
         {
             var itemType = item as PmTotalByWaitersItem;
             if (itemType != null)
             {
                 switch (itemType.ItemType)
                 {
-                    case TotalByWaitersItemType.Item:
+                    case TotalByWaitersItemType.Regular:
                         return this.TotalByWaitersItem;
                     case TotalByWaitersItemType.Header:
                         return this.TotalByWaitersHeader;

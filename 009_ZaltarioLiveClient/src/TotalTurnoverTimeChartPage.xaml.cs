@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Zaltario.Live.Client
 {
-    [XamlFilePath("Xaml\\TotalTurnoverTimeChart\\TotalTurnoverTimeChartPage.xaml")]
     public partial class TotalTurnoverTimeChartPage : BasePage
     {
         private PmTotalTurnoverTimeChart _Pm;
@@ -66,14 +65,14 @@ namespace Zaltario.Live.Client
         {
 		}
 
-        public override DataTemplate SelectTemplate(object item, BindableObject container)
+        protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
         {
             var itemType = item as PmTotalTurnoverTimeChartItem;
             if (itemType != null)
             {
                 switch (itemType.ItemType)
                 {
-                    case PmTotalTurnoverTimeChartItemType.Item:
+                    case PmTotalTurnoverTimeChartItemType.Regular:
                         return this.TotalTurnoverTimeChartItem;
                     default:
 						return this.TotalTurnoverTimeChartTotal;

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Zaltario.Live.Client
 {
-    [XamlFilePath("Xaml\\WaiterTurnovers\\WaiterSummaryPage.xaml")]
     public partial class WaiterSummaryPage : ContentPage
     {
         /// <summary>
@@ -65,14 +64,14 @@ namespace Zaltario.Live.Client
         /// An unknown WaiterSummaryItemItemType or a non-PmWaiterSummaryItem object gets a null
         /// template, so every kind needs a case.
         /// </summary>
-        public override DataTemplate SelectTemplate(object item, BindableObject container)
+        protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
         {
             var itemType = item as PmWaiterSummaryItem;
             if (itemType != null)
             {
                 switch (itemType.ItemType)
                 {
-                    case WaiterSummaryItemItemType.Item:
+                    case WaiterSummaryItemItemType.Regular:
                         return this.WaiterSummaryItem;
                     case WaiterSummaryItemItemType.Header:
                         return this.WaiterSummaryHeader;
