@@ -100,6 +100,10 @@ namespace LiveUI.Tests
             yield return element;
             if (element is ViewCell cell && cell.View != null)
                 element = cell.View;
+            if (element is TableView table)
+                foreach (var c in table.Root.SelectMany(section => section))
+                    foreach (var e in Elements(c))
+                        yield return e;
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
                 foreach (var e in Elements(child))
                     yield return e;
