@@ -7,7 +7,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net.Http;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Security.Cryptography;
@@ -226,11 +225,7 @@ namespace FormsPlatform
 
             public Color GetNamedColor(string name) { return Color.Default; }
 
-            public async Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken)
-            {
-                using (var client = new HttpClient())
-                    return new MemoryStream(await client.GetByteArrayAsync(uri, cancellationToken));
-            }
+            public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) { throw new NotSupportedException("No network images on the headless platform."); }
 
             public IIsolatedStorageFile GetUserStoreForApplication() { throw new NotSupportedException("No isolated storage on the headless platform."); }
             public void OpenUriAction(Uri uri) { throw new NotSupportedException("No browser on the headless platform."); }

@@ -237,7 +237,7 @@ namespace LiveUI.Tests
         }
 
         [Fact]
-        public void Unpairing_leads_to_pairing_and_a_scanned_code_pairs_again()
+        public void Unpairing_leads_to_pairing_where_a_wrong_code_is_refused_and_a_scanned_code_pairs_again()
         {
             var main = Front<MainPage>();
             Assert.True(HeadlessForms.WaitFor(() => !((PmMain)main.BindingContext).IsLoading));
@@ -248,6 +248,15 @@ namespace LiveUI.Tests
             Assert.Equal("Unpair this device?", confirm.Message);
             confirm.Answer("Yes");
             Front<PairingPage>();
+            Assert.True(string.IsNullOrEmpty(PmPreferences.Default.AuthenticationToken));
+
+            // A code the server does not know is refused with the reason, and the device stays unpaired.
+            Tap("BtnEnterCode");
+            Dialog().Answer("Pair", _F.PairingCode("WRONG-CODE"));
+            var refusal = Dialog();
+            Assert.Equal("Pairing", refusal.Title);
+            Assert.StartsWith("The device could not be paired.", refusal.Message);
+            refusal.Answer("OK");
             Assert.True(string.IsNullOrEmpty(PmPreferences.Default.AuthenticationToken));
 
             Tap("BtnScanCode");
