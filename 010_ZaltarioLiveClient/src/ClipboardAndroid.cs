@@ -1,5 +1,7 @@
 using Android.Content;
 
+[assembly: Xamarin.Forms.Dependency( typeof( Zaltario.Live.Client.ClipboardAndroid ) )]
+
 namespace Zaltario.Live.Client {
   public class ClipboardAndroid : IClipboard {
     private static ClipboardManager _Manager;

@@ -2,6 +2,8 @@ using Android.App;
 using Zaltario.Live.Client;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency( typeof( Zaltario.Live.Client.CloseApplicationAndroid ) )]
+
 namespace Zaltario.Live.Client {
   public class CloseApplicationAndroid : ICloseApplication {
     /// <summary>

@@ -5,6 +5,8 @@ using Android.OS;
 using Android.Provider;
 using Zaltario.Live.Client.XamarinForms.UI;
 
+[assembly: Xamarin.Forms.Dependency( typeof( Zaltario.Live.Client.DeviceIdProviderAndroid ) )]
+
 namespace Zaltario.Live.Client {
   public class DeviceIdProviderAndroid : IDeviceIdProvider {
     static Context _Context;

@@ -1,6 +1,8 @@
 using Android.OS;
 using Zaltario.Live.Client;
 
+[assembly: Xamarin.Forms.Dependency( typeof( Zaltario.Live.Client.GetSdkVersionAndroid ) )]
+
 namespace Zaltario.Live.Client {
   public class GetSdkVersionAndroid : IGetSdkVersion {
     public GetSdkVersionAndroid() {

@@ -2,6 +2,8 @@ using Android.Content;
 using Android.Content.PM;
 using Zaltario.Live.Client.XamarinForms.UI;
 
+[assembly: Xamarin.Forms.Dependency( typeof( Zaltario.Live.Client.PackageInfoProviderAndroid ) )]
+
 namespace Zaltario.Live.Client {
   public class PackageInfoProviderAndroid : IPackageInfoProvider {
     static Context _Context;

@@ -55,6 +55,12 @@ namespace Zaltario.Live.Client.XamarinForms.UI
                 // The footer stays visible while a load runs or while more old entries may exist.
                 IsFooterLayoutVisible = IsLoading | IsMoreVisible;
             }
+            if (e.PropertyName == "IsLoading")
+            {
+                // Both spinners follow the load.
+                NotifyPropertyChanged("IsLoadingOldItemsIndicatorVisible");
+                NotifyPropertyChanged("IsProgressVisible");
+            }
         }
 
         public List<EventLogRecord> Items { get; private set; }

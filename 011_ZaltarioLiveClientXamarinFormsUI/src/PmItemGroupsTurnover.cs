@@ -155,6 +155,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
 
             this.MaxTotal = maxValue;
             this.Total = total;
+            NotifyPropertyChanged("TotalText");
 
             this.ItemGroupsTurnoverItems.Clear();
             // Row order is header, one row per item, then the total row; views rely on the header

@@ -212,6 +212,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
             this.MaxTotal = maxValue;
             this.Total = total;
             this.TotalQuantity = totalQuantity;
+            NotifyPropertyChanged("TotalText");
 
             // The chosen field sorts descending and the other field breaks ties, also descending.
             if (_SortField == ItemsSortField.Amount)

@@ -37,6 +37,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
 				{
 					_Total = value;
 					NotifyPropertyChanged("Total");
+					NotifyPropertyChanged("TotalText");
 				}
 			}
 		}

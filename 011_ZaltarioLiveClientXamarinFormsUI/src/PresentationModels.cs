@@ -309,8 +309,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
 
         public decimal Total { get; private set; }
         /// <summary>
-        /// This is computed on every read and never notifies on its own. Total has a private
-        /// auto-setter, so bindings to Total or TotalText do not refresh after a load.
+        /// Computed on every read; a load tells of it.
         /// </summary>
         public string TotalText { get { return PmApplication.Default.FormatNumber(this.Total, false); } }
         public decimal MaxTotal { get; set; }
@@ -388,6 +387,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
                 // on unchanged.
                 this.MaxTotal = maxTotal;
                 this.Total = total;
+                NotifyPropertyChanged("TotalText");
 
                 this.TimeRangeValueItems.Clear();
                 foreach (var item in this.Items)

@@ -119,7 +119,7 @@ namespace FormsPlatform
                 _Dialogs.Add(dialog);
         }
 
-        internal static void Close(Dialog dialog)
+        public static void Close(Dialog dialog)
         {
             lock (_Dialogs)
                 _Dialogs.Remove(dialog);

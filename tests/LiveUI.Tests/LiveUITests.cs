@@ -87,6 +87,8 @@ namespace LiveUI.Tests
             var page = OpenReport<TableInfoData>("Tables");
             var list = Find<ListView>("listView", page);
             Assert.Equal(new[] { "Bar 1 3.00", "Table 1 17.50", "Total 20.50" }, WaitRows(list, "Table 1"));
+            // The footer tells the total too.
+            Assert.True(HeadlessForms.WaitFor(() => Elements(page).OfType<Label>().Any(l => l.BindingContext == page.BindingContext && l.Text == "20.50")));
 
             TapRow(list, "Table 1");
             var order = Front<TableOrderPage>();
@@ -167,7 +169,8 @@ namespace LiveUI.Tests
             var list = Find<ListView>("listView", page);
             var rows = WaitRows(list, "Order");
             Assert.Contains(rows, r => r.StartsWith("Cancelled order"));
-            Assert.Contains(rows, r => r.StartsWith("Receipt"));
+            Assert.Contains(rows, r => r.StartsWith("Receipt") && r.Contains("Guests: 2"));
+            Assert.True(HeadlessForms.WaitFor(() => !Elements(page).OfType<ActivityIndicator>().Any(a => a.IsRunning)), "still loading");
 
             TapRow(list, "Receipt");
             var detail = Front<EventLogDetailPage>();
@@ -219,6 +222,7 @@ namespace LiveUI.Tests
             OpenSettings();
             settings = Front<PreferencesPage>();
             Assert.False(HeadlessForms.Invoke(() => Find<SwitchCell>("SwitchOnDisconectCell", settings).On));
+            Assert.Equal(1, HeadlessForms.Invoke(() => Find<Picker>("LanguagePicker", settings).SelectedIndex));
             HeadlessForms.Invoke(() => Find<SwitchCell>("SwitchOnDisconectCell", settings).On = true);
             HeadlessForms.Invoke(() => Find<Picker>("LanguagePicker", settings).SelectedIndex = 0);
             BackToMain();

@@ -11,13 +11,16 @@ namespace Android.Content
 	public abstract class Context : Java.Lang.Object
 	{
 		public const string ConnectivityService = "connectivity";
+		public const string ClipboardService = "clipboard";
 
 		protected Context () {}
 		protected Context (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
+		public virtual Context ApplicationContext => Android.App.Application.Context;
+
 		public virtual Java.Lang.Object GetSystemService (string name)
 		{
-			return name == ConnectivityService ? new ConnectivityManager () : null;
+			return name == ConnectivityService ? new ConnectivityManager () : name == ClipboardService ? ClipboardManager.Instance : null;
 		}
 	}
 

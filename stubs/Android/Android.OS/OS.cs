@@ -9,6 +9,17 @@ namespace Android.OS
 	{
 		public static string Manufacturer { get; set; } = "unknown";
 		public static string Model { get; set; } = "unknown";
+
+		public static class VERSION
+		{
+			/// <summary>The stand-in device's API level.</summary>
+			public static BuildVersionCodes SdkInt { get; set; } = BuildVersionCodes.P;
+		}
+	}
+
+	public enum BuildVersionCodes
+	{
+		P = 28,
 	}
 
 	[Register ("android/os/Handler", DoNotGenerateAcw = true)]

@@ -1,4 +1,3 @@
-using Acr.UserDialogs;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -7,14 +6,12 @@ using Android.Util;
 using Zaltario.Live.Client;
 using Zaltario.Live.Client.XamarinForms;
 using Zaltario.Live.Client.XamarinForms.UI;
-using MobileFramework.UI2.Services;
-using Plugin.Permissions;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using ZXing.Net.Mobile.Forms.Android;
 
 namespace Zaltario.Live.Client.XamarinForms.Droid {
-  [Activity( Label = "Zaltario.Live.Client.XamarinForms", LaunchMode = LaunchMode.SingleTop, ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize )]
+  [Activity( Label = "Zaltario.Live.Client.XamarinForms", MainLauncher = true, LaunchMode = LaunchMode.SingleTop, ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize )]
   public class MainActivity : FormsApplicationActivity {
     protected override void OnCreate( Bundle bundle ) {
       base.OnCreate( bundle );
@@ -29,8 +26,6 @@ namespace Zaltario.Live.Client.XamarinForms.Droid {
       // The providers are wired up before App is loaded, so shared code can call them during
       // startup.
       LoadApplication( new App() );
-      // Dialogs are bound to this activity instance.
-      UserDialogs.Init( (Android.App.Activity)this );
     }
   }
 }
