@@ -61,7 +61,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
         protected override PmItemGroupsTurnoverTabs CreatePresentationModelInstance(Bundle bundle)
         {
             // Closing happens only through CloseRequested, including after a back press.
-            PmItemGroupsTurnoverTabs pm = new PmItemGroupsTurnoverTabs(new ContextProxy(this));
+            PmItemGroupsTurnoverTabs pm = new PmItemGroupsTurnoverTabs(new ContextProxy(this), false, false);
             pm.CloseRequested += new PmContextAwareBase.CloseRequestedEventHandler(pm_CloseRequested);
             return pm;
         }

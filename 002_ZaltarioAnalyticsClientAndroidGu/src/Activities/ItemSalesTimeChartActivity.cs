@@ -39,7 +39,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
         protected override PmItemsSales CreatePresentationModelInstance(Bundle bundle)
         {
             // The starting range is fixed to today.
-            PmItemsSales pm = new PmItemsSales(new ContextProxy(this), UI.TimeRangeHelper.Today, true); 
+            PmItemsSales pm = new PmItemsSales(new ContextProxy(this), UI.TimeRangeHelper.Today, true, null); 
             pm.CloseRequested += new PmContextAwareBase.CloseRequestedEventHandler(pm_CloseRequested);
             return pm;
         }

@@ -13,7 +13,6 @@ using Android.OS;
 using Android.Support.V7.App;
 using Android.Support.V7.Widget;
 using Android.Net;
-using Com.Journeyapps.Barcodescanner;
 using Zaltario.Analytics.Client.AndroidGui.Controls;
 using Zaltario.Analytics.Client.UI.AnalyticsWS;
 using Java.IO;
@@ -23,7 +22,6 @@ using Android.Support.V4.Widget;
 using Android.Support.Design.Widget;
 using File = System.IO.File;
 using Android.Graphics.Drawables;
-using Android.Provider;
 using Java.Lang;
 using Android.Runtime;
 using MobileFramework.UI.PresentationModels;
@@ -226,8 +224,8 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
 			PackageInfo packageInfo = PackageManager.GetPackageInfo(PackageName, 0);
 			var packageInfoString = PackageName + " " + packageInfo.VersionName;
 
-			PmApplication.Default.ShowInputStringDialog(this, PmStrings.Default[StringId.SendLog],
-				PmStrings.Default[StringId.YouCanSpecifyTheDescriptionOfTheProblem], PmStrings.Default[StringId.Send],
+			PmApplication.Default.ShowInputStringDialog(this, PmStrings.Default[StringId.YouCanSpecifyTheDescriptionOfTheProblem],
+				PmStrings.Default[StringId.Send], PmStrings.Default[StringId.Cancel],
 				(x) =>
 				{
 					Android.OS.AsyncTask.Execute(() => 
@@ -483,7 +481,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
 			PmContextAwareBase.PresentationModelExecutionResult modelResult;
 			if ((int) resultCode == (int) Result.Ok)
 			{
-				modelResult = PmContextAwareBase.PresentationModelExecutionResult.OK;
+				modelResult = PmContextAwareBase.PresentationModelExecutionResult.Ok;
 			} 
 			else if (resultCode == Result.Canceled)
 			{

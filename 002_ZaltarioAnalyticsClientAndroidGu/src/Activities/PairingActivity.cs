@@ -11,7 +11,6 @@ using Zaltario.Analytics.Client.UI.PresentationModels;
 using Zaltario.Analytics.Client.AndroidGui.Views;
 using MobileFramework.AndroidGUI;
 
-using MobileFramework.Utils;
 
 using String = System.String;
 
@@ -52,7 +51,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
             PmApplication.Default.ShowInputStringDialog(this, PmStrings.Default[StringId.SendLog], PmStrings.Default[StringId.SendLogLabel], PmStrings.Default[StringId.SendLogDefaultText],
                 s=>
                 {
-                    Pm_SendLogRequested(sender, e);
+                    Android.OS.AsyncTask.Execute(() => PmApplication.Default.LogFile.SendLog(packageInfoString, s));
                 },
                     // On Cancel Click
                     () =>{}
@@ -65,7 +64,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
         protected override PmPairing CreatePresentationModelInstance(Bundle bundle)
         {
             bool fromMain=false;
-            if (Intent.HasExtra("Frommain"))
+            if (Intent.HasExtra("FromMain"))
             {
                 fromMain = Boolean.Parse(Intent.GetStringExtra("FromMain"));
             }

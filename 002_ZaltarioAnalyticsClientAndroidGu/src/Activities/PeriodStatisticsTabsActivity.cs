@@ -52,7 +52,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
         protected override PmPeriodStatisticsTabs CreatePresentationModelInstance(Bundle bundle)
         {
             // Subscribing here ties the close request to this activity instance.
-            PmPeriodStatisticsTabs pm = new PmPeriodStatisticsTabs(new ContextProxy(this));
+            PmPeriodStatisticsTabs pm = new PmPeriodStatisticsTabs(new ContextProxy(this), false, false);
             pm.CloseRequested += new PmContextAwareBase.CloseRequestedEventHandler(pm_CloseRequested);
             return pm;
         }

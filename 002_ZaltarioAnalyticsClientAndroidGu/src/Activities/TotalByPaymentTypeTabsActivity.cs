@@ -53,7 +53,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
         protected override PmTotalByPaymentTypeTabs CreatePresentationModelInstance(Bundle bundle)
         {
             // The close request from the model finishes this activity.
-            PmTotalByPaymentTypeTabs pm = new PmTotalByPaymentTypeTabs(new ContextProxy(this));
+            PmTotalByPaymentTypeTabs pm = new PmTotalByPaymentTypeTabs(new ContextProxy(this), false, false);
             pm.CloseRequested += new PmContextAwareBase.CloseRequestedEventHandler(pm_CloseRequested);
             return pm;
         }

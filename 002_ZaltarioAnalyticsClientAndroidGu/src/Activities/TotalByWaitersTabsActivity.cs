@@ -53,7 +53,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
         protected override PmTotalByWaitersTabs CreatePresentationModelInstance(Bundle bundle)
         {
             // The close request from the model finishes this activity.
-            PmTotalByWaitersTabs pm = new PmTotalByWaitersTabs(new ContextProxy(this));
+            PmTotalByWaitersTabs pm = new PmTotalByWaitersTabs(new ContextProxy(this), false, false);
             pm.CloseRequested += new PmContextAwareBase.CloseRequestedEventHandler(pm_CloseRequested);
             return pm;
         }

@@ -43,7 +43,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
 			view.FindViewById<TextView>(Resource.Id.textViewStatisticValue5).Text = PmApplication.Default.FormatNumber(item.Value);
 
 			// paint days in table background with different colors in case of time ranges by week or by day
-			if (_Pm.TimeRange.RangeType == TimeRangeType.ByWeek ||_Pm.TimeRange.RangeType == TimeRangeType.ByDay)
+			if (_Pm.TimeRange.RangeType == TimeRangeType.Week ||_Pm.TimeRange.RangeType == TimeRangeType.Day)
 			{
 				// Weekends are decided by the range start day.
 				bool isWeekEnd = item.TimeRange.RangeFrom.DayOfWeek == DayOfWeek.Saturday || item.TimeRange.RangeFrom.DayOfWeek == DayOfWeek.Sunday;

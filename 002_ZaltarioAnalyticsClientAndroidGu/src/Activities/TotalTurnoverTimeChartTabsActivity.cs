@@ -53,7 +53,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
         protected override PmTotalTurnoverTimeChartTabs CreatePresentationModelInstance(Bundle bundle)
         {
             // The close request from the model finishes this activity.
-            PmTotalTurnoverTimeChartTabs pm = new PmTotalTurnoverTimeChartTabs(new ContextProxy(this));
+            PmTotalTurnoverTimeChartTabs pm = new PmTotalTurnoverTimeChartTabs(new ContextProxy(this), false, false);
             pm.CloseRequested += new PmContextAwareBase.CloseRequestedEventHandler(pm_CloseRequested);
             return pm;
         }

@@ -121,37 +121,37 @@ namespace Zaltario.Analytics.Client.AndroidGui.Views
         {
             switch (activityId)
             {
-                case ActivityId.MainActivity:
+                case ActivityId.Main:
                     return typeof(Zaltario.Analytics.Client.AndroidGui.Activities.MainActivity);
 
-                case ActivityId.PairingActivity:
+                case ActivityId.Pairing:
                     return typeof(Zaltario.Analytics.Client.AndroidGui.Activities.PairingActivity);
 
-                case ActivityId.GlobalPreferencesActivity:
+                case ActivityId.GlobalPreferences:
                     return typeof(Zaltario.Analytics.Client.AndroidGui.Activities.GlobalPreferencesActivity);
 
-                case ActivityId.WaiterSummaryActivity:
+                case ActivityId.WaiterSummary:
                     return typeof(Zaltario.Analytics.Client.AndroidGui.Activities.WaiterSummaryActivity);
 
-                case ActivityId.ItemsSalesActivity:
+                case ActivityId.ItemsSalesTabs:
                     return typeof(Zaltario.Analytics.Client.AndroidGui.Activities.ItemsSalesTabsActivity);
 
-                case ActivityId.TotalByWaitersActivity:
+                case ActivityId.TotalByWaitersTabs:
                     return typeof(Zaltario.Analytics.Client.AndroidGui.Activities.TotalByWaitersTabsActivity);
 
-                case ActivityId.TotalByPaymentTypeActivity:
+                case ActivityId.TotalByPaymentTypeTabs:
                     return typeof(Zaltario.Analytics.Client.AndroidGui.Activities.TotalByPaymentTypeTabsActivity);
 
-                case ActivityId.ItemGroupsTurnoverActivity:
+                case ActivityId.ItemGroupsTurnoverTabs:
                     return typeof(Zaltario.Analytics.Client.AndroidGui.Activities.ItemGroupsTurnoverTabsActivity);
 
-                case ActivityId.TotalTurnoverTimeChartActivity:
+                case ActivityId.TotalTurnoverTimeChartTabs:
                     return typeof(Zaltario.Analytics.Client.AndroidGui.Activities.TotalTurnoverTimeChartTabsActivity);
 
-                case ActivityId.PeriodStatisticsActivity:
+                case ActivityId.PeriodStatisticsTabs:
                     return typeof(Zaltario.Analytics.Client.AndroidGui.Activities.PeriodStatisticsTabsActivity);
 
-                case ActivityId.LiveScanActivity:
+                case ActivityId.CaptureBarcode:
                     return typeof(Zaltario.Analytics.Client.AndroidGui.Zxing.CaptureActivity);
 
                 default:

@@ -5,7 +5,6 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
-using MobileFramework.UI.Listener;
 using Zaltario.Analytics.Client.UI.PresentationModels;
 using Zaltario.Analytics.Client.AndroidGui.Activities;
 
@@ -128,19 +127,19 @@ namespace Zaltario.Analytics.Client.AndroidGui.Views
             // Set the selected tab
             switch (_Pm.RangeType)
             {
-                case UI.AnalyticsWS.TimeRangeType.DailyTimeRange:
+                case UI.AnalyticsWS.TimeRangeType.Day:
                     // Setting the current tab raises OnTabChanged, which writes the same range
                     // type back into the model; that only ends if the model skips notifying when
                     // the value is unchanged.
                     _TabHost.SetCurrentTabByTag("Day");
                     break;
-                case UI.AnalyticsWS.TimeRangeType.WeeklyTimeRange:
+                case UI.AnalyticsWS.TimeRangeType.Week:
                     _TabHost.SetCurrentTabByTag("Week");
                     break;
-                case UI.AnalyticsWS.TimeRangeType.MonthlyTimeRange:
+                case UI.AnalyticsWS.TimeRangeType.Month:
                     _TabHost.SetCurrentTabByTag("Month");
                     break;
-                case UI.AnalyticsWS.TimeRangeType.YearlyTimeRange:
+                case UI.AnalyticsWS.TimeRangeType.Year:
                     _TabHost.SetCurrentTabByTag("Year");
                     break;
             }
@@ -190,16 +189,16 @@ namespace Zaltario.Analytics.Client.AndroidGui.Views
             switch (tabId)
             {
                 case "Day":
-                    _Pm.RangeType = UI.AnalyticsWS.TimeRangeType.DailyTimeRange;
+                    _Pm.RangeType = UI.AnalyticsWS.TimeRangeType.Day;
                     break;
                 case "Week":
-                    _Pm.RangeType = UI.AnalyticsWS.TimeRangeType.WeeklyTimeRange;
+                    _Pm.RangeType = UI.AnalyticsWS.TimeRangeType.Week;
                     break;
                 case "Month":
-                    _Pm.RangeType = UI.AnalyticsWS.TimeRangeType.MonthlyTimeRange;
+                    _Pm.RangeType = UI.AnalyticsWS.TimeRangeType.Month;
                     break;
                 case "Year":
-                    _Pm.RangeType = UI.AnalyticsWS.TimeRangeType.YearlyTimeRange;
+                    _Pm.RangeType = UI.AnalyticsWS.TimeRangeType.Year;
                     break;
                 default:
                     throw new Exception("Invalid tab");

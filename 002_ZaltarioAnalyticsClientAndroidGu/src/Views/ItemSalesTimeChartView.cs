@@ -5,7 +5,6 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
-using MobileFramework.UI.Listener;
 using Zaltario.Analytics.Client.UI.PresentationModels;
 using Zaltario.Analytics.Client.AndroidGui.Activities;
 using Zaltario.Analytics.Client.UI.AnalyticsWS;

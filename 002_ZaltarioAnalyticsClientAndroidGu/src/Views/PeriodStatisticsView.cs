@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
-using Android.Webkit;
 using Zaltario.Analytics.Client.UI.PresentationModels;
 using Zaltario.Analytics.Client.AndroidGui.Activities;
 using MobileFramework.UI.PresentationModels;

@@ -140,7 +140,8 @@ namespace Zaltario.Analytics.Client.AndroidGui.Views
             string accountsFileName = Path.Combine(path, ANALYTICS_ACCOUNTS_FILE_NAME);
 
             // Accounts are cleared before reading, so a missing file leaves the list empty and
-            // SetCurrentAccount is not called.
+            // SetCurrentAccount is not called. The account that was current stays current.
+            int currentAccount = PmPreferences.Default.Accounts.IndexOf(PmPreferences.Default.CurrentAccount);
             PmPreferences.Default.Accounts.Clear();
 
             if (File.Exists(accountsFileName))
@@ -190,9 +191,9 @@ namespace Zaltario.Analytics.Client.AndroidGui.Views
                     PmPreferences.Default.Accounts.Add(account);
                 }
 
-                // The first account becomes current once the file has been read, even when it held
-                // no accounts.
-                PmPreferences.Default.SetCurrentAccount(0);
+                // On the first load the first account becomes current, even when the file held no
+                // accounts.
+                PmPreferences.Default.SetCurrentAccount(Math.Max(currentAccount, 0));
             }
         }        
     }

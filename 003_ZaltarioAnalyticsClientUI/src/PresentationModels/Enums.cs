@@ -135,6 +135,16 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
 		ProblemDescription,
 		
 		[StringValue(English = "PYJagwKvO7jH5uO81Qdq5A==", Serbian = "5rnkvMoH87o9na96M3p4UA==", Macedonian = "eyXCaXsKb/fUxWVxibGA9Q==", Albanian = "nIn6SU/5HPwBw5J9rOtEUw==")]
-		MinCharsProblemDesc
+		MinCharsProblemDesc,
+
+		SendLog,
+
+		SendLogLabel,
+
+		SendLogDefaultText,
+
+		YouCanSpecifyTheDescriptionOfTheProblem,
+
+		Send
 	}
 }

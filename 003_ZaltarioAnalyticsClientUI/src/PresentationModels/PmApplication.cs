@@ -45,12 +45,14 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
             DeviceIdProvider = deviceIdProvider;
             ClientVersionCode = clientVersionCode;
             ClientVersionName = clientVersionName;
+            LogFile = new LogFile();
 
             var account = PmPreferences.Default.CurrentAccount;
             ServerProxy.Initialize(account == null ? null : String.Format("http://{0}:{1}/", account.PrimaryServer, account.PrimaryPort));
         }
 
         public IDeviceIdProvider DeviceIdProvider { get; private set; }
+        public LogFile LogFile { get; private set; }
         public int ClientVersionCode { get; private set; }
         public string ClientVersionName { get; private set; }
 

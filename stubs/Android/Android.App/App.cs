@@ -1,7 +1,17 @@
-// Stand-in for the Android framework (Android.App): the types the project names. No activity runs here yet.
+// Stand-in for the Android framework (Android.App): activities, the application and dialogs, run by the
+// stand-in host (Android.StandIn.Host), which drives their lifecycle and records what they show.
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using Android.Content;
+using Android.Content.PM;
+using Android.Content.Res;
+using Android.OS;
 using Android.Runtime;
+using Android.StandIn;
+using Android.Views;
+using Android.Widget;
 
 namespace Android.App
 {
@@ -12,9 +22,119 @@ namespace Android.App
 		FirstUser = 1,
 	}
 
+	[AttributeUsage (AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
+	public sealed class ActivityAttribute : Attribute
+	{
+		public string Label { get; set; }
+		public bool MainLauncher { get; set; }
+		public string Theme { get; set; }
+		public string Icon { get; set; }
+		public bool NoHistory { get; set; }
+	}
+
+	[AttributeUsage (AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
+	public sealed class ApplicationAttribute : Attribute
+	{
+		public bool Debuggable { get; set; }
+	}
+
 	[Register ("android/app/Activity", DoNotGenerateAcw = true)]
 	public class Activity : Context
 	{
+		LayoutInflater layoutInflater;
+		Menu optionsMenu;
+		bool optionsMenuCreated;
+
+		public Activity () {}
+		protected Activity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		public virtual Intent Intent { get; set; }
+		public bool IsFinishing { get; internal set; }
+		/// <summary>The activity that started this one for a result, if one did.</summary>
+		public ComponentName CallingActivity => Caller != null && RequestCode >= 0 ? new ComponentName (Caller.PackageName, Caller.GetType ().FullName) : null;
+		public virtual LayoutInflater LayoutInflater => layoutInflater ??= new LayoutInflater (this);
+		public virtual MenuInflater MenuInflater => new MenuInflater (this);
+
+		internal Activity Caller;
+		internal int RequestCode = -1;
+		internal Result ResultCode = Result.Canceled;
+		internal Intent ResultData;
+		internal bool Started, Resumed;
+		internal View ContentView;
+		internal bool NoHistory => GetType ().GetCustomAttribute<ActivityAttribute> (false)?.NoHistory == true;
+
+		public virtual void SetContentView (int layoutResID) => SetContentView (LayoutInflater.Inflate (layoutResID, null, false));
+
+		public virtual void SetContentView (View view)
+		{
+			ContentView = view;
+		}
+
+		public virtual View FindViewById (int id) => ContentView?.FindViewById (id);
+		public T FindViewById<T> (int id) where T : View => (T) FindViewById (id);
+
+		public bool RequestWindowFeature (WindowFeatures featureId) => true;
+		public void OverridePendingTransition (int enterAnim, int exitAnim) {}
+		public virtual void Finish () => Host.Finish (this);
+		public void SetResult (Result resultCode) => SetResult (resultCode, null);
+
+		public void SetResult (Result resultCode, Intent data)
+		{
+			ResultCode = resultCode;
+			ResultData = data;
+		}
+
+		public virtual void StartActivityForResult (Intent intent, int requestCode) => Host.StartActivity (this, intent, requestCode);
+		public override void StartActivity (Intent intent) => Host.StartActivity (this, intent, -1);
+		public void RunOnUiThread (Action action) => Host.RunOnUiThread (action);
+
+		/// <summary>The stand-in device grants the permissions that the app's manifest asks for.</summary>
+		public void RequestPermissions (string [] permissions, int requestCode)
+		{
+			var results = permissions.Select (CheckSelfPermission).ToArray ();
+			Host.Post (() => OnRequestPermissionsResult (requestCode, permissions, results));
+		}
+
+		protected virtual void OnCreate (Bundle savedInstanceState) {}
+		protected virtual void OnPostCreate (Bundle savedInstanceState) {}
+		protected virtual void OnStart () {}
+		protected virtual void OnRestart () {}
+		protected virtual void OnResume () {}
+		protected virtual void OnPause () {}
+		protected virtual void OnStop () {}
+		protected virtual void OnDestroy () {}
+		protected virtual void OnSaveInstanceState (Bundle outState) {}
+		protected virtual void OnNewIntent (Intent intent) {}
+		protected virtual void OnActivityResult (int requestCode, [GeneratedEnum] Result resultCode, Intent data) {}
+		public virtual void OnBackPressed () => Finish ();
+		public virtual bool OnCreateOptionsMenu (IMenu menu) => true;
+		public virtual bool OnOptionsItemSelected (IMenuItem item) => false;
+		public virtual void OnConfigurationChanged (Configuration newConfig) {}
+		public virtual void OnRequestPermissionsResult (int requestCode, string [] permissions, [GeneratedEnum] Permission [] grantResults) {}
+
+		// What the host calls, in the order Android does.
+		internal void HostCreate () => OnCreate (null);
+		internal void HostPostCreate () => OnPostCreate (null);
+		internal void HostStart () { OnStart (); Started = true; }
+		internal void HostRestart () { OnRestart (); HostStart (); }
+		internal void HostResume () { OnResume (); Resumed = true; }
+		internal void HostPause () { OnPause (); Resumed = false; }
+		internal void HostStop () { OnStop (); Started = false; }
+		internal void HostDestroy () => OnDestroy ();
+		internal void HostNewIntent (Intent intent) => OnNewIntent (intent);
+		internal void HostActivityResult (int requestCode, Result resultCode, Intent data) => OnActivityResult (requestCode, resultCode, data);
+
+		/// <summary>The options menu, made once as the action bar makes it; null if the activity shows none.</summary>
+		internal Menu HostOptionsMenu ()
+		{
+			if (!optionsMenuCreated) {
+				optionsMenuCreated = true;
+				var menu = new Menu ();
+				if (OnCreateOptionsMenu (menu))
+					optionsMenu = menu;
+			}
+			return optionsMenu;
+		}
 	}
 
 	[Register ("android/app/Application", DoNotGenerateAcw = true)]
@@ -22,8 +142,15 @@ namespace Android.App
 	{
 		static Application current;
 
+		public Application () {}
+		protected Application (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
 		/// <summary>The application's context: one per process.</summary>
 		public static global::Android.Content.Context Context => current ??= new Application ();
+
+		internal static Application Current { set => current = value; }
+
+		public virtual void OnCreate () {}
 	}
 
 	[Register ("android/app/Instrumentation", DoNotGenerateAcw = true)]
@@ -42,5 +169,211 @@ namespace Android.App
 			public Result ResultCode { get; }
 			public Intent ResultData { get; }
 		}
+	}
+
+	/// <summary>A window over an activity. The host lists it while it shows; Back cancels it if it is cancelable.</summary>
+	[Register ("android/app/Dialog", DoNotGenerateAcw = true)]
+	public class Dialog : Java.Lang.Object, IDialogInterface
+	{
+		readonly LinearLayout frame;
+		View content;
+		TextView title;
+
+		public Dialog (Context context)
+		{
+			Context = context;
+			frame = new LinearLayout (context);
+		}
+
+		public Context Context { get; }
+		public bool IsShowing { get; private set; }
+		internal bool Cancelable = true;
+		internal Activity Owner => Context as Activity;
+
+		public event EventHandler CancelEvent;
+		public event EventHandler DismissEvent;
+		internal IDialogInterfaceOnCancelListener CancelListener;
+
+		public void SetCancelable (bool flag) => Cancelable = flag;
+
+		public virtual void SetTitle (string text)
+		{
+			title ??= new TextView (Context) { Id = Android.Resource.Id.Title };
+			title.Text = text;
+		}
+
+		public void SetContentView (View view) => content = view;
+		public View FindViewById (int id) => HostContent ().FindViewById (id);
+
+		public virtual void Show ()
+		{
+			IsShowing = true;
+			Host.ShowDialog (this);
+		}
+
+		public void Hide ()
+		{
+			IsShowing = false;
+			Host.HideDialog (this);
+		}
+
+		public void Dismiss ()
+		{
+			if (!IsShowing)
+				return;
+			Hide ();
+			DismissEvent?.Invoke (this, EventArgs.Empty);
+		}
+
+		public void Cancel ()
+		{
+			if (!IsShowing)
+				return;
+			CancelEvent?.Invoke (this, EventArgs.Empty);
+			CancelListener?.OnCancel (this);
+			Dismiss ();
+		}
+
+		internal void HostBack ()
+		{
+			if (Cancelable)
+				Cancel ();
+		}
+
+		/// <summary>The dialog's views: its title, then its content.</summary>
+		internal virtual View HostContent ()
+		{
+			frame.RemoveAllViews ();
+			if (title != null)
+				frame.AddView (title);
+			if (content != null)
+				frame.AddView (content);
+			return frame;
+		}
+	}
+
+	[Register ("android/app/AlertDialog", DoNotGenerateAcw = true)]
+	public class AlertDialog : Dialog
+	{
+		internal TextView MessageView;
+		internal View CustomView;
+		internal ListView ItemsView;
+		internal readonly Button [] Buttons = new Button [3];
+
+		protected internal AlertDialog (Context context) : base (context) {}
+
+		public void SetMessage (string message)
+		{
+			MessageView ??= new TextView (Context) { Id = Android.Resource.Id.Message };
+			MessageView.Text = message;
+		}
+
+		internal void SetButton (int which, string text, EventHandler<DialogClickEventArgs> handler)
+		{
+			int index = -which - 1;
+			var button = Buttons [index] = new Button (Context) { Id = Android.Resource.Id.Button1 + index, Text = text };
+			button.Click += (sender, e) => {
+				handler?.Invoke (this, new DialogClickEventArgs (which));
+				Dismiss ();
+			};
+		}
+
+		internal override View HostContent ()
+		{
+			var views = new LinearLayout (Context);
+			foreach (var view in new View [] { MessageView, CustomView, ItemsView }.Concat (Buttons))
+				if (view != null) {
+					(view.Parent as ViewGroup)?.RemoveView (view);
+					views.AddView (view);
+				}
+			SetContentView (views);
+			return base.HostContent ();
+		}
+
+		[Register ("android/app/AlertDialog$Builder", DoNotGenerateAcw = true)]
+		public class Builder : Java.Lang.Object
+		{
+			readonly AlertDialog dialog;
+
+			public Builder (Context context)
+			{
+				dialog = new AlertDialog (context);
+			}
+
+			Context Context => dialog.Context;
+
+			public Builder SetTitle (string title) { dialog.SetTitle (title); return this; }
+			public Builder SetTitle (int titleId) => SetTitle (Context.GetString (titleId));
+			public Builder SetMessage (string message) { dialog.SetMessage (message); return this; }
+			public Builder SetMessage (int messageId) => SetMessage (Context.GetString (messageId));
+			public Builder SetCancelable (bool cancelable) { dialog.SetCancelable (cancelable); return this; }
+			public Builder SetView (View view) { dialog.CustomView = view; return this; }
+			public Builder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton (DialogButtonPositive, text, handler); return this; }
+			public Builder SetPositiveButton (int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton (Context.GetString (textId), handler);
+			public Builder SetNegativeButton (string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton (DialogButtonNegative, text, handler); return this; }
+			public Builder SetNegativeButton (int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton (Context.GetString (textId), handler);
+			public Builder SetNeutralButton (string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton (DialogButtonNeutral, text, handler); return this; }
+			public Builder SetNeutralButton (int textId, EventHandler<DialogClickEventArgs> handler) => SetNeutralButton (Context.GetString (textId), handler);
+			public Builder SetOnCancelListener (IDialogInterfaceOnCancelListener listener) { dialog.CancelListener = listener; return this; }
+
+			/// <summary>A list of choices; a tap calls the handler with the item's position (and, unlike
+			/// SetItems, leaves the dialog open).</summary>
+			public Builder SetSingleChoiceItems (string [] items, int checkedItem, EventHandler<DialogClickEventArgs> handler) => Items (items, handler, false);
+			public Builder SetItems (string [] items, EventHandler<DialogClickEventArgs> handler) => Items (items, handler, true);
+
+			Builder Items (string [] items, EventHandler<DialogClickEventArgs> handler, bool dismiss)
+			{
+				var list = dialog.ItemsView = new ListView (Context) { Id = Android.Resource.Id.List };
+				list.Adapter = new TextAdapter (Context, items);
+				list.ItemClick += (sender, e) => {
+					handler?.Invoke (dialog, new DialogClickEventArgs (e.Position));
+					if (dismiss)
+						dialog.Dismiss ();
+				};
+				return this;
+			}
+
+			public AlertDialog Create () => dialog;
+
+			public AlertDialog Show ()
+			{
+				dialog.Show ();
+				return dialog;
+			}
+		}
+
+		const int DialogButtonPositive = -1, DialogButtonNegative = -2, DialogButtonNeutral = -3;
+
+		/// <summary>The rows of a dialog's list: one text each.</summary>
+		sealed class TextAdapter : BaseAdapter
+		{
+			readonly Context context;
+			readonly string [] items;
+
+			public TextAdapter (Context context, string [] items)
+			{
+				this.context = context;
+				this.items = items;
+			}
+
+			public override int Count => items.Length;
+			public override Java.Lang.Object GetItem (int position) => items [position];
+			public override long GetItemId (int position) => position;
+
+			public override View GetView (int position, View convertView, ViewGroup parent)
+			{
+				var text = convertView as TextView ?? new TextView (context) { Id = Android.Resource.Id.Text1 };
+				text.Text = items [position];
+				return text;
+			}
+		}
+	}
+
+	[Register ("android/app/ProgressDialog", DoNotGenerateAcw = true)]
+	public class ProgressDialog : AlertDialog
+	{
+		public ProgressDialog (Context context) : base (context) {}
+
+		public bool Indeterminate { get; set; }
 	}
 }

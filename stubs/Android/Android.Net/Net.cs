@@ -43,4 +43,18 @@ namespace Android.Net
 				.ToArray ();
 		}
 	}
+
+	[Register ("android/net/Uri", DoNotGenerateAcw = true)]
+	public sealed class Uri : Java.Lang.Object
+	{
+		readonly string text;
+
+		Uri (string text)
+		{
+			this.text = text;
+		}
+
+		public static Uri FromFile (Java.IO.File file) => new Uri ("file://" + file.AbsolutePath);
+		public override string ToString () => text;
+	}
 }

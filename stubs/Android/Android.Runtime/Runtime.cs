@@ -31,6 +31,18 @@ namespace Android.Runtime
 		public bool DoNotGenerateAcw { get; set; }
 	}
 
+	/// <summary>Marks an int the binding generator typed as an enum.</summary>
+	[AttributeUsage (AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property | AttributeTargets.Field)]
+	public sealed class GeneratedEnumAttribute : Attribute
+	{
+	}
+
+	public class RaiseThrowableEventArgs : EventArgs
+	{
+		public bool Handled { get; set; }
+		public Exception Exception { get; set; }
+	}
+
 	public interface IJavaObject : IJavaPeerable
 	{
 		IntPtr Handle { get; }

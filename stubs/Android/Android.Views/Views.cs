@@ -1,10 +1,274 @@
-// Stand-in for the Android framework (Android.Views): the types the project names; later parts add what they call.
+// Stand-in for the Android framework (Android.Views): views keep their state (id, tag, visibility,
+// layout parameters, children) and raise their events; layouts and menus are built from the app's own
+// XML by Android.StandIn.AppResources. Nothing is drawn.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Content.Res;
+using Android.Graphics;
 using Android.Runtime;
+using Android.StandIn;
+using Android.Util;
 
 namespace Android.Views
 {
+	public enum ViewStates
+	{
+		Visible = 0,
+		Invisible = 4,
+		Gone = 8,
+	}
+
+	public enum WindowFeatures
+	{
+		NoTitle = 1,
+	}
+
+	[Flags]
+	public enum GravityFlags
+	{
+		Left = 3,
+		Right = 5,
+		Start = 0x800003,
+		End = 0x800005,
+	}
+
+	[Register ("android/view/ViewParent", "", "Android.Views.IViewParentInvoker")]
+	public interface IViewParent : IJavaObject
+	{
+	}
+
 	[Register ("android/view/View", DoNotGenerateAcw = true)]
 	public class View : Java.Lang.Object
 	{
+		IOnClickListener clickListener;
+
+		public View (Context context)
+		{
+			Context = context;
+		}
+
+		public View (Context context, IAttributeSet attrs) : this (context) {}
+		protected View (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		public Context Context { get; }
+		public virtual int Id { get; set; } = -1;
+		public virtual Java.Lang.Object Tag { get; set; }
+		public virtual ViewStates Visibility { get; set; }
+		public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
+		public virtual bool Enabled { get; set; } = true;
+		public IViewParent Parent { get; internal set; }
+		public Resources Resources => Context?.Resources ?? Resources.App;
+		/// <summary>The layout_gravity the layout gave the view (a drawer's side).</summary>
+		internal string LayoutGravity;
+		/// <summary>The name the host shows a view by when it has no id (a preference's key).</summary>
+		internal string HostName;
+
+		public event EventHandler Click;
+
+		public void SetOnClickListener (IOnClickListener l) => clickListener = l;
+
+		public virtual bool PerformClick ()
+		{
+			if (!Enabled)
+				return false;
+			Click?.Invoke (this, EventArgs.Empty);
+			clickListener?.OnClick (this);
+			return Click != null || clickListener != null;
+		}
+
+		public View FindViewById (int id) => id == -1 ? null : FindViewTraversal (id);
+		public T FindViewById<T> (int id) where T : View => (T) FindViewById (id);
+		public View FindViewWithTag (Java.Lang.Object tag) => tag == null ? null : FindViewWithTagTraversal (tag);
+
+		internal virtual View FindViewTraversal (int id) => Id == id ? this : null;
+		internal virtual View FindViewWithTagTraversal (Java.Lang.Object tag) => tag.Equals (Tag) ? this : null;
+
+		public void SetBackgroundColor (Color color) {}
+		public void SetBackgroundResource (int resid) {}
+		public void Invalidate () {}
+		public void RequestLayout () {}
+
+		/// <summary>The text a person reads on the view, if it shows one.</summary>
+		internal virtual string HostText => null;
+		internal virtual IEnumerable<View> HostChildren => Enumerable.Empty<View> ();
+		internal virtual bool HostClickable => Enabled && (Click != null || clickListener != null);
+
+		[Register ("android/view/View$OnClickListener", "", "Android.Views.View/IOnClickListenerInvoker")]
+		public interface IOnClickListener : IJavaObject
+		{
+			void OnClick (View v);
+		}
+	}
+
+	[Register ("android/view/ViewGroup", DoNotGenerateAcw = true)]
+	public abstract class ViewGroup : View, IViewParent
+	{
+		readonly List<View> children = new List<View> ();
+
+		protected ViewGroup (Context context) : base (context) {}
+		protected ViewGroup (Context context, IAttributeSet attrs) : base (context, attrs) {}
+
+		public int ChildCount => children.Count;
+		public View GetChildAt (int index) => index >= 0 && index < children.Count ? children [index] : null;
+
+		public virtual void AddView (View child) => AddView (child, -1);
+
+		public virtual void AddView (View child, int index)
+		{
+			if (child.Parent != null)
+				throw new Java.Lang.IllegalStateException ("The specified child already has a parent. You must call removeView() on the child's parent first.");
+			child.Parent = this;
+			children.Insert (index < 0 ? children.Count : index, child);
+		}
+
+		public virtual void AddView (View child, LayoutParams @params)
+		{
+			child.LayoutParameters = @params;
+			AddView (child);
+		}
+
+		public virtual void RemoveView (View view)
+		{
+			if (children.Remove (view))
+				view.Parent = null;
+		}
+
+		public virtual void RemoveAllViews ()
+		{
+			foreach (var child in children)
+				child.Parent = null;
+			children.Clear ();
+		}
+
+		internal override View FindViewTraversal (int id) => base.FindViewTraversal (id) ?? children.Select (c => c.FindViewTraversal (id)).FirstOrDefault (v => v != null);
+		internal override View FindViewWithTagTraversal (Java.Lang.Object tag) => base.FindViewWithTagTraversal (tag) ?? children.Select (c => c.FindViewWithTagTraversal (tag)).FirstOrDefault (v => v != null);
+		internal override IEnumerable<View> HostChildren => children;
+
+		[Register ("android/view/ViewGroup$LayoutParams", DoNotGenerateAcw = true)]
+		public class LayoutParams : Java.Lang.Object
+		{
+			public const int MatchParent = -1;
+			public const int WrapContent = -2;
+
+			public LayoutParams (int width, int height)
+			{
+				Width = width;
+				Height = height;
+			}
+
+			public int Width { get; set; }
+			public int Height { get; set; }
+		}
+
+		[Register ("android/view/ViewGroup$MarginLayoutParams", DoNotGenerateAcw = true)]
+		public class MarginLayoutParams : LayoutParams
+		{
+			public MarginLayoutParams (int width, int height) : base (width, height) {}
+
+			public int LeftMargin, TopMargin, RightMargin, BottomMargin;
+
+			public void SetMargins (int left, int top, int right, int bottom)
+			{
+				LeftMargin = left;
+				TopMargin = top;
+				RightMargin = right;
+				BottomMargin = bottom;
+			}
+		}
+	}
+
+	[Register ("android/view/LayoutInflater", DoNotGenerateAcw = true)]
+	public class LayoutInflater : Java.Lang.Object
+	{
+		readonly Context context;
+
+		internal LayoutInflater (Context context)
+		{
+			this.context = context;
+		}
+
+		public static LayoutInflater From (Context context) => new LayoutInflater (context);
+
+		public View Inflate (int resource, ViewGroup root) => Inflate (resource, root, root != null);
+
+		public View Inflate (int resource, ViewGroup root, bool attachToRoot)
+		{
+			return (AppResources.Current ?? throw new InvalidOperationException ("No app is running.")).Inflate (context, resource, root, attachToRoot);
+		}
+	}
+
+	[Register ("android/view/MenuItem", "", "Android.Views.IMenuItemInvoker")]
+	public interface IMenuItem : IJavaObject
+	{
+		int ItemId { get; }
+		string TitleFormatted { get; }
+		bool IsVisible { get; }
+		IMenuItem SetVisible (bool visible);
+	}
+
+	[Register ("android/view/Menu", "", "Android.Views.IMenuInvoker")]
+	public interface IMenu : IJavaObject
+	{
+		IMenuItem Add (int groupId, int itemId, int order, string title);
+		IMenuItem FindItem (int id);
+		int Size ();
+	}
+
+	/// <summary>An options menu: its items, as the app's menu XML and code add them.</summary>
+	sealed class Menu : Java.Lang.Object, IMenu
+	{
+		internal readonly List<MenuItem> Items = new List<MenuItem> ();
+
+		public IMenuItem Add (int groupId, int itemId, int order, string title)
+		{
+			var item = new MenuItem (itemId, title);
+			Items.Add (item);
+			return item;
+		}
+
+		public IMenuItem FindItem (int id) => Items.FirstOrDefault (i => i.ItemId == id);
+		public int Size () => Items.Count;
+	}
+
+	sealed class MenuItem : Java.Lang.Object, IMenuItem
+	{
+		public MenuItem (int itemId, string title)
+		{
+			ItemId = itemId;
+			TitleFormatted = title;
+		}
+
+		public int ItemId { get; }
+		public string TitleFormatted { get; }
+		public bool IsVisible { get; private set; } = true;
+
+		public IMenuItem SetVisible (bool visible)
+		{
+			IsVisible = visible;
+			return this;
+		}
+	}
+
+	[Register ("android/view/MenuInflater", DoNotGenerateAcw = true)]
+	public class MenuInflater : Java.Lang.Object
+	{
+		readonly Context context;
+
+		internal MenuInflater (Context context)
+		{
+			this.context = context;
+		}
+
+		public void Inflate (int menuRes, IMenu menu)
+		{
+			var resources = AppResources.Current;
+			foreach (var item in resources.File (menuRes).Elements ("item")) {
+				var id = (string) item.Attribute (AppResources.AndroidNs + "id");
+				var added = menu.Add (0, id == null ? 0 : resources.Reference (id), 0, resources.ResolveText ((string) item.Attribute (AppResources.AndroidNs + "title")));
+				added.SetVisible ((string) item.Attribute (AppResources.AndroidNs + "visible") != "false");
+			}
+		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Android framework (Mono.Android's Java.Lang and Java.IO): the base classes of the
+// Stand-in for the Android framework (Mono.Android's Java.Lang, Java.IO and Java.Util): the base classes of the
 // bindings. Each managed object is the peer of one Java object in the handle table of Android.StandIn.Jvm.
 using System;
 using Android.Runtime;
@@ -47,6 +47,15 @@ namespace Java.Lang
 		}
 
 		protected virtual void Dispose (bool disposing) {}
+
+		// Xamarin's conversions between .NET values and their boxed Java objects.
+		public static implicit operator Object (int value) => new Integer (value);
+		public static implicit operator Object (long value) => new Long (value);
+		public static implicit operator Object (bool value) => new Boolean (value);
+		public static implicit operator Object (string value) => value == null ? null : new String (value);
+
+		public static explicit operator int (Object value) => value is Integer integer ? integer.IntValue () : int.Parse (value.ToString ());
+		public static explicit operator string (Object value) => value?.ToString ();
 	}
 
 	[Register ("java/lang/Throwable", DoNotGenerateAcw = true)]
@@ -118,6 +127,7 @@ namespace Java.Lang
 	[Register ("java/lang/Number", DoNotGenerateAcw = true)]
 	public abstract class Number : Object
 	{
+		protected Number () {}
 		protected Number (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 	}
 
@@ -130,7 +140,90 @@ namespace Java.Lang
 	[Register ("java/lang/Integer", DoNotGenerateAcw = true)]
 	public sealed class Integer : Number
 	{
+		readonly int value;
+
+		public Integer (int value)
+		{
+			this.value = value;
+		}
+
 		internal Integer (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		public int IntValue () => value;
+		public override string ToString () => value.ToString ();
+		public override bool Equals (object obj) => obj is Integer other && other.value == value;
+		public override int GetHashCode () => value;
+	}
+
+	[Register ("java/lang/Long", DoNotGenerateAcw = true)]
+	public sealed class Long : Number
+	{
+		readonly long value;
+
+		public Long (long value)
+		{
+			this.value = value;
+		}
+
+		public long LongValue () => value;
+		public override string ToString () => value.ToString ();
+		public override bool Equals (object obj) => obj is Long other && other.value == value;
+		public override int GetHashCode () => value.GetHashCode ();
+	}
+
+	[Register ("java/lang/Boolean", DoNotGenerateAcw = true)]
+	public sealed class Boolean : Object
+	{
+		readonly bool value;
+
+		public Boolean (bool value)
+		{
+			this.value = value;
+		}
+
+		public bool BooleanValue () => value;
+		public override string ToString () => value ? "true" : "false";
+		public override bool Equals (object obj) => obj is Boolean other && other.value == value;
+		public override int GetHashCode () => value.GetHashCode ();
+	}
+
+	[Register ("java/lang/String", DoNotGenerateAcw = true)]
+	public sealed class String : Object
+	{
+		readonly string value;
+
+		public String (string value)
+		{
+			this.value = value;
+		}
+
+		public override string ToString () => value;
+		public override bool Equals (object obj) => obj is String other && other.value == value;
+		public override int GetHashCode () => value.GetHashCode ();
+	}
+
+	public static class JavaSystem
+	{
+		/// <summary>Ends the app's process.</summary>
+		public static void Exit (int status) => Host.End ();
+	}
+
+	[Register ("java/lang/RuntimeException", DoNotGenerateAcw = true)]
+	public class RuntimeException : Exception
+	{
+		public RuntimeException (string message) : base (message) {}
+	}
+
+	[Register ("java/lang/IllegalStateException", DoNotGenerateAcw = true)]
+	public class IllegalStateException : RuntimeException
+	{
+		public IllegalStateException (string message) : base (message) {}
+	}
+
+	[Register ("java/lang/ClassCastException", DoNotGenerateAcw = true)]
+	public class ClassCastException : RuntimeException
+	{
+		public ClassCastException (string message) : base (message) {}
 	}
 }
 
@@ -138,4 +231,39 @@ namespace Java.IO
 {
 	[Register ("java/io/Serializable", "", "Java.IO.ISerializableInvoker")]
 	public interface ISerializable : IJavaObject {}
+
+	[Register ("java/io/File", DoNotGenerateAcw = true)]
+	public class File : Java.Lang.Object
+	{
+		public File (string pathname)
+		{
+			Path = pathname;
+		}
+
+		public string Path { get; }
+		public string AbsolutePath => System.IO.Path.GetFullPath (Path);
+		public override string ToString () => Path;
+	}
+}
+
+namespace Java.Util
+{
+	/// <summary>A locale. The default is the process's: the app sets it from its language preference.</summary>
+	[Register ("java/util/Locale", DoNotGenerateAcw = true)]
+	public sealed class Locale : Java.Lang.Object
+	{
+		public Locale (string language) : this (language, "") {}
+
+		public Locale (string language, string country)
+		{
+			Language = language.ToLowerInvariant ();
+			Country = country.ToUpperInvariant ();
+		}
+
+		public static Locale Default { get; set; } = new Locale ("en", "US");
+
+		public string Language { get; }
+		public string Country { get; }
+		public override string ToString () => Country.Length == 0 ? Language : Language + "_" + Country;
+	}
 }

@@ -1,0 +1,52 @@
+// Stand-in for the Android framework (Android.Content.PM): the package manager, answering for the running
+// app from its AndroidManifest.xml.
+using System;
+using Android.Runtime;
+using Android.StandIn;
+
+namespace Android.Content.PM
+{
+	public enum Permission
+	{
+		Denied = -1,
+		Granted = 0,
+	}
+
+	[Flags]
+	public enum PackageInfoFlags
+	{
+		None = 0,
+	}
+
+	[Register ("android/content/pm/PackageInfo", DoNotGenerateAcw = true)]
+	public class PackageInfo : Java.Lang.Object
+	{
+		public string PackageName { get; internal set; }
+		public int VersionCode { get; internal set; }
+		public string VersionName { get; internal set; }
+	}
+
+	[Register ("android/content/pm/PackageManager", DoNotGenerateAcw = true)]
+	public class PackageManager : Java.Lang.Object
+	{
+		internal static readonly PackageManager Instance = new PackageManager ();
+
+		public PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags)
+		{
+			var resources = AppResources.Current;
+			if (resources == null || packageName != resources.PackageName)
+				throw new NameNotFoundException (packageName);
+			var manifest = resources.Manifest;
+			return new PackageInfo {
+				PackageName = packageName,
+				VersionCode = (int?) manifest?.Attribute (AppResources.AndroidNs + "versionCode") ?? 1,
+				VersionName = (string) manifest?.Attribute (AppResources.AndroidNs + "versionName") ?? "1.0",
+			};
+		}
+
+		public class NameNotFoundException : Java.Lang.Exception
+		{
+			public NameNotFoundException (string name) : base (name) {}
+		}
+	}
+}
