@@ -69,7 +69,10 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
                 fromMain = Boolean.Parse(Intent.GetStringExtra("FromMain"));
             }
 
-            return new PmPairing(new ContextProxy(this), fromMain);
+            var pm = new PmPairing(new ContextProxy(this), fromMain);
+            // Once paired the model asks to close; this screen then ends.
+            pm.CloseRequested += sender => Finish();
+            return pm;
         }
 
         /// <summary>

@@ -55,9 +55,10 @@ namespace Android.StandIn
 		public static void Start (Type application, Type launcher, string dataDirectory)
 		{
 			DataDirectory = Path.GetFullPath (dataDirectory);
-			// The app's Personal folder (System.Environment.SpecialFolder.Personal) is its files folder.
-			Directory.CreateDirectory (Path.Combine (DataDirectory, "files"));
-			System.Environment.SetEnvironmentVariable ("HOME", Path.Combine (DataDirectory, "files"));
+			// The app's Personal folder (System.Environment.SpecialFolder.Personal, which .NET takes
+			// from $HOME/Documents) is in its data folder, as an app's files are on a device.
+			Directory.CreateDirectory (Path.Combine (DataDirectory, "Documents"));
+			System.Environment.SetEnvironmentVariable ("HOME", DataDirectory);
 			AppResources.Load (application.Assembly);
 			running = true;
 			main = new Thread (Loop) { Name = "main", IsBackground = true };

@@ -1,0 +1,149 @@
+using System.IO;
+using System.Linq;
+using Android.StandIn;
+using Xunit;
+using Zaltario.Analytics.Client.UI.PresentationModels;
+
+namespace AnalyticsApp.Tests
+{
+    /// <summary>
+    /// Each screen's job as a person does it on the stand-in host, from the main screen the app
+    /// opened after pairing.
+    /// </summary>
+    public class ScreensTests : IClassFixture<AppHost>
+    {
+        private readonly AppHost _App;
+
+        public ScreensTests(AppHost app)
+        {
+            _App = app;
+            _App.BackToMain();
+        }
+
+        [Fact]
+        public void TotalByPaymentTypeShowsEachPaymentTypeAndTheWeekOnItsTab()
+        {
+            Host.Tap("gridViewMenu", 0);
+            var screen = _App.Until("ItemName: \"Cash\"");
+            Assert.Contains("TitleBarText: \"Total by payment type\"", screen);
+            Assert.Contains("Total: \"26.00\"", screen);
+            Host.Tap("Week");
+            _App.Until("SelectTabsDateLabel: \"03/11/2024 - 03/17/2024\"");
+            Host.Tap("SelectTabsLeftArrow");
+            _App.Until("SelectTabsDateLabel: \"03/04/2024 - 03/10/2024\"");
+        }
+
+        [Fact]
+        public void AWaitersRowOpensTheWaitersSummary()
+        {
+            Host.Tap("Total by waiters");
+            _App.Until("txtWaiterName: \"Ana\"");
+            Host.Tap("ListView", 0);
+            var screen = _App.Until("ItemName: \"Card\"");
+            Assert.Equal("WaiterSummaryActivity", _App.Top);
+            Assert.Contains("TitleBarText: \"Ana\"", screen);
+            Assert.Contains("Total: \"42.00\"", screen);
+        }
+
+        [Fact]
+        public void ItemsSalesListsTheItemsWithTheirShare()
+        {
+            Host.Tap("gridViewMenu", 2);
+            var screen = _App.Until("ItemName: \"Pizza\"");
+            Assert.Contains("Percentage: \"40%\"", screen);
+            Assert.Contains("TextViewTotal: \"75.00\"", screen);
+        }
+
+        [Fact]
+        public void AnItemGroupWithoutSubgroupsOpensItsItemsSales()
+        {
+            Host.Tap("gridViewMenu", 3);
+            _App.Until("ItemName: \"Food\"");
+            Host.Tap("ListView", 0);
+            var screen = _App.Until("TitleBarText: \"Sales by item - Food\"");
+            Assert.Equal("ItemsSalesTabsActivity", _App.Top);
+            Assert.Contains("TextViewTotal: \"45.00\"", _App.Until("ItemName: \"Soup\""));
+        }
+
+        [Fact]
+        public void PeriodStatisticsFollowTheMonthTab()
+        {
+            Host.Tap("gridViewMenu", 4);
+            _App.Until("textViewStatisticItem: \"Ana\"");
+            Host.Tap("Month");
+            var screen = _App.Until("textViewStatisticItem: \"Marko\"");
+            Assert.Contains("time_range_label: \"Mart 2024\"", screen);
+        }
+
+        [Fact]
+        public void TurnoverOverTimeShowsTheWeekByDayAndItsSum()
+        {
+            Host.Tap("gridViewMenu", 5);
+            _App.Until("textViewItem5: \"12:00\"");
+            Host.Tap("Week");
+            var screen = _App.Until("total_turnover_time_chart_sum_label: \"103.00\"");
+            Assert.Contains("textViewItem5: \"03/12/2024\"", screen);
+        }
+
+        [Fact]
+        public void ChoosingAPointOfSaleShowsItsNameAndWorkday()
+        {
+            Host.Tap("txtPosName");
+            _App.Until("Terrace(T)");
+            Host.Tap("Terrace(T)");
+            var screen = _App.Until("txtPosName: \"T\"");
+            Assert.Contains("txtWorkingDay2: \"03/14/2024\"", screen);
+            // The last choice is all points of sale again, with the latest workday.
+            Host.Tap("txtPosName");
+            Host.Tap("list", 2);
+            _App.Until("txtWorkingDay2: \"03/15/2024\"");
+        }
+
+        [Fact]
+        public void AChangedPreferenceIsStoredAndKeepsTheCurrentAccount()
+        {
+            // A second account, paired from the drawer: pairing closes back to this main screen.
+            Host.Menu("home");
+            Host.Tap("fabAddAccount");
+            _App.Until("== PairingActivity");
+            Host.Tap("btn_pairWithServer");
+            _App.Until("== CaptureActivity");
+            Host.Tap("button1");
+            _App.Until("== MainActivity");
+            Assert.Single(Host.Activities, a => a.GetType().Name == "MainActivity");
+            int current = PmPreferences.Default.Accounts.IndexOf(PmPreferences.Default.CurrentAccount);
+            Assert.Equal(PmPreferences.Default.Accounts.Count - 1, current);
+
+            Host.Menu("menuPreferences");
+            _App.Until("language: \"Language: Serbian\"");
+            Host.Tap("language");
+            Host.Tap("English");
+            _App.Until("language: \"Language: English\"");
+            Host.Back();
+            Assert.Equal(SupportedLanguage.English, PmPreferences.Default.Language);
+            Assert.Equal(current, PmPreferences.Default.Accounts.IndexOf(PmPreferences.Default.CurrentAccount));
+            // What the next start reads.
+            Assert.Contains("<string name=\"language\">0</string>", File.ReadAllText(Directory.GetFiles(Path.Combine(_App.DataDirectory, "shared_prefs")).Single()));
+            Assert.Contains("<primaryServer>127.0.0.1</primaryServer>", File.ReadAllText(Path.Combine(_App.DataDirectory, "Documents", "AnalyticsAccounts.xml")));
+        }
+
+        [Fact]
+        public void TheLogIsSentOnceFromThePairingScreen()
+        {
+            Host.Menu("home");
+            Host.Tap("fabAddAccount");
+            _App.Until("== PairingActivity");
+            Host.Menu("itemSendLog");
+            _App.Until("-- dialog");
+            Host.Type("edit", "the report does not open");
+            Host.Tap("button1");
+            Assert.True(Host.WaitFor(() => Directory.GetFiles(Path.Combine(_App.DataDirectory, "Documents"), "log-report-*").Any()));
+            Assert.DoesNotContain("-- dialog", Host.Screen());
+            // Pairing from here closes the screen again.
+            Host.Tap("btn_pairWithServer");
+            _App.Until("== CaptureActivity");
+            Host.Tap("button1");
+            _App.Until("== MainActivity");
+        }
+    }
+}
