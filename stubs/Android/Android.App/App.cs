@@ -42,6 +42,7 @@ namespace Android.App
 	public class Activity : Context
 	{
 		LayoutInflater layoutInflater;
+		FragmentManager fragmentManager;
 		Menu optionsMenu;
 		bool optionsMenuCreated;
 
@@ -54,6 +55,7 @@ namespace Android.App
 		public ComponentName CallingActivity => Caller != null && RequestCode >= 0 ? new ComponentName (Caller.PackageName, Caller.GetType ().FullName) : null;
 		public virtual LayoutInflater LayoutInflater => layoutInflater ??= new LayoutInflater (this);
 		public virtual MenuInflater MenuInflater => new MenuInflater (this);
+		public FragmentManager FragmentManager => fragmentManager ??= new FragmentManager (this);
 
 		internal Activity Caller;
 		internal int RequestCode = -1;
@@ -375,5 +377,33 @@ namespace Android.App
 		public ProgressDialog (Context context) : base (context) {}
 
 		public bool Indeterminate { get; set; }
+	}
+
+	[Register ("android/app/FragmentManager", DoNotGenerateAcw = true)]
+	public class FragmentManager : HostedFragmentManager
+	{
+		internal FragmentManager (Activity activity) : base (activity) {}
+
+		public Fragment FindFragmentByTag (string tag) => Find (tag) as Fragment;
+	}
+
+	[Register ("android/app/Fragment", DoNotGenerateAcw = true)]
+	public class Fragment : HostedFragment
+	{
+		public FragmentManager FragmentManager => Manager as FragmentManager;
+	}
+
+	public enum DialogFragmentStyle
+	{
+		Normal = 0,
+		NoTitle = 1,
+	}
+
+	[Register ("android/app/DialogFragment", DoNotGenerateAcw = true)]
+	public class DialogFragment : HostedDialogFragment
+	{
+		public FragmentManager FragmentManager => Manager as FragmentManager;
+		public void SetStyle (DialogFragmentStyle style, int theme) => HostSetStyle (style == DialogFragmentStyle.NoTitle);
+		public void Show (FragmentManager manager, string tag) => HostShow (manager, tag);
 	}
 }
