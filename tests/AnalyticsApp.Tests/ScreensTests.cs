@@ -134,7 +134,7 @@ namespace AnalyticsApp.Tests
             Host.Tap("fabAddAccount");
             _App.Until("== PairingActivity");
             Host.Menu("itemSendLog");
-            _App.Until("-- dialog");
+            _App.Until("message: \"Describe the problem; the log goes with it\"");
             Host.Type("edit", "the report does not open");
             Host.Tap("button1");
             Assert.True(Host.WaitFor(() => Directory.GetFiles(Path.Combine(_App.DataDirectory, "Documents"), "log-report-*").Any()));
