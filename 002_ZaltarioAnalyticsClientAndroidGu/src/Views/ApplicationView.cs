@@ -115,7 +115,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Views
 
         /// <summary>
         /// Maps model-level activity ids to concrete Android types; several ids lead to tab host
-        /// activities, and LiveScan leads to the barcode capture screen.
+        /// activities, and CaptureBarcode leads to the barcode capture screen.
         /// </summary>
         private Type ResolveActivity(ActivityId activityId)
         {

@@ -58,6 +58,7 @@ namespace Android.Views
 		public virtual ViewStates Visibility { get; set; }
 		public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
 		public virtual bool Enabled { get; set; } = true;
+		public virtual bool Selected { get; set; }
 		public IViewParent Parent { get; internal set; }
 		public Resources Resources => Context?.Resources ?? Resources.App;
 		/// <summary>The layout_gravity the layout gave the view (a drawer's side).</summary>

@@ -371,10 +371,14 @@ namespace Android.Widget
 		{
 			if (index < 0 || index >= tabs.Count || index == CurrentTab)
 				return;
-			if (CurrentTab >= 0 && tabs [CurrentTab].View != null)
-				tabs [CurrentTab].View.Visibility = ViewStates.Gone;
+			if (CurrentTab >= 0) {
+				tabs [CurrentTab].Indicator.Selected = false;
+				if (tabs [CurrentTab].View != null)
+					tabs [CurrentTab].View.Visibility = ViewStates.Gone;
+			}
 			CurrentTab = index;
 			var tab = tabs [index];
+			tab.Indicator.Selected = true;
 			if (tab.View == null) {
 				tab.View = tab.Factory.CreateTabContent (tab.Tag);
 				content.AddView (tab.View);

@@ -352,9 +352,13 @@ namespace Android.StandIn
 				return;
 			var name = Name (view);
 			var content = view.HostText;
-			bool line = name != null || !string.IsNullOrEmpty (content);
+			// A bare image or bar says nothing to a person unless it can be touched.
+			if (content == null && !(view is ViewGroup) && !view.HostClickable)
+				name = null;
+			bool line = name != null || !string.IsNullOrEmpty (content) || view.Selected;
 			if (line)
-				text.Append (' ', depth * 2).AppendLine ((name ?? "") + (content == null ? "" : (name != null ? ": " : "") + "\"" + content + "\""));
+				text.Append (' ', depth * 2).AppendLine ((name ?? "") + (content == null ? "" : (name != null ? ": " : "") + "\"" + content + "\"")
+					+ (view.Selected ? (name == null && content == null ? "" : " ") + "(selected)" : ""));
 			int inner = line ? depth + 1 : depth;
 			if (view is AdapterView list) {
 				var rows = list.HostLayout ();
