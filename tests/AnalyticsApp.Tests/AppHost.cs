@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -32,6 +33,8 @@ namespace AnalyticsApp.Tests
             _Server = Zaltario.Analytics.Stubs.Server.Program.Build(new[] { "--port", port.ToString() });
             _Server.StartAsync().Wait();
 
+            // The device's formats (dates as 03/15/2024), whatever this machine's are.
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
             CaptureActivity.InFrontOfCamera = "GA;127.0.0.1:" + port + ";4711";
             Host.Start(typeof(GaApplication), typeof(LauncherActivity), DataDirectory);
             Until("btn_pairWithServer");
