@@ -22,6 +22,8 @@ namespace FormsPlatform
     {
         private static readonly BlockingCollection<Action> _Queue = new BlockingCollection<Action>();
         private static Thread _MainThread;
+        private static Action<Action> _Post = action => _Queue.Add(action);
+        private static Func<bool> _OnMainThread = () => Thread.CurrentThread == _MainThread;
         private static Page _Front;
         private static readonly List<Dialog> _Dialogs = new List<Dialog>();
 
@@ -37,9 +39,28 @@ namespace FormsPlatform
         /// </summary>
         public static void Init(string propertiesFile)
         {
-            PropertiesFile = propertiesFile;
             _MainThread = new Thread(RunMainLoop) { IsBackground = true, Name = "main" };
             _MainThread.Start();
+            Init(propertiesFile, _Post, _OnMainThread);
+        }
+
+        /// <summary>
+        /// Hands Forms its platform services on the main thread of a host (a device's UI thread,
+        /// whose queue post adds to), instead of a main thread of its own. Called again (the host's
+        /// main thread started again), it only moves Forms to that thread.
+        /// </summary>
+        public static void Init(string propertiesFile, Action<Action> post, Func<bool> onMainThread)
+        {
+            bool again = PropertiesFile != null;
+            PropertiesFile = propertiesFile;
+            _Post = post;
+            _OnMainThread = onMainThread;
+            if (onMainThread())
+                SynchronizationContext.SetSynchronizationContext(new MainThreadContext());
+            else
+                post(() => SynchronizationContext.SetSynchronizationContext(new MainThreadContext()));
+            if (again)
+                return;
             Device.PlatformServices = new PlatformServices();
             DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();
             DependencyService.Register<IDeserializer, PropertiesStore>();
@@ -81,10 +102,10 @@ namespace FormsPlatform
 
         public static T Invoke<T>(Func<T> func)
         {
-            if (Thread.CurrentThread == _MainThread)
+            if (_OnMainThread())
                 return func();
             var done = new TaskCompletionSource<T>();
-            _Queue.Add(() =>
+            _Post(() =>
             {
                 try { done.SetResult(func()); }
                 catch (Exception e) { done.SetException(e); }
@@ -192,17 +213,17 @@ namespace FormsPlatform
 
         private class MainThreadContext : SynchronizationContext
         {
-            public override void Post(SendOrPostCallback d, object state) { _Queue.Add(() => d(state)); }
+            public override void Post(SendOrPostCallback d, object state) { _Post(() => d(state)); }
             public override void Send(SendOrPostCallback d, object state) { Invoke(() => d(state)); }
         }
 
         private class PlatformServices : IPlatformServices
         {
-            public bool IsInvokeRequired { get { return Thread.CurrentThread != _MainThread; } }
+            public bool IsInvokeRequired { get { return !_OnMainThread(); } }
             public string RuntimePlatform { get { return Device.Android; } }
             public OSAppTheme RequestedTheme { get { return OSAppTheme.Light; } }
 
-            public void BeginInvokeOnMainThread(Action action) { _Queue.Add(action); }
+            public void BeginInvokeOnMainThread(Action action) { _Post(action); }
             public Ticker CreateTicker() { return new MainThreadTicker(); }
             public Assembly[] GetAssemblies() { return AppDomain.CurrentDomain.GetAssemblies(); }
             public string GetHash(string input) { return GetMD5Hash(input); }
@@ -234,7 +255,7 @@ namespace FormsPlatform
             public void StartTimer(TimeSpan interval, Func<bool> callback)
             {
                 Timer timer = null;
-                timer = new Timer(_ => _Queue.Add(() => { if (!callback()) timer.Dispose(); }), null, interval, interval);
+                timer = new Timer(_ => _Post(() => { if (!callback()) timer.Dispose(); }), null, interval, interval);
             }
 
             public void QuitApplication() { }
@@ -244,7 +265,7 @@ namespace FormsPlatform
         private class MainThreadTicker : Ticker
         {
             private Timer _Timer;
-            protected override void EnableTimer() { _Timer = new Timer(_ => _Queue.Add(() => SendSignals()), null, 16, 16); }
+            protected override void EnableTimer() { _Timer = new Timer(_ => _Post(() => SendSignals()), null, 16, 16); }
             protected override void DisableTimer() { _Timer?.Dispose(); _Timer = null; }
         }
 

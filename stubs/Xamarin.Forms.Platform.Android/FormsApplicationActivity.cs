@@ -1,10 +1,12 @@
 // Stand-in for Xamarin.Forms.Platform.Android (not served): the activity that hosts a Forms application
-// and Forms.Init. Nothing is drawn: Forms runs on the headless platform (stubs/FormsPlatform), whose main
-// thread is the activity's UI thread; the activity hands its lifecycle and the back key to the
-// application as Forms' Android platform does.
+// and Forms.Init. Nothing is drawn: Forms runs on the headless platform (stubs/FormsPlatform) on the
+// activity's UI thread (the Android stand-in host's main thread); the activity hands its lifecycle and
+// the back key to the application as Forms' Android platform does.
+using System.IO;
 using Android.App;
 using Android.Content;
 using Android.OS;
+using Android.StandIn;
 using FormsPlatform;
 
 namespace Xamarin.Forms
@@ -16,9 +18,14 @@ namespace Xamarin.Forms
 
         public static bool IsInitialized { get; private set; }
 
+        /// <summary>
+        /// Gives Forms its platform on the calling (UI) thread; the application's properties are
+        /// kept in the app's data folder.
+        /// </summary>
         public static void Init(Context activity, Bundle bundle)
         {
             Context = activity;
+            HeadlessForms.Init(Path.Combine(Host.DataDirectory, "PropertyStore.forms"), action => Host.Post(action), () => Host.IsMainThread);
             IsInitialized = true;
         }
     }
@@ -29,32 +36,38 @@ namespace Xamarin.Forms.Platform.Android
     public class FormsApplicationActivity : Activity
     {
         private Application _Application;
+        private bool _Started, _Paused;
 
-        protected virtual void OnCreate(Bundle savedInstanceState) { }
-
-        protected virtual void OnStart()
+        /// <summary>The first start starts the application; later ones come back from the background.</summary>
+        protected override void OnStart()
         {
-            _Application?.SendStart();
+            base.OnStart();
+            if (!_Started && _Application != null)
+                _Application.SendStart();
+            _Started = true;
         }
 
-        protected virtual void OnResume()
+        protected override void OnResume()
         {
-            _Application?.SendResume();
+            base.OnResume();
+            if (_Paused)
+                _Application?.SendResume();
+            _Paused = false;
         }
 
-        protected virtual void OnPause()
+        protected override void OnPause()
         {
             _Application?.SendSleep();
+            _Paused = true;
+            base.OnPause();
         }
-
-        protected virtual void OnStop() { }
 
         /// <summary>The back key goes to the application's page first; when no page takes it, the
         /// activity finishes.</summary>
-        public virtual void OnBackPressed()
+        public override void OnBackPressed()
         {
             if (_Application?.MainPage == null || !_Application.MainPage.SendBackButtonPressed())
-                Finished = true;
+                base.OnBackPressed();
         }
 
         /// <summary>Shows the application's pages: here, the headless platform takes them.</summary>
@@ -64,13 +77,15 @@ namespace Xamarin.Forms.Platform.Android
             HeadlessForms.Attach(application);
         }
 
-        internal bool Finished;
-
-        // What the host calls, in the order Android does.
-        internal void HostCreate() { OnCreate(null); }
-        internal void HostStart() { OnStart(); }
-        internal void HostResume() { OnResume(); }
-        internal void HostPause() { OnPause(); }
-        internal void HostStop() { OnStop(); }
+        /// <summary>The app goes to the background and comes back (another app was used meanwhile).</summary>
+        internal void HostLeaveAndReturn(System.Action meanwhile)
+        {
+            OnPause();
+            OnStop();
+            meanwhile();
+            OnRestart();
+            OnStart();
+            OnResume();
+        }
     }
 }

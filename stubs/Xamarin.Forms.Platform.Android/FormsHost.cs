@@ -1,6 +1,6 @@
-// Stand-in for the device side of a Xamarin.Forms app on Android: it installs the app (its manifest), starts
-// its launcher activity on the UI thread (the headless Forms platform's main thread) and drives its
-// lifecycle. Nothing is drawn: Screen() prints the page in front (its named elements, list rows, labels,
+// Stand-in for the device side of a Xamarin.Forms app on Android: the Android stand-in host
+// (Android.StandIn.Host) installs the app and starts its launcher activity, whose pages are Forms pages on
+// the headless platform. Nothing is drawn: Screen() prints the page in front (its named elements, list rows, labels,
 // toolbar items, tabs and open dialogs) and Execute() acts on it as a person's touches would, so the app
 // can be used from standard input (Drive) or from a test.
 using System;
@@ -11,6 +11,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using Android.Content;
+using Android.StandIn;
 using FormsPlatform;
 using Xamarin.Forms.Internals;
 
@@ -21,48 +22,23 @@ namespace Xamarin.Forms.Platform.Android
         private static readonly HashSet<Cell> _Appeared = new HashSet<Cell>();
         private static string _PromptText;
 
-        public static FormsApplicationActivity Activity { get; private set; }
+        public static FormsApplicationActivity Activity => Host.Top as FormsApplicationActivity;
 
-        /// <summary>Whether the app has ended (back from its first page, quit, or it closed itself).</summary>
-        public static bool Ended => Activity == null || Activity.Finished || global::Android.StandIn.Device.Finished;
+        /// <summary>Whether the app has ended (back from its first page, or it closed itself).</summary>
+        public static bool Ended => Host.Ended;
 
         /// <summary>
         /// Installs the app of the assembly with its data in the folder, and starts its launcher
-        /// activity as a tap on its icon does (again, if it ran: its activity is stopped first).
+        /// activity as a tap on its icon does. A second start, once the app has ended, starts it again.
         /// </summary>
         public static void Start(Assembly app, string dataDirectory)
         {
-            if (Activity != null && !Ended)
-                Stop();
-            Directory.CreateDirectory(dataDirectory);
-            global::Android.StandIn.Device.DataDirectory = Path.GetFullPath(dataDirectory);
-            var launcher = global::Android.StandIn.Device.Install(app);
-            // The UI thread runs as long as the process: a second start is the app started again.
-            if (HeadlessForms.PropertiesFile == null)
-                HeadlessForms.Init(Path.Combine(dataDirectory, "PropertyStore.forms"));
+            var launcher = app.GetTypes().First(type => type.GetCustomAttribute<global::Android.App.ActivityAttribute>()?.MainLauncher == true);
             _Appeared.Clear();
             // The dialogs of the app's earlier run went with it.
             foreach (var dialog in HeadlessForms.Dialogs)
                 HeadlessForms.Close(dialog);
-            HeadlessForms.Invoke(() =>
-            {
-                Activity = (FormsApplicationActivity)Activator.CreateInstance(launcher);
-                Activity.HostCreate();
-                Activity.HostStart();
-                Activity.HostResume();
-            });
-        }
-
-        /// <summary>Sends the app to the background, as leaving it does.</summary>
-        public static void Stop()
-        {
-            if (Activity == null)
-                return;
-            HeadlessForms.Invoke(() =>
-            {
-                Activity.HostPause();
-                Activity.HostStop();
-            });
+            Host.Start(typeof(global::Android.App.Application), launcher, dataDirectory);
         }
 
         /// <summary>Waits until the screen has stayed the same for a while (or a few seconds pass), and prints it.</summary>
@@ -89,7 +65,9 @@ namespace Xamarin.Forms.Platform.Android
         /// <summary>The page in front as text; the rows of its lists count as on screen.</summary>
         public static string Screen()
         {
-            return HeadlessForms.Invoke(() =>
+            if (Ended)
+                return "(the app has ended)\n";
+            return OnUiThread(() =>
             {
                 var text = new StringBuilder();
                 var page = HeadlessForms.FrontPage;
@@ -172,9 +150,7 @@ namespace Xamarin.Forms.Platform.Android
                 case "back": return Back();
                 case "clip":
                     // Copying in another app: this one goes to the background and comes back.
-                    HeadlessForms.Invoke(() => Activity.HostPause());
-                    ClipboardManager.SetText(rest);
-                    HeadlessForms.Invoke(() => Activity.HostResume());
+                    OnUiThread(() => Activity.HostLeaveAndReturn(() => ClipboardManager.SetText(rest)));
                     return null;
                 default: return "unknown command " + words[0] + " (tap NAME [ROW], type NAME TEXT, back, clip TEXT, quit)";
             }
@@ -192,7 +168,7 @@ namespace Xamarin.Forms.Platform.Android
                 _PromptText = null;
                 return null;
             }
-            return HeadlessForms.Invoke(() =>
+            return OnUiThread(() =>
             {
                 var page = HeadlessForms.FrontPage;
                 var words = what.Split(' ', 2);
@@ -240,7 +216,7 @@ namespace Xamarin.Forms.Platform.Android
             }
             var words = what.Split(' ', 2);
             string text = words.Length > 1 ? words[1] : "";
-            return HeadlessForms.Invoke(() =>
+            return OnUiThread(() =>
             {
                 switch (Find(HeadlessForms.FrontPage, words[0]))
                 {
@@ -275,7 +251,14 @@ namespace Xamarin.Forms.Platform.Android
                 dialog.Answer(dialog.Buttons.Length > 1 ? dialog.Buttons[1] : dialog.Buttons.FirstOrDefault());
                 return null;
             }
-            HeadlessForms.Invoke(() => Activity.OnBackPressed());
+            try
+            {
+                Host.Back();
+            }
+            catch (InvalidOperationException) when (Ended)
+            {
+                // The back key closed the app.
+            }
             return null;
         }
 
@@ -291,10 +274,27 @@ namespace Xamarin.Forms.Platform.Android
                 var error = Execute(line);
                 if (error != null)
                     output.WriteLine("! " + error);
-                output.Write(Ended ? "(the app has ended)\n" : WaitScreen());
+                output.Write(WaitScreen());
             }
-            Stop();
-            return 0;
+            return Host.Crash != null ? 1 : 0;
+        }
+
+        /// <summary>Runs the function on the UI thread; once the app has ended, nothing runs there.</summary>
+        private static string OnUiThread(Func<string> function)
+        {
+            try
+            {
+                return Host.Run(function);
+            }
+            catch (InvalidOperationException) when (Ended)
+            {
+                return "(the app has ended)\n";
+            }
+        }
+
+        private static void OnUiThread(Action action)
+        {
+            OnUiThread(() => { action(); return null; });
         }
 
         private static Element Find(Page page, string name)

@@ -69,6 +69,11 @@ namespace LiveApp.Tests
         /// <summary>Starts the app from its launcher and unpairs it if it was paired.</summary>
         private static void StartAtPairing()
         {
+            // An earlier test's run ends as a person leaves the app: back, until it closes.
+            bool running = Android.StandIn.Host.Application != null;
+            for (int i = 0; i < 20 && running && !FormsHost.Ended; i++)
+                FormsHost.Execute("back");
+            Assert.True(!running || FormsHost.Ended, "the app does not close");
             FormsHost.Start(typeof(MainActivity).Assembly, Data);
             Assert.True(HeadlessForms.WaitFor(() => HeadlessForms.FrontPage is StartPage || HeadlessForms.FrontPage is MainPage));
             if (FormsHost.Screen().StartsWith("== StartPage"))
@@ -135,7 +140,11 @@ namespace LiveApp.Tests
                 Do("tap Pair", "Version 1.0 is no longer supported. Please install version 2.0.");
                 Assert.False(FormsHost.Ended);
                 Assert.Null(FormsHost.Execute("tap OK"));
-                Assert.True(HeadlessForms.WaitFor(() => FormsHost.Ended), "the app is still running: " + FormsHost.Screen());
+                // Asked off the UI thread, which ends with the app.
+                var until = DateTime.UtcNow.AddSeconds(20);
+                while (!FormsHost.Ended && DateTime.UtcNow < until)
+                    System.Threading.Thread.Sleep(50);
+                Assert.True(FormsHost.Ended, "the app is still running: " + FormsHost.Screen());
             }
             finally
             {

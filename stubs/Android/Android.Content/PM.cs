@@ -1,11 +1,17 @@
 // Stand-in for the Android framework (Android.Content.PM): the activity attribute's enums and the package
-// manager, which answers for the running app from its AndroidManifest.xml (Android.StandIn.Device).
+// manager, answering for the running app from its AndroidManifest.xml.
 using System;
 using Android.Runtime;
 using Android.StandIn;
 
 namespace Android.Content.PM
 {
+	public enum Permission
+	{
+		Denied = -1,
+		Granted = 0,
+	}
+
 	public enum LaunchMode
 	{
 		Multiple = 0,
@@ -42,14 +48,20 @@ namespace Android.Content.PM
 
 		public PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags)
 		{
-			var manifest = Device.Manifest;
-			if (manifest == null || packageName != Device.PackageName)
-				throw new Java.Lang.Exception ("NameNotFoundException: " + packageName);
+			var resources = AppResources.Current;
+			if (resources == null || packageName != resources.PackageName)
+				throw new NameNotFoundException (packageName);
+			var manifest = resources.Manifest;
 			return new PackageInfo {
 				PackageName = packageName,
-				VersionCode = (int?) manifest.Attribute (Device.AndroidNs + "versionCode") ?? 1,
-				VersionName = (string) manifest.Attribute (Device.AndroidNs + "versionName") ?? "1.0",
+				VersionCode = (int?) manifest?.Attribute (AppResources.AndroidNs + "versionCode") ?? 1,
+				VersionName = (string) manifest?.Attribute (AppResources.AndroidNs + "versionName") ?? "1.0",
 			};
+		}
+
+		public class NameNotFoundException : Java.Lang.Exception
+		{
+			public NameNotFoundException (string name) : base (name) {}
 		}
 	}
 }

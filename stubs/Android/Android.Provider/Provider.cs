@@ -17,10 +17,10 @@ namespace Android.Provider
 			{
 				if (name != AndroidId)
 					return null;
-				var path = Path.Combine (Device.DataDirectory ?? Path.GetTempPath (), "android_id");
-				if (!File.Exists (path))
-					File.WriteAllText (path, Guid.NewGuid ().ToString ("N").Substring (0, 16));
-				return File.ReadAllText (path).Trim ();
+				var path = Path.Combine (Host.DataDirectory ?? Path.GetTempPath (), "android_id");
+				if (!System.IO.File.Exists (path))
+					System.IO.File.WriteAllText (path, Guid.NewGuid ().ToString ("N").Substring (0, 16));
+				return System.IO.File.ReadAllText (path).Trim ();
 			}
 		}
 	}
