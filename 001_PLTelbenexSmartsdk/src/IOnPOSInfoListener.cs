@@ -8,6 +8,7 @@ namespace PL.Telbenex.Smartsdk {
 	[global::Android.Runtime.Register ("pl/telbenex/smartsdk/OnPOSInfoListener", DoNotGenerateAcw=true)]
 	public interface IOnPOSInfoListener : global::Android.Runtime.IJavaObject {
 
+		[Register ("onReceive", "(Lpl/telbenex/smartsdk/data/POSInfo;)V", "GetOnReceive_Lpl_telbenex_smartsdk_data_POSInfo_Handler:PL.Telbenex.Smartsdk.IOnPOSInfoListenerInvoker, PL.Telbenex.Smartsdk")]
 		void OnReceive (global::PL.Telbenex.Smartsdk.Data.POSInfo p0);
 
 	}

@@ -2,6 +2,7 @@
 using System;
 using Android.Content;
 using Android.Runtime;
+using Android.StandIn;
 
 namespace Android.App
 {
@@ -15,6 +16,15 @@ namespace Android.App
 	[Register ("android/app/Activity", DoNotGenerateAcw = true)]
 	public class Activity : Context
 	{
+		/// <summary>Starts another app's activity for a result: the app stand-in installed for the intent's
+		/// action answers (see Android.StandIn.Apps), and its answer comes back through OnActivityResult.</summary>
+		public virtual void StartActivityForResult (Intent intent, int requestCode)
+		{
+			var result = Apps.Start (intent);
+			OnActivityResult (requestCode, result.ResultCode, result.ResultData);
+		}
+
+		protected virtual void OnActivityResult (int requestCode, Result resultCode, Intent data) {}
 	}
 
 	[Register ("android/app/Application", DoNotGenerateAcw = true)]

@@ -25,6 +25,8 @@ namespace Android.Content
 	[Register ("android/content/Intent", DoNotGenerateAcw = true)]
 	public class Intent : Java.Lang.Object
 	{
+		public Intent () {}
+
 		public Intent (string action)
 		{
 			Action = action;
@@ -44,9 +46,11 @@ namespace Android.Content
 		public Intent PutExtra (string name, string value) => Put (name, value);
 		public Intent PutExtra (string name, int value) => Put (name, value);
 		public Intent PutExtra (string name, bool value) => Put (name, value);
+		public Intent PutExtra (string name, double value) => Put (name, value);
 
 		public string GetStringExtra (string name) => Extras.TryGetValue (name, out var value) ? value as string : null;
 		public int GetIntExtra (string name, int defaultValue) => Extras.TryGetValue (name, out var value) && value is int found ? found : defaultValue;
+		public double GetDoubleExtra (string name, double defaultValue) => Extras.TryGetValue (name, out var value) && value is double found ? found : defaultValue;
 		public bool GetBooleanExtra (string name, bool defaultValue) => Extras.TryGetValue (name, out var value) && value is bool found ? found : defaultValue;
 
 		Intent Put (string name, object value)
@@ -54,5 +58,12 @@ namespace Android.Content
 			Extras [name] = value;
 			return this;
 		}
+	}
+
+	/// <summary>Thrown when no app handles an intent that an activity starts.</summary>
+	[Register ("android/content/ActivityNotFoundException", DoNotGenerateAcw = true)]
+	public class ActivityNotFoundException : Java.Lang.Exception
+	{
+		public ActivityNotFoundException (string message) : base (message) {}
 	}
 }

@@ -124,6 +124,8 @@ namespace Java.Lang
 	[Register ("java/lang/Double", DoNotGenerateAcw = true)]
 	public sealed class Double : Number
 	{
+		public Double (double value) : base (Jvm.New ("java/lang/Double", value).Handle, JniHandleOwnership.TransferLocalRef) {}
+
 		internal Double (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 	}
 

@@ -1,0 +1,91 @@
+using System.Threading;
+using Com.Ellevia.Psconnector.Messages;
+using Com.Ellevia.Psconnector.Messages.Request;
+using Com.Ellevia.Psconnector.Messages.Response;
+using Com.Ellevia.Psconnector.Pos;
+using Com.Ellevia.Psecr.Config;
+using Com.Ellevia.Psecr.Protocol;
+using Com.Ellevia.Psecr.Tlv;
+using Stubs.Devices;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+namespace Payments.Tests
+{
+	/// <summary>A card sale on the PAX terminal through 015's PosModule, as the Fly app's Pax payment starts it.</summary>
+	public class PaxTerminalTests
+	{
+		class Callback : Java.Lang.Object, IResponseCallback
+		{
+			public readonly ManualResetEventSlim Done = new ManualResetEventSlim ();
+			public IMessage Response;
+			public ResultType Error;
+
+			public void OnComplete (TLVContainer response)
+			{
+				Response = MessageRspDecoder.Decode (response);
+				Done.Set ();
+			}
+
+			public void OnInternalError (ResultType resultType, string message)
+			{
+				Error = resultType;
+				Done.Set ();
+			}
+
+			public void OnTimerUpdate (int timeout) {}
+		}
+
+		static (PSECRConnector, ResultType, Callback) Sell (long amount, bool closeAtOnce = false)
+		{
+			PaxTerminal.Install ();
+			var connector = new PSECRConnector (new PSECRConfig (Android.App.Application.Context, "com.sonoma.cornerstone.ecr.LAUNCH", "com.sonoma.cornerstone"));
+			var callback = new Callback ();
+			connector.Open ();
+			var started = new PosModule (connector).Start (new Sale (amount, 42, 941).Encode (), callback);
+			if (closeAtOnce)
+				connector.Close ();
+			Assert.True (callback.Done.Wait (5000));
+			return (connector, started, callback);
+		}
+
+		[Fact]
+		public void SaleIsApprovedForTheAmountAndCurrencySent ()
+		{
+			var (_, started, callback) = Sell (1234);
+
+			Assert.Same (ResultType.NoError, started);
+			var sale = Assert.IsType<SaleRsp> (callback.Response);
+			Assert.Equal ("00", sale.RspCode);
+			Assert.True (sale.Result);
+			Assert.Equal (1234, sale.Amount);
+			Assert.Equal (42, sale.Crn);
+			Assert.Contains ("AMOUNT 12.34 CURRENCY 941", sale.Receipt);
+		}
+
+		[Fact]
+		public void DeclinedCardAnswersWithARefusal ()
+		{
+			PaxTerminal.DeclineNext = true;
+
+			var (_, _, callback) = Sell (500);
+
+			var sale = Assert.IsType<SaleRsp> (callback.Response);
+			Assert.NotEqual ("00", sale.RspCode);
+			Assert.False (sale.Result);
+			Assert.Equal ("DECLINED", sale.Message);
+		}
+
+		/// <summary>The terminal answers after Start has returned: a connector closed at once loses the answer.</summary>
+		[Fact]
+		public void ConnectorClosedBeforeTheAnswerLosesIt ()
+		{
+			var (_, started, callback) = Sell (700, closeAtOnce: true);
+
+			Assert.Same (ResultType.NoError, started);
+			Assert.Null (callback.Response);
+			Assert.Same (ResultType.ConnectionError, callback.Error);
+		}
+	}
+}
