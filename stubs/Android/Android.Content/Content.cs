@@ -35,6 +35,13 @@ namespace Android.Content
 		protected Intent (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		public string Action { get; }
+		public ComponentName Component { get; private set; }
+
+		public Intent SetClassName (string packageName, string className)
+		{
+			Component = new ComponentName (packageName, className);
+			return this;
+		}
 
 		Dictionary<string, object> Extras {
 			get {
@@ -58,6 +65,19 @@ namespace Android.Content
 			Extras [name] = value;
 			return this;
 		}
+	}
+
+	[Register ("android/content/ComponentName", DoNotGenerateAcw = true)]
+	public sealed class ComponentName : Java.Lang.Object
+	{
+		public ComponentName (string packageName, string className)
+		{
+			PackageName = packageName;
+			ClassName = className;
+		}
+
+		public string PackageName { get; }
+		public string ClassName { get; }
 	}
 
 	/// <summary>Thrown when no app handles an intent that an activity starts.</summary>

@@ -1,7 +1,7 @@
 // Stand-in for the Android framework: the other apps on the device. An app stand-in (a payment app)
-// installs itself for the intent actions it handles; Activity.StartActivityForResult hands it the intent
-// and the activity gets back the result it answers. No app installed for the action: the framework's
-// ActivityNotFoundException.
+// installs itself under its package name (for intents naming its component) and under the intent actions
+// it handles; Activity.StartActivityForResult hands it the intent and the activity gets back the result
+// it answers. No app for the intent: the framework's ActivityNotFoundException.
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
@@ -15,19 +15,20 @@ namespace Android.StandIn
 	{
 		static readonly Dictionary<string, App> installed = new Dictionary<string, App> ();
 
-		public static void Install (string action, App app)
+		/// <summary>Installs <paramref name="app"/> for intents naming a component of the package, or for the action.</summary>
+		public static void Install (string packageOrAction, App app)
 		{
 			lock (installed)
-				installed [action] = app;
+				installed [packageOrAction] = app;
 		}
 
 		internal static Instrumentation.ActivityResult Start (Intent intent)
 		{
 			App app;
 			lock (installed)
-				installed.TryGetValue (intent.Action ?? "", out app);
+				installed.TryGetValue (intent.Component?.PackageName ?? intent.Action ?? "", out app);
 			if (app == null)
-				throw new ActivityNotFoundException ("No Activity found to handle Intent { act=" + intent.Action + " }");
+				throw new ActivityNotFoundException ("No Activity found to handle Intent { act=" + intent.Action + " cmp=" + intent.Component?.PackageName + " }");
 			return app (intent);
 		}
 	}
