@@ -1,12 +1,16 @@
-// The caller's part of 001 (the Telbenex SmartSDK), which no app of the project calls: an activity reads the
-// terminal's POS info, takes a card payment for an amount in the terminal's currency and, when asked, voids it.
-// It runs against the Telbenex terminal stand-in (stubs/TelbenexTerminal), installed as a device would have it.
+// The caller's part of 001 (the Telbenex SmartSDK), which no app of the project calls: an app whose activity
+// reads the terminal's POS info, takes a card payment for an amount in the terminal's currency and, when asked,
+// voids it. It runs on the Android stand-in's host against the Telbenex terminal stand-in
+// (stubs/TelbenexTerminal), installed as a device would have it.
 //   dotnet run --project examples/TelbenexPayment -- 12.34 [void]
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using Android.App;
 using Android.Content;
+using Android.OS;
+using Android.StandIn;
 using PL.Telbenex.Smartsdk;
 using PL.Telbenex.Smartsdk.Data;
 
@@ -15,21 +19,16 @@ namespace TelbenexPayment
 	class PaymentActivity : Activity, IOnPOSInfoListener
 	{
 		const int PaymentRequest = 1, VoidRequest = 2;
+		public static double Amount;
+		public static bool VoidAfter;
 		Currency currency;
 
-		public void Pay (double amount, bool voidAfter)
+		protected override void OnCreate (Bundle savedInstanceState)
 		{
 			API.RegisterPOSInfo (this, this);
-			var payment = (Payment) Payment.InvokeBuilder ().ProductAmount (new Java.Lang.Double (amount)).Currency (currency).Build ();
+			var payment = (Payment) Payment.InvokeBuilder ().ProductAmount (new Java.Lang.Double (Amount)).Currency (currency).Build ();
 			API.OpenPaymentActivity (this, payment, PaymentRequest);
-			if (voidAfter && LastPayment != null) {
-				var voidTr = (PL.Telbenex.Smartsdk.Void) PL.Telbenex.Smartsdk.Void.InvokeBuilder ().AuthCode (LastPayment.GetStringExtra (Util.IntentVoidAuthCode))
-					.STAN (LastPayment.GetIntExtra (Util.IntentVoidStan, 0)).DateTime (LastPayment.GetStringExtra (Util.IntentVoidDateTime)).Build ();
-				API.OpenVoidActivity (this, voidTr, VoidRequest, true);
-			}
 		}
-
-		public Intent LastPayment { get; private set; }
 
 		public void OnReceive (POSInfo info)
 		{
@@ -40,11 +39,15 @@ namespace TelbenexPayment
 		protected override void OnActivityResult (int requestCode, Result resultCode, Intent data)
 		{
 			string result = typeof (TransactionProcessingResult).GetFields ().First (field => field.IsLiteral && (int) field.GetValue (null) == (int) resultCode).Name;
+			bool approved = (int) resultCode == TransactionProcessingResult.TransactionSuccess;
 			Console.WriteLine ($"{(requestCode == PaymentRequest ? "Payment" : "Void")}: {result}, {data.GetDoubleExtra (Util.IntentTransactionAmount, 0):0.00} {data.GetStringExtra (Util.IntentTransactionCurrency)}"
-				+ ((int) resultCode == TransactionProcessingResult.TransactionSuccess
-					? $", STAN {data.GetIntExtra (Util.IntentVoidStan, 0)}, authorization {data.GetStringExtra (Util.IntentVoidAuthCode)}" : ""));
-			if (requestCode == PaymentRequest && (int) resultCode == TransactionProcessingResult.TransactionSuccess)
-				LastPayment = data;
+				+ (approved ? $", STAN {data.GetIntExtra (Util.IntentVoidStan, 0)}, authorization {data.GetStringExtra (Util.IntentVoidAuthCode)}" : ""));
+			if (requestCode == PaymentRequest && approved && VoidAfter) {
+				var voidTr = (PL.Telbenex.Smartsdk.Void) PL.Telbenex.Smartsdk.Void.InvokeBuilder ().AuthCode (data.GetStringExtra (Util.IntentVoidAuthCode))
+					.STAN (data.GetIntExtra (Util.IntentVoidStan, 0)).DateTime (data.GetStringExtra (Util.IntentVoidDateTime)).Build ();
+				API.OpenVoidActivity (this, voidTr, VoidRequest, true);
+			} else
+				Finish ();
 		}
 	}
 
@@ -52,13 +55,15 @@ namespace TelbenexPayment
 	{
 		static int Main (string [] args)
 		{
-			if (args.Length < 1 || !double.TryParse (args [0], NumberStyles.Float, CultureInfo.InvariantCulture, out double amount)) {
+			if (args.Length < 1 || !double.TryParse (args [0], NumberStyles.Float, CultureInfo.InvariantCulture, out PaymentActivity.Amount)) {
 				Console.Error.WriteLine ("usage: TelbenexPayment <amount> [void]");
 				return 2;
 			}
+			PaymentActivity.VoidAfter = args.Contains ("void");
 			Stubs.Devices.TelbenexTerminal.Install ();
-			new PaymentActivity ().Pay (amount, args.Contains ("void"));
-			return 0;
+			Host.Start (typeof (Application), typeof (PaymentActivity), Path.Combine (Path.GetTempPath (), "TelbenexPayment"));
+			Host.WaitFor (() => Host.Ended);
+			return Host.Crash == null ? 0 : 1;
 		}
 	}
 }

@@ -1,7 +1,7 @@
 // Stand-in for the Android framework: the other apps on the device. An app stand-in (a payment app)
 // installs itself under its package name (for intents naming its component) and under the intent actions
-// it handles; Activity.StartActivityForResult hands it the intent and the activity gets back the result
-// it answers. No app for the intent: the framework's ActivityNotFoundException.
+// it handles; when an activity starts such an intent (Host.Launch), the app answers it and the activity
+// gets the result back through OnActivityResult. An intent no app stand-in takes opens nothing here.
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
@@ -22,14 +22,10 @@ namespace Android.StandIn
 				installed [packageOrAction] = app;
 		}
 
-		internal static Instrumentation.ActivityResult Start (Intent intent)
+		internal static App Find (Intent intent)
 		{
-			App app;
 			lock (installed)
-				installed.TryGetValue (intent.Component?.PackageName ?? intent.Action ?? "", out app);
-			if (app == null)
-				throw new ActivityNotFoundException ("No Activity found to handle Intent { act=" + intent.Action + " cmp=" + intent.Component?.PackageName + " }");
-			return app (intent);
+				return installed.TryGetValue (intent.Component?.PackageName ?? intent.Action ?? "", out var app) ? app : null;
 		}
 	}
 }
