@@ -1,8 +1,6 @@
 using Android.App;
 using Android.Content;
 using Android.Net;
-using Zaltario.Fly.Client.Persistence.Model;
-using Zaltario.Fly.Client.Persistence.SQLite;
 using Zaltario.Fly.Client.ServerWrapper;
 
 using System;

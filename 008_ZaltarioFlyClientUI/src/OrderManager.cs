@@ -12,7 +12,7 @@ namespace Zaltario.Fly.Client.UI
         {
             var extras = new Dictionary<string, string>();
 
-            extras["orderEntryMode"] = ((short)OrderEntryMode.QuickOrder).ToString();
+            extras["orderEntryMode"] = ((short)PmOrderEntry.EntryMode.QuickOrder).ToString();
             extras["tableId"] = null;
             extras["folioId"] = null;
             extras["folioName"] = null;
@@ -24,10 +24,22 @@ namespace Zaltario.Fly.Client.UI
         {
             var extras = new Dictionary<string, string>();
 
-            extras["orderEntryMode"] = ((short)OrderEntryMode.TableOrder).ToString();
+            extras["orderEntryMode"] = ((short)PmOrderEntry.EntryMode.TableOrder).ToString();
             extras["tableId"] = tableId.ToString();
             extras["tableCode"] = tableName;
             extras["folioId"] = null;
+            extras["folioName"] = null;
+
+            PmApplication.Default.BringActivityToFrontForResult(context, ActivityId.OrderEntry, extras, 0);
+        }
+
+        public void ClientFolioOrder(object context, long folioId)
+        {
+            var extras = new Dictionary<string, string>();
+
+            extras["orderEntryMode"] = ((short)PmOrderEntry.EntryMode.ClientFolioOrder).ToString();
+            extras["tableId"] = null;
+            extras["folioId"] = folioId.ToString();
             extras["folioName"] = null;
 
             PmApplication.Default.BringActivityToFrontForResult(context, ActivityId.OrderEntry, extras, 0);
@@ -42,7 +54,7 @@ namespace Zaltario.Fly.Client.UI
         {
             var extras = new Dictionary<string, string>();
 
-            extras["orderEntryMode"] = ((short)OrderEntryMode.FreeFolio).ToString();
+            extras["orderEntryMode"] = ((short)PmOrderEntry.EntryMode.FreeFolioOrder).ToString();
             extras["tableId"] = null;
             extras["folioId"] = folioId.HasValue ? folioId.Value.ToString() : string.Empty;
             extras["folioName"] = folioName;

@@ -10,7 +10,6 @@ using Com.Ellevia.Psconnector.Messages;
 using Com.Ellevia.Psconnector.Messages.Request;
 using Com.Ellevia.Psconnector.Messages.Response;
 using Com.Ellevia.Psconnector.Pos;
-using Zaltario.Fly.Client.Persistence.Model;
 using Zaltario.Fly.Client.UI.PresentationModels;
 using MobileFramework.UI;
 using System;
@@ -66,7 +65,7 @@ namespace Zaltario.Fly.Client.UI
 
             // Both payment types map codes the same way and differ only in the prefix of the
             // rejection message.
-            if (RequestPaymentType == IPaymentManager.PaymentType.Pos)
+            if (RequestPaymentType == IPaymentManager.PaymentType.POS)
             {
                 if (paxPaymentManagerResponse.ResponseCode == "00")
                 {

@@ -424,7 +424,7 @@ namespace Zaltario.Fly.Client.UI
         {
             // A full load runs when the last load had no network, or when the caller set
             // NeedsRefresh. NeedsRefresh is never cleared in this class.
-            if (LoadState == DataLoadState.NoNetwork || NeedsRefresh)
+            if (LoadState == DataLoadState.LoadError || NeedsRefresh)
             {
                 // Should be executed in main thread to keep View in Loading...
                 _LoadingInMainThread = true;

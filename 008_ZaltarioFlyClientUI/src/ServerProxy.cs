@@ -1,5 +1,4 @@
 using Zaltario.Fly.Server.Interface;
-using Zaltario.Fly.Server.Interface.Exceptions;
 using Zaltario.Fly.Server.Interface.Requests;
 using Zaltario.Fly.Server.Interface.Responses;
 using Zaltario.Fly.Server.Interface.Types;
@@ -80,9 +79,9 @@ namespace Zaltario.Fly.Client.UI
             ClientCache.InitializeDefaultInstance += ClientCache_InitializeDefaultInstance;
 
             // The device type is fixed at construction. A device with a radio available reports
-            // Touch and any other reports Smart, and this never changes later even if the network
+            // Orderman and any other reports Standard, and this never changes later even if the network
             // does.
-            _DeviceType = NetworkState.GetCurrentState().RadioAvailable ? DeviceType.Touch : DeviceType.Smart;
+            _DeviceType = NetworkState.GetCurrentState().RadioAvailable ? DeviceType.Orderman : DeviceType.Standard;
         }
 
         private void ClientCache_InitializeDefaultInstance()
@@ -124,7 +123,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("GetTableStatuses; regionId = {0}, userId = {1}", regionId, userId));
-                callback(new Result<GetTableStatusesResponse>(request, Server.ExecuteRequest(new GetTableStatusesRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, RegionId = regionId, UserId = userId }, timeoutOverrides)));
+                callback(new Result<GetTableStatusesResponse>(request, (GetTableStatusesResponse)Server.ExecuteRequest(new GetTableStatusesRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, RegionId = regionId, UserId = userId }, timeoutOverrides)));
             }, callback);
         }
 
@@ -133,7 +132,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("GetFolioStatuses; userId = {0}", userId));
-                callback(new Result<GetFolioStatusesResponse>(request, Server.ExecuteRequest(new GetFolioStatusesRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, UserId = userId })));
+                callback(new Result<GetFolioStatusesResponse>(request, (GetFolioStatusesResponse)Server.ExecuteRequest(new GetFolioStatusesRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, UserId = userId })));
             }, callback);
         }
 
@@ -142,7 +141,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("GetTableOrders; tableId = {0}", tableId));
-                callback(new Result<GetAllTableOrdersResponse>(request, Server.ExecuteRequest(new GetAllTableOrdersRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, TableId = tableId })));
+                callback(new Result<GetAllTableOrdersResponse>(request, (GetAllTableOrdersResponse)Server.ExecuteRequest(new GetAllTableOrdersRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, TableId = tableId })));
             }, callback);
         }
 
@@ -151,7 +150,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("GetTableOrders; folioId = {0}", folioId));
-                callback(new Result<GetFolioOrdersResponse>(request, Server.ExecuteRequest(new GetFolioOrdersRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, FolioId = folioId })));
+                callback(new Result<GetFolioOrdersResponse>(request, (GetFolioOrdersResponse)Server.ExecuteRequest(new GetFolioOrdersRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, FolioId = folioId })));
             }, callback);
         }
 
@@ -164,7 +163,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("IssueTableOrder; tableId = {0}, tableGroupNumber = {1}, numItems = {2}, returnOrdersAfterIssueOrder = {3}", tableId, tableGroupNumber, orderItems.Count, returnOrdersAfterIssueOrder));
-                IssueTableOrderResponse response = Server.ExecuteRequest(new IssueTableOrderRequest(request.RequestId)
+                IssueTableOrderResponse response = (IssueTableOrderResponse)Server.ExecuteRequest(new IssueTableOrderRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -196,7 +195,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("IssueFolioOrder; folioId = {0}, folioName = {1}, numItems = {2}, returnOrdersAfterIssueOrder = {3}", folioId, folioName, orderItems.Count, returnOrdersAfterIssueOrder));
-                IssueFolioOrderResponse response = Server.ExecuteRequest(new IssueFolioOrderRequest(request.RequestId)
+                IssueFolioOrderResponse response = (IssueFolioOrderResponse)Server.ExecuteRequest(new IssueFolioOrderRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -225,7 +224,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("ChangeFolioOrder; folioId = {0}, folioName = {1}", folioId, folioName));
-                ChangeFolioOrderResponse response = Server.ExecuteRequest(new ChangeFolioOrderRequest(request.RequestId)
+                ChangeFolioOrderResponse response = (ChangeFolioOrderResponse)Server.ExecuteRequest(new ChangeFolioOrderRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -253,7 +252,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("IssueReceipt; tableId = {0}, tableGroupNumber = {1}, guestCount = {2}, paymentSpec = {3}, orderItemCount = {4}, returnOrdersAfterIssueReceipt = {5}", tableId, tableGroupNumber, guestCount, paymentSpec, currentOrderItems.Count, returnOrdersAfterIssueReceipt));
-                IssueReceiptResponse response = Server.ExecuteRequest(new IssueReceiptRequest(request.RequestId)
+                IssueReceiptResponse response = (IssueReceiptResponse)Server.ExecuteRequest(new IssueReceiptRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -268,7 +267,7 @@ namespace Zaltario.Fly.Client.UI
                     Discount = discount,
                     PrintReceiptOnZaltarioFly = PmPreferences.Default.PrintOnZaltarioFly
                 });
-                if (response.Status == IssueReceiptResponse.IssuedStatus.Error) throw new Exception(response.Error);
+                if (response.Status == IssueReceiptResponse.IssuedStatus.NotIssued) throw new Exception(response.Error);
                 callback(new Result<IssueReceiptResponse>(request, response));
             }, callback);
         }
@@ -278,7 +277,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("IssueReceipt; folioId = {0}, folioName = {1}, guestCount = {2}, paymentSpec = {3}, orderItemCount = {4}, returnOrdersAfterIssueReceipt = {5}", folioId, folioName, guestCount, paymentSpec, currentOrderItems.Count, returnOrdersAfterIssueReceipt));
-                IssueFolioReceiptResponse response = Server.ExecuteRequest(new IssueFolioReceiptRequest(request.RequestId)
+                IssueFolioReceiptResponse response = (IssueFolioReceiptResponse)Server.ExecuteRequest(new IssueFolioReceiptRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -295,7 +294,7 @@ namespace Zaltario.Fly.Client.UI
                     PrintReceiptOnZaltarioFly = PmPreferences.Default.PrintOnZaltarioFly
                 });
                 // As for table receipts, only the Error status fails the Result.
-                if (response.Status == IssueFolioReceiptResponse.IssuedStatus.Error) throw new Exception(response.Error);
+                if (response.Status == IssueFolioReceiptResponse.IssuedStatus.NotIssued) throw new Exception(response.Error);
                 callback(new Result<IssueFolioReceiptResponse>(request, response));
             }, callback);
         }
@@ -305,7 +304,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("IssueQuickOrder; guestCount = {0}, paymentSpec = {1}, orderItemCount = {2}", guestCount, paymentSpec, currentOrderItems.Count));
-                IssueQuickOrderResponse response = Server.ExecuteRequest(new IssueQuickOrderRequest(request.RequestId)
+                IssueQuickOrderResponse response = (IssueQuickOrderResponse)Server.ExecuteRequest(new IssueQuickOrderRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -332,7 +331,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("CancelItem; itemId = {0}, tableId = {1}, groupNumber = {2}, cancellationReason = {3}, returnOrders = {4}", itemId, tableId, groupNumber, cancellationReason, returnOrders));
-                CancelItemResponse response = Server.ExecuteRequest(new CancelItemRequest(request.RequestId)
+                CancelItemResponse response = (CancelItemResponse)Server.ExecuteRequest(new CancelItemRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -355,7 +354,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("CancelFolioItem; itemId = {0}, folioId = {1}, cancellationReason = {2}, returnOrders = {3}", itemId, folioId, cancellationReason, returnOrders));
-                CancelFolioItemResponse response = Server.ExecuteRequest(new CancelFolioItemRequest(request.RequestId)
+                CancelFolioItemResponse response = (CancelFolioItemResponse)Server.ExecuteRequest(new CancelFolioItemRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -379,7 +378,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("CancelOrder; itemId = {0}, tableId = {1}, groupNumber = {2}, cancellationReason = {3}, returnOrders = {4}", itemId, tableId, groupNumber, cancellationReason, returnOrders));
-                CancelOrderResponse response = Server.ExecuteRequest(new CancelOrderRequest(request.RequestId)
+                CancelOrderResponse response = (CancelOrderResponse)Server.ExecuteRequest(new CancelOrderRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -401,7 +400,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("CancelOrder; itemId = {0}, folioId = {1}, cancellationReason = {2}, returnOrders = {3}", itemId, folioId, cancellationReason, returnOrders));
-                CancelFolioOrderResponse response = Server.ExecuteRequest(new CancelFolioOrderRequest(request.RequestId)
+                CancelFolioOrderResponse response = (CancelFolioOrderResponse)Server.ExecuteRequest(new CancelFolioOrderRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -425,7 +424,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("JoinOrderGroups; groupCount = {0}, tableId = {1}, returnOrders = {2}", orderGroupsToMerge.Count, tableId, returnOrders));
-                JoinOrderGroupsResponse response = Server.ExecuteRequest(new JoinOrderGroupsRequest(request.RequestId)
+                JoinOrderGroupsResponse response = (JoinOrderGroupsResponse)Server.ExecuteRequest(new JoinOrderGroupsRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -444,7 +443,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("TransferCharges; fromTableId = {0}, toTableId = {1}", fromTableId, toTableId));
-                TransferChargesResponse response = Server.ExecuteRequest(new TransferChargesRequest(request.RequestId)
+                TransferChargesResponse response = (TransferChargesResponse)Server.ExecuteRequest(new TransferChargesRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -462,7 +461,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("TableBalance; tableId = {0}, groupNumber = {1}", tableId, groupNumber));
-                TableBalanceResponse response = Server.ExecuteRequest(new TableBalanceRequest(request.RequestId)
+                TableBalanceResponse response = (TableBalanceResponse)Server.ExecuteRequest(new TableBalanceRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -480,7 +479,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("FireItem; tableId = {0}, groupNumber = {1}, itemId = {2}", tableId, groupNumber, itemId));
-                FireItemResponse response = Server.ExecuteRequest(new FireItemRequest(request.RequestId)
+                FireItemResponse response = (FireItemResponse)Server.ExecuteRequest(new FireItemRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -499,7 +498,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("FireAllForGroup; tableId = {0}, groupNumber = {1}", tableId, groupNumber));
-                FireAllForGroupResponse response = Server.ExecuteRequest(new FireAllForGroupRequest(request.RequestId)
+                FireAllForGroupResponse response = (FireAllForGroupResponse)Server.ExecuteRequest(new FireAllForGroupRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -517,7 +516,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("TableBalance; tableId = {0}, groupNumber = {1}", tableId, groupNumber));
-                TableUnlockResponse response = Server.ExecuteRequest(new TableUnlockRequest(request.RequestId)
+                TableUnlockResponse response = (TableUnlockResponse)Server.ExecuteRequest(new TableUnlockRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -541,10 +540,10 @@ namespace Zaltario.Fly.Client.UI
             long idClanaKluba = -1;
             switch (guestType)
             {
-                case GuestType.Clan:
+                case GuestType.VipGuest:
                     idClanaKluba = guestId;
                     break;
-                case GuestType.Komitent:
+                case GuestType.Client:
                     idKomitenta = guestId;
                     break;
                 case GuestType.Represent:
@@ -557,7 +556,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("AddTableGuest; tableId = {0}, groupNumber = {1}, guestId = {2}, guestType = {3}, discount = {4},", tableId, groupNumber, guestId, guestType, discount));
-                AddTableGuestResponse response = Server.ExecuteRequest(new AddTableGuestRequest(request.RequestId)
+                AddTableGuestResponse response = (AddTableGuestResponse)Server.ExecuteRequest(new AddTableGuestRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -582,7 +581,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("SetDiscountOnPreviousOrderItem; tableId = {0}, orderGroupNumber = {1}, previousOrderItemId = {2}, discount = {3}", tableId, orderGroupNumber, previousOrderItemId, discount));
-                SetDiscountResponse response = Server.ExecuteRequest(new SetDiscountRequest(request.RequestId)
+                SetDiscountResponse response = (SetDiscountResponse)Server.ExecuteRequest(new SetDiscountRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -606,7 +605,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("SetDiscountOnPreviousFolioOrderItem; folioId = {0}, orderGroupNumber = {1}, previousOrderItemId = {2}, discount = {3}", foliodId, orderGroupNumber, previousOrderItemId, discount));
-                SetFolioDiscountResponse response = Server.ExecuteRequest(new SetFolioDiscountRequest(request.RequestId)
+                SetFolioDiscountResponse response = (SetFolioDiscountResponse)Server.ExecuteRequest(new SetFolioDiscountRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -629,7 +628,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("SetDiscountOnOrderGroup; tableId = {0} orderGroupNumber = {1} , discount = {2}", tableId, orderGroupNumber, discount));
-                SetDiscountResponse response = Server.ExecuteRequest(new SetDiscountRequest(request.RequestId)
+                SetDiscountResponse response = (SetDiscountResponse)Server.ExecuteRequest(new SetDiscountRequest(request.RequestId)
                 {
                     DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(),
                     AuthenticationToken = PmPreferences.Default.AuthenticationToken,
@@ -655,7 +654,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("Login; password = ******"));
-                callback(new Result<LoginResponse>(request, Server.ExecuteRequest(new LoginRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, Password = password })));
+                callback(new Result<LoginResponse>(request, (LoginResponse)Server.ExecuteRequest(new LoginRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, Password = password })));
             }, callback);
         }
 
@@ -664,7 +663,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("GetConfigurationData; userId = {0}", userId));
-                callback(new Result<GetConfigurationDataResponse>(request, Server.ExecuteRequest(new GetConfigurationDataRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, UserId = userId })));
+                callback(new Result<GetConfigurationDataResponse>(request, (GetConfigurationDataResponse)Server.ExecuteRequest(new GetConfigurationDataRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, UserId = userId })));
             }, callback);
         }
 
@@ -678,7 +677,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("GetAuthenticationData; deviceName = {0}, deviceId = {1}, accessCode = ******, ", PmApplication.Default.DeviceIdProvider.GetDeviceName(), PmApplication.Default.DeviceIdProvider.GetDeviceId()));
-                callback(new Result<GetAuthenticationDataResponse>(request, Server.ExecuteRequest(new GetAuthenticationDataRequest(request.RequestId) { RequestString = PmApplication.Default.DeviceIdProvider.GetDeviceId() + accessCode, DeviceName = PmApplication.Default.DeviceIdProvider.GetDeviceName(), DeviceType = DeviceType } )));
+                callback(new Result<GetAuthenticationDataResponse>(request, (GetAuthenticationDataResponse)Server.ExecuteRequest(new GetAuthenticationDataRequest(request.RequestId) { RequestString = PmApplication.Default.DeviceIdProvider.GetDeviceId() + accessCode, DeviceName = PmApplication.Default.DeviceIdProvider.GetDeviceName(), DeviceType = DeviceType } )));
             }, callback);
         }
 
@@ -687,7 +686,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("CheckVersion; clientVersion = {0}, deviceId = {1}, authenticationToken = ******, ", clientVersion, PmApplication.Default.DeviceIdProvider.GetDeviceId()));
-                callback(new Result<CheckVersionResponse>(request, Server.ExecuteRequest(new CheckVersionRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, ClientVersion = clientVersion })));
+                callback(new Result<CheckVersionResponse>(request, (CheckVersionResponse)Server.ExecuteRequest(new CheckVersionRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, ClientVersion = clientVersion })));
             }, callback);
         }
 
@@ -696,7 +695,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("GetCashRegisterStatus; workStationId = {0}", workStationId));
-                callback(new Result<GetCashRegisterStatusResponse>(request, Server.ExecuteRequest(new GetCashRegisterStatusRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, WorkStationId = workStationId })));
+                callback(new Result<GetCashRegisterStatusResponse>(request, (GetCashRegisterStatusResponse)Server.ExecuteRequest(new GetCashRegisterStatusRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, WorkStationId = workStationId })));
             }, callback);
         }
         public void GetUpdate(Request<GetUpdateResponse> request, Action<Result<GetUpdateResponse>> callback)
@@ -704,7 +703,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("GetUpdate; deviceId = {0}, authenticationToken = ******, ", PmApplication.Default.DeviceIdProvider.GetDeviceId()));
-                callback(new Result<GetUpdateResponse>(request, Server.ExecuteRequest(new GetUpdateRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType})));
+                callback(new Result<GetUpdateResponse>(request, (GetUpdateResponse)Server.ExecuteRequest(new GetUpdateRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType})));
             }, callback);
 
         }
@@ -714,7 +713,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("GetNotifications; userId = {0}", userId));
-                callback(new Result<GetNotificationsResponse>(request, Server.ExecuteRequest(new GetNotificationsRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, UserId = userId, Revision = revision })));
+                callback(new Result<GetNotificationsResponse>(request, (GetNotificationsResponse)Server.ExecuteRequest(new GetNotificationsRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, UserId = userId, Revision = revision })));
             }, callback);
         }
         public void NotificationRead(Request<NotificationReadResponse> request, long workOrderId, Action<Result<NotificationReadResponse>> callback)
@@ -722,7 +721,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("NotificationRead; workOrderId = {0}", workOrderId));
-                callback(new Result<NotificationReadResponse>(request, Server.ExecuteRequest(new NotificationReadRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, WorkOrderId = workOrderId })));
+                callback(new Result<NotificationReadResponse>(request, (NotificationReadResponse)Server.ExecuteRequest(new NotificationReadRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, WorkOrderId = workOrderId })));
             }, callback);
         }
         public void GetNextGangRequest(Request<GetNextGangResponse> request, int gangOrder, long userId, Action<Result<GetNextGangResponse>> callback)
@@ -730,7 +729,7 @@ namespace Zaltario.Fly.Client.UI
             ServerCall(request, () =>
             {
                 PmLogger.Default.Log(TAG, string.Format("GetNextGang; userId = {0}, gangOrder ={1}", userId, gangOrder));
-                callback(new Result<GetNextGangResponse>(request, Server.ExecuteRequest(new GetNextGangRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, UserId = userId, GangOrder = gangOrder })));
+                callback(new Result<GetNextGangResponse>(request, (GetNextGangResponse)Server.ExecuteRequest(new GetNextGangRequest(request.RequestId) { DeviceId = PmApplication.Default.DeviceIdProvider.GetDeviceId(), AuthenticationToken = PmPreferences.Default.AuthenticationToken, DeviceType = this.DeviceType, UserId = userId, GangOrder = gangOrder })));
             }, callback);
         }
 
@@ -939,7 +938,7 @@ namespace Zaltario.Fly.Client.UI
                 lock (this)
                 {
                     PmLogger.Default.Log(TAG, string.Format("SetServerAddress; server:port = {0}:{1}; timeouts=C{2},S{3},R{4}", server, port, connectTimeout, sendTimeout, receiveTimeout));
-                    Server.SetServer(ServerConnectionType.Ethernet, server, port, connectTimeout, sendTimeout, receiveTimeout);
+                    Server.SetServer(ServerConnectionType.Standard, server, port, connectTimeout, sendTimeout, receiveTimeout);
                 }
             }
         }

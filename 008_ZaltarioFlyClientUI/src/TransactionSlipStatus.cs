@@ -1,11 +1,12 @@
 namespace Zaltario.Fly.Client.UI
 {
     /// <summary>
-    /// Only these two states are counted in report totals.
+    /// State of a card transaction slip; a slip that was not approved is read back as Reversed.
     /// </summary>
     public enum TransactionSlipStatus
     {
         Approved,
-        Denied
+        Denied,
+        Reversed
     }
 }

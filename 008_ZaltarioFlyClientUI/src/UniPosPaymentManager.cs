@@ -11,8 +11,6 @@ using Com.Ellevia.Psconnector.Messages.Request;
 using Com.Ellevia.Psconnector.Messages.Response;
 using Com.Ellevia.Psconnector.Pos;
 using Com.X2dsoft.Uniposhelper;
-using Zaltario.Fly.Client.Persistence.Model;
-using Zaltario.Fly.Client.Persistence.SQLite;
 using Zaltario.Fly.Client.ServerWrapper;
 using Zaltario.Fly.Client.UI.PresentationModels;
 using MobileFramework.UI;

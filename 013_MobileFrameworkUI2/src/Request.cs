@@ -60,6 +60,12 @@ namespace MobileFramework.UI
 
         public long Id { get; private set; }
 
+        /// <summary>
+        /// The id a server call sends on the wire; it stays the same for the request's lifetime,
+        /// so a resent request is recognised as the same one.
+        /// </summary>
+        public Guid RequestId { get; private set; } = Guid.NewGuid();
+
         public string IdForLogging { get { return Id.ToString(); } }
 
         public Action OnExecute { get; set; }

@@ -6,6 +6,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
     public enum AccountType
     {
         Standard,
-        Orderman
+        Orderman,
+        Piccolo
     }
 }

@@ -1,4 +1,3 @@
-using Zaltario.Fly.Server.Interface.Helpers.Extensions;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels
 {

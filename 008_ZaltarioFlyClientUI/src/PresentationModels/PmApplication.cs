@@ -4,12 +4,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
     using System.Collections.Generic;
     using MobileFramework.UI.PresentationModels;
     using MobileFramework.UI;
-    using MobileFramework.ServerInterface;
     using Server.Interface.Types;
-    using Server.Interface.Faults;
     using Client.ServerWrapper;
     using Zaltario.Fly.Client.PrintingService;
-    using PrintingService.Abstractions;
 
     /// <summary>
     /// Process-wide application model; Initialize must be called exactly once before Default is

@@ -1,5 +1,4 @@
 using System;
-using Zaltario.Fly.Client.Persistence.Model;
 using Zaltario.Fly.Client.ServerWrapper;
 using MobileFramework.UI;
 using Zaltario.Fly.Server.Interface;

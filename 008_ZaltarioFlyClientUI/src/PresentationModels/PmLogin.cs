@@ -1,9 +1,7 @@
 using System;
 using MobileFramework.UI;
 using MobileFramework.UI.PresentationModels;
-using Zaltario.Fly.Server.Interface.Requests.Zaltario;
 using Zaltario.Fly.Server.Interface.Responses;
-using Zaltario.Fly.Server.Interface.Responses.Zaltario;
 using Zaltario.Fly.Client.ServerWrapper.Cache;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels
@@ -259,11 +257,11 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         private Request CreateLoginRequest()
         {
             LoginRequest request = new LoginRequest();
-            request.OnExecute = () => ServerProxy.Default.Login(request);
+            request.OnExecute = () => ServerProxy.Default.Login(request, _Password, DataLoaded);
 
             request.OnLoaded = (result) =>
             {
-                if(result.Status == LoginResponse.LoginStatus.Success)
+                if(result.Status == LoginResponse.LoginStatus.LoginSuccess)
                 {
                     PmApplication.Default.LoggedInUser = result.User;
                     ExecuteRequest(CreateGetConfigurationDataRequest());
@@ -284,10 +282,8 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 
 		private Request CreateCheckVersionRequest(int clientVersion, string clientVersionName)
 		{
-			CheckVersionRequest request = new CheckVersionRequest()
-			{
-				OnExecute = () => ServerProxy.Default.CheckVersion()
-			};
+			CheckVersionRequest request = new CheckVersionRequest();
+			request.OnExecute = () => ServerProxy.Default.CheckVersion(request, clientVersion, DataLoaded);
 
 			// Index 0 is read without a check, so this needs at least one work station in the
 			// response. The current one is always reset to the first in the list.
@@ -366,10 +362,8 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 
 		private Request CreateGetUpdateRequest(bool updateRequired)
 		{
-			GetUpdateRequest request = new GetUpdateRequest()
-			{
-				OnExecute = () => ServerProxy.Default.GetUpdate()
-			};
+			GetUpdateRequest request = new GetUpdateRequest();
+			request.OnExecute = () => ServerProxy.Default.GetUpdate(request, DataLoaded);
 
 			request.OnLoaded = (result) =>
 			{
@@ -425,10 +419,8 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         
         private Request CreateGetConfigurationDataRequest()
         {
-            GetConfigurationDataRequest request = new GetConfigurationDataRequest()
-            {
-                OnExecute = () => ServerProxy.Default.GetConfigurationData()
-            };
+            GetConfigurationDataRequest request = new GetConfigurationDataRequest();
+            request.OnExecute = () => ServerProxy.Default.GetConfigurationData(request, PmApplication.Default.LoggedInUser.Id, DataLoaded);
 
             request.OnLoaded = (result) =>
             {
@@ -474,9 +466,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                         {
                             case LoginResponse.LoginStatus.AlreadyLoggedIn:
                                 return PmStrings.Default[StringId.AlreadyLoggedIn];
-                            case LoginResponse.LoginStatus.NotFound:
+                            case LoginResponse.LoginStatus.WrongPassword:
                                 return PmStrings.Default[StringId.WrongPassword];
-                            case LoginResponse.LoginStatus.Unauthorized:
+                            case LoginResponse.LoginStatus.AccessDenied:
                                 return PmStrings.Default[StringId.AccessDenied];
                             default:
                                 throw new Exception("Unhandled login state");

@@ -3,8 +3,6 @@ using System.Threading;
 using MobileFramework.UI;
 using MobileFramework.UI.PresentationModels;
 using Zaltario.Fly.Server.Interface.Responses;
-using Zaltario.Fly.Server.Interface.Requests.Zaltario;
-using Zaltario.Fly.Server.Interface.Responses.Zaltario;
 using Zaltario.Fly.Server.Interface.Types;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels

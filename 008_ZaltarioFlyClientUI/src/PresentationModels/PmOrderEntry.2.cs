@@ -3,18 +3,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Linq;
 using MobileFramework.UI.PresentationModels;
-using Zaltario.Fly.Client.Persistence.Model;
-using Zaltario.Fly.Client.Persistence;
-using MobileFramework.UI.Displayers;
-using Zaltario.Fly.Client.Displayers;
-using ZaltarioMobile.Displayers;
 using Zaltario.Fly.Server.Interface;
 using Zaltario.Fly.Server.Interface.Types;
-using Zaltario.Fly.Server.Interface.Types.Extensions;
-using MobileFramework.Invokers;
 using Zaltario.Fly.Client.ServerWrapper.Cache;
-using ZaltarioMobile.Displayers.AsyncUtils;
-using Zaltario.Fly.Client.ServerInterface.Requests.Print;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels
 {

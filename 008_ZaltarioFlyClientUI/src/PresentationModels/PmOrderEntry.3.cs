@@ -1,16 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MobileFramework.PlatformBindings;
-using MobileFramework.ServiceClient;
 using MobileFramework.UI.PresentationModels;
 using Zaltario.Fly.Client.PrintingService;
-using Zaltario.Fly.Client.Persistence.Model;
 using Zaltario.Fly.Client.ServerWrapper.Cache;
 using Zaltario.Fly.Server.Interface.Types;
-using Zaltario.Protocol;
-using Zaltario.Protocol.Requests;
-using Zaltario.Protocol.Responses;
 using Item = Zaltario.Fly.Server.Interface.Types.Item;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels

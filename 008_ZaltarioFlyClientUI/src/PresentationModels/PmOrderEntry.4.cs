@@ -6,18 +6,9 @@ using System.Linq;
 using MobileFramework.UI;
 using MobileFramework.UI.PresentationModels;
 using Zaltario.Fly.Client.ServerWrapper.Cache;
-using Enums;
 using Zaltario.Fly.Client.PrintingService;
 using Zaltario.Fly.Client.ServerWrapper;
-using Zaltario.Fly.Client.ServerWrapper.Prompts;
-using Zaltario.Fly.Client.ServerWrapper.Responses;
-using Zaltario.Fly.Client.ServerWrapper.Types;
-using DeviceAdapter;
 using Zaltario.Fly.Server.Interface.Types;
-using MobileFramework.Exceptions;
-using UniPos.ClientLib;
-using UniPos.ClientLib.Common;
-using UniPos.ClientLib.Payment;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels
 {
@@ -27,8 +18,6 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 
 		public partial class PmCombinedWithInternalCardPayment
         {
-            public delegate void RequestedCloseHandler();
-
             public void OkClick()
             {
                 RequestClose();

@@ -1,58 +1,15 @@
 using MobileFramework.UI.PresentationModels;
+using MobileFramework.UI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
-using Android.Media;
-using Android.Util;
 using Android.Views;
-using Zaltario.Fly.Client.ServerInterface.Data.Repository.Abstractions;
-using Zaltario.Fly.Client.UI.Extensions;
-using Zaltario.Fly.Client.UI.SystemServices;
-using Plugin.Connectivity;
-using Com.Wizarpos.Jurl;
-using Zaltario.Fly.Client.UI.CustomUsbDevices;
-using Zaltario.Fly.Client.ServerInterface.Data;
-using Android.Provider;
 using Zaltario.Fly.Client.PrintingService;
-using MobileFramework.UI.Views.Adapters;
-using Zaltario.Fly.Client.PrintingService.Abstractions;
-using Zaltario.Fly.Client.Persistence.Model.Common;
-using Zaltario.Fly.Client.Persistence.Model.Enums;
-using Zaltario.Fly.Client.Persistence.Model;
-using Zaltario.Fly.Client.UI.Views.Abstractions;
-using Zaltario.Fly.Client.UI.Views.Adapters;
-using Zaltario.Fly.Messages;
 using Zaltario.Fly.Server.Interface.Types;
-using Commom.Logging;
-using Zaltario.Fly.Client.PresentationModels.OrderEntry;
-using Zaltario.Fly.Client.Persistence.Model.Extensions;
 using Zaltario.Fly.Client.ServerWrapper.Cache;
-using Zaltario.Fly.Client.UI.Common;
-using Zaltario.Fly.Client.UI.Views.AsyncLoader;
-using Android.Content.Res;
-using Zaltario.Fly.Client.ServerInterface.Data.Repository;
-using Zaltario.Fly.Client.Persistence.SQLite;
-using Zaltario.Fly.Client.UI.PresentationModels.TableOverview;
-using Zaltario.Fly.Messages.Errors;
-using Zaltario.Fly.Client.Persistence.Model.Abstractions.Entities;
-using Zaltario.Fly.Server.Interface.Utils;
-using Zaltario.Fly.Client.Persistence.Model.Fiscal.Interfaces;
-using Zaltario.Fly.Client.Persistence.Model.Fiscal;
-using Zaltario.Fly.Common.Internationalization;
 using Android.App;
 using Android.OS;
-using Zaltario.Fly.Server.Types;
-using UniPOS_Android_v2.ClientLib;
-using UniPOS_Android_v2.ClientLib.Entities;
-using UniPOS_Android_v2.ClientLib.Fiscal;
-using UniPOS_Android_v2.ClientLib.Fiscal.Common;
-using UniPOS_Android_v2.ClientLib.Fiscal.Vfd;
-using Zaltario.Fly.Client.PrintingService.Enums;
-using Com.Paxsz.Easylink.Service.Device;
-using Mattel.Pax.Device.IO;
-using Jalvora.PrintingService.Abstractions;
-using Jalvora.PrintingService.Abstractions.Abstractions;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels
 {
@@ -96,10 +53,6 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     RequestClose();
                 }
-
-                public delegate void OkClickedHandler();
-
-                public delegate void RequestedCloseHandler();
 
                 /// <summary>
                 /// Checks the typed value against the flags set in the constructor. It stores the
@@ -156,11 +109,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 }
             }
 
-            public delegate void ModifiersChangedEventHandler(PmEditOrderItem sender);
-
             internal delegate void OkClickEventHandler();
-
-            public delegate void RequestedCloseHandler();
         }
 
         public class PmItemActions : PmBase

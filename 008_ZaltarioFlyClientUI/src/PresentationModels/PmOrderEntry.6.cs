@@ -6,16 +6,7 @@ using Zaltario.Fly.Server.Interface.Responses;
 using Zaltario.Fly.Server.Interface.Types;
 
 using InternalItemModifierValue = Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry.Modifier.Value;
-using Zaltario.Fly.Server.Interface.Responses.PaymentCrawler;
 using static Zaltario.Fly.Server.Interface.Types.PaymentSpec;
-using MobileFramework.ClientLib;
-using Zaltario.Fly.Client.ServiceInterface;
-using Mobile.Client.Android.UI;
-using Zaltario.Fly.Client.UI.ViewModels;
-using Zaltario.Fly.Client.UI.ViewModels.SummaryOrderViewModels;
-using Zaltario.Fly.Client.UI.QDS;
-using Zaltario.Fly.Client.UI.Services;
-using Zaltario.Fly.Client.UI.ZadrziPlacanje;
 using Zaltario.Fly.Client.ServerWrapper.Cache;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels

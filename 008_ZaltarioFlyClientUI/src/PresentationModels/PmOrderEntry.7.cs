@@ -3,19 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 
-using MobileFramework.Core.Collections;
-using MobileFramework.Core.Extensions;
 using MobileFramework.UI.PresentationModels;
-using MobileFramework.UI.ViewModels;
 
 using Zaltario.Fly.Server.Interface.Responses;
 using Zaltario.Fly.Server.Interface.Types;
 
-using UniPOS.ClientLib;
 
-using static Zaltario.Fly.Client.UI.LogUtils;
 
-using PaymentType = Zaltario.Fly.Server.Interface.Helpers.DictionariesRepository.PaymentType;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels
 {
@@ -91,7 +85,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 switch (result.Status)
                 {
                     case IssueReceiptResponse.IssuedStatus.Issued:
-                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.ReceiptIssued], short_duration: true);
+                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.ReceiptIssued], shortDuration: true);
                         // A failed print counts as a warning, so the waiter stays on the screen
                         // with the issued receipt's remaining orders instead of it closing.
                         finishedWithWarning = !PrintOnZaltarioFly(result.ReceiptJson, true);
@@ -165,7 +159,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 switch (result.Status)
                 {
                     case IssueFolioReceiptResponse.IssuedStatus.Issued:
-                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.ReceiptIssued], short_duration: true);
+                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.ReceiptIssued], shortDuration: true);
                         // A print failure is passed on as a warning, which keeps the folio screen
                         // open.
                         var printSuccess = PrintOnZaltarioFly(result.ReceiptJson, true);
@@ -231,7 +225,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 
                     if (result.SuccessfulCancelation)
                     {
-                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.ItemCancelled], short_duration: true);
+                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.ItemCancelled], shortDuration: true);
                     }
                     else
                     {
@@ -278,7 +272,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 
                     if (result.SuccessfulCancelation)
                     {
-                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.OrderCancelled], short_duration: true);
+                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.OrderCancelled], shortDuration: true);
                     }
                     else
                     {
@@ -322,7 +316,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     ReloadPreviousOrders(result.PreviousOrders, clearCurrentOrder: false);
                     Orders.ActiveOrderGroup = Orders.GetOrderGroupWithNumber(result.NewGroup);
 
-                    PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.GroupsJoined], short_duration: true);
+                    PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.GroupsJoined], shortDuration: true);
                 },
                 true,
                 OnFailure
@@ -337,11 +331,11 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     if (result.Success)
                     {
-                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.PrintingSuccessful], short_duration: true);
+                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.PrintingSuccessful], shortDuration: true);
                     }
                     else
                     {
-                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.PrintingFailed], short_duration: true);
+                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.PrintingFailed], shortDuration: true);
                     }
 
                     // Reloads and clears the current order whether printing succeeded or not. The
@@ -361,7 +355,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     if (result.Success)
                     {
-                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.ItemsFired], short_duration: true);
+                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.ItemsFired], shortDuration: true);
                     }
 
                     // The kitchen send refreshes orders even when Success is false. In that case
@@ -381,7 +375,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     if (result.Success)
                     {
-                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.ItemsFired], short_duration: true);
+                        PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.ItemsFired], shortDuration: true);
                     }
 
                     ReloadPreviousOrders(result.PreviousOrders, clearCurrentOrder: true);

@@ -1,16 +1,11 @@
 namespace Zaltario.Fly.Client.UI.PresentationModels
 {
-    using Zaltario.Fly.Client.BusinessRules;
-    using Zaltario.Fly.Client.Extensions;
     using System;
-    using Zaltario.Fly.Client.PrintingService.POS.Printing;
     using System.Windows.Input;
     using System.Collections.Generic;
     using System.Linq;
     using System.IO;
-    using UniPos.Kitchen;
     using MobileFramework.UI;
-    using Zaltario.Fly.Client.Proxy;
     using Zaltario.Fly.Client.ServerWrapper;
     using System.Text.Json;
 

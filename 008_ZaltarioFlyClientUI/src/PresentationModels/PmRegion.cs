@@ -4,11 +4,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.IO;
-    using MobileFramework.ServerInterface;
     using MobileFramework.UI.PresentationModels;
     using Server.Interface;
     using Server.Interface.Types;
-    using Server.Interface.Requests;
     using Server.Interface.Responses;
     using WrapperCache = ServerWrapper.Cache;
     using MobileFramework.UI;
@@ -54,7 +52,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             {
                 PmLogger.Default.Log(TAG,
                     string.Format("Loaded tables, RegionId = {0}, UserId = {1}. TableStatuses = {2}",
-                        Id, App.LoggedInUser.Id, result.TableStatuses != null ? result.TableStatuses.Count : 0));
+                        Id, PmApplication.Default.LoggedInUser.Id, result.TableStatuses != null ? result.TableStatuses.Count : 0));
 
                 // Load active table statuses
                 if (result.TableStatuses != null)
@@ -229,7 +227,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         /// </summary>
         protected override void OnStart()
         {
-            if (LoadState == DataLoadState.Failed || NeedsRefresh)
+            if (LoadState == DataLoadState.LoadError || NeedsRefresh)
             {
                 RefreshInMainThread();
             }

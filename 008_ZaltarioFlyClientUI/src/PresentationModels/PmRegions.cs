@@ -3,13 +3,9 @@ using MobileFramework.UI;
 using MobileFramework.UI.PresentationModels;
 using Zaltario.Fly.Client.ServerWrapper.Cache;
 using System;
-using Zaltario.Fly.Client.ServerInterface.Communication;
-using Zaltario.Fly.Client.ServerInterface.Communication.Communication;
-using Zaltario.Fly.Client.ServerWrapper.Communication;
 using Zaltario.Fly.Server.Interface;
 using Zaltario.Fly.Server.Interface.Responses;
 using System.ComponentModel;
-using Zaltario.Fly.Client.Persistence.SQLite;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels
 {
@@ -618,7 +614,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             this.OnStop();
             StopNotificationsService();
             PmApplication.Default.BringActivityToFrontForResult(ContextProxy.Context, ActivityId.Login, null,
-                                                                (int)ActivityResult.LoginActivity);
+                                                                (int)RequestCode.Login);
         }
 
         public void NewIntent()

@@ -1,5 +1,4 @@
 using MobileFramework.UI.PresentationModels;
-using Zaltario.Fly.Client.Persistence.SQLite;
 using System.Collections.Generic;
 using System;
 using Zaltario.Fly.Client.UI.Manager;

@@ -29,7 +29,9 @@ namespace MobileFramework.UI.PresentationModels
         public delegate void ShowAlertEventHandler(object context, string title, string message);
         public delegate void ToastRequestedEventHandler(object context, string message, bool shortDuration);
         public delegate void ShowInputNumberDialogRequestedEventHandler(object context, string message, string okCaption, string cancelCaption, Action<int> okAction, Action cancelAction);
-        public delegate void ShowOkDialogRequestedEventHandler(object context, string message, string okCaption, Action okAction);
+        public delegate void ShowOkDialogRequestedEventHandler(object context, string message, string okCaption, Action okAction, out object alertDialog);
+        public delegate void CancelAlertDialogRequestedEventHandler(object alertDialog);
+        public delegate void StartActivityForResultWithLaunchIntentRequestedEventHandler(object context, object launcher, string targetPackageName, string className, string extraName, string extraValue);
 
         public event StartActivityRequestedEventHandler StartActivityRequested;
         public event StartSharedElementActivityRequestedEventHandler StartSharedElementActivityRequested;
@@ -45,6 +47,8 @@ namespace MobileFramework.UI.PresentationModels
         public event ToastRequestedEventHandler ToastRequested;
         public event ShowInputNumberDialogRequestedEventHandler ShowInputNumberDialogRequested;
         public event ShowOkDialogRequestedEventHandler ShowOkDialogRequested;
+        public event CancelAlertDialogRequestedEventHandler CancelAlertDialogRequested;
+        public event StartActivityForResultWithLaunchIntentRequestedEventHandler StartActivityForResultWithLaunchIntentRequested;
 
         /// <summary>
         /// Every request method invokes its event without a null check, so calling it before the
@@ -142,16 +146,36 @@ namespace MobileFramework.UI.PresentationModels
             ShowAlertRequested(context, title, message);
         }
 
-        public void ShowOkDialog(object context, string message, string okCaption, Action okAction)
+        /// <summary>
+        /// Returns the host's handle of the dialog, for CancelAlertDialog.
+        /// </summary>
+        public object ShowOkDialog(object context, string message, string okCaption, Action okAction = null)
         {
             PmLogger.Default.Log(TAG, string.Format("ShowOkDialog: {0}", message));
-            ShowOkDialogRequested(context, message, okCaption, okAction);
+            ShowOkDialogRequested(context, message, okCaption, okAction, out object alertDialog);
+            return alertDialog;
+        }
+
+        public void CancelAlertDialog(object alertDialog)
+        {
+            PmLogger.Default.Log(TAG, "CancelAlertDialog");
+            CancelAlertDialogRequested(alertDialog);
+        }
+
+        /// <summary>
+        /// Starts another app's activity through the launcher the host registered for its result;
+        /// an empty className sends the intent with only the extra.
+        /// </summary>
+        public void StartActivityForResultWithLaunchIntent(object context, object launcher, string targetPackageName, string className, string extraName, string extraValue)
+        {
+            PmLogger.Default.Log(TAG, string.Format("StartActivityForResultWithLaunchIntent: {0}", targetPackageName));
+            StartActivityForResultWithLaunchIntentRequested(context, launcher, targetPackageName, className, extraName, extraValue);
         }
 
         /// <summary>
         /// shortDuration is only forwarded; the host decides the actual lengths.
         /// </summary>
-        public void Toast(object context, string message, bool shortDuration)
+        public void Toast(object context, string message, bool shortDuration = true)
         {
             PmLogger.Default.Log(TAG, string.Format("Toast: {0}", message));
             ToastRequested(context, message, shortDuration);

@@ -24,7 +24,7 @@ namespace Zaltario.Fly.Client
         {
             decimal result = 0;
 
-            var decimalSeparator = PmPreferences.Default.Language == Language.English ? "." : ",";
+            var decimalSeparator = PmPreferences.Default.Language == SupportedLanguage.English ? "." : ",";
 
             var parts = text.Split(new char[] { ',', '.' });
             if (parts.Length == 1)
