@@ -5,6 +5,11 @@ namespace Zaltario.Fly.Server.Interface.Responses
 {
 	public class AddTableGuestResponse : Response
 	{
+		/// <summary>
+		/// The codes Error carries.
+		/// </summary>
+		public enum ErrorType { no_error, unknown_error, table_locked, privileges_missing }
+
 		public int Error { get; set; }
 		public PaymentSpec.BuyerIdentification? BuyerId { get; set; }
 		public List<GetAllTableOrdersResponse.GroupOrders> PreviousOrders { get; set; }

@@ -9,6 +9,11 @@ namespace Zaltario.Fly.Server.Interface.Responses
     /// </summary>
     public class SetFolioDiscountResponse : Response
     {
+        /// <summary>
+        /// The codes Error carries.
+        /// </summary>
+        public enum ErrorType { no_error, system_error, not_allowed_operation, not_enough_privileges }
+
         public int Error { get; set; }
         public List<GetFolioOrdersResponse.FolioOrders> PreviousOrders { get; set; }
 

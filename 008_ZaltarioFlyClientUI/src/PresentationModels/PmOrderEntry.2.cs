@@ -328,7 +328,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                             {
                                 // Modes other than table-info and folio orders send nothing. Folio
                                 // modes need FolioId to have a value.
-                                if (ParentOrderEntry.OrderEntryMode == EntryMode.OrderEntryFromTableInfo)
+                                if (ParentOrderEntry.OrderEntryMode == EntryMode.TableOrder)
                                 {
                                     ParentOrderEntry.ExecuteRequest(ParentOrderEntry.CreateSetDiscountPreviousOrderItemRequest(ParentOrderEntry.TableId, ParentOrderEntry.Orders.ActiveOrderGroup.Number, Id, discount));
                                 }
@@ -470,7 +470,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                         // empty, and earlier orders have a positive total. In every other case the
                         // change stays local and the item, guest and discount displays are
                         // refreshed.
-                        if (ParentOrderEntry.OrderEntryMode == EntryMode.OrderEntryFromTableInfo
+                        if (ParentOrderEntry.OrderEntryMode == EntryMode.TableOrder
                             && !IsOrderGroupEmpty
                             && PreviousOrdersTotal > decimal.Zero)
                         {

@@ -325,7 +325,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 // when it is configured and the user has the right to charge it.
                 if (idRepre != -1)
                 {
-                    PaymentTypeConfiguration representConfig = ClientConfiguration.Default.Configuration.PaymentTypes.Find(x => x.PaymentType == PaymentTypeEnum.Represent);
+                    PaymentTypeConfiguration representConfig = ClientConfiguration.Default.Configuration.PaymentTypes.Find(x => x.PaymentType == PaymentTypeEnum.Representation);
                     if (representConfig != null && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepresentation)
                     {
                         ListPaymentTypes.Add(new KeyValuePair<PaymentTypeEnum, string>(representConfig.PaymentType, representConfig.Label));
@@ -335,14 +335,14 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     foreach (PaymentTypeConfiguration x in ClientConfiguration.Default.Configuration.PaymentTypes)
                     {
-                        // Because && binds tighter than ||, the VirtualWallet term groups as (type
-                        // is VirtualWallet) && CanChargeCreditCard. VirtualWallet therefore
+                        // Because && binds tighter than ||, the ETransfer term groups as (type
+                        // is ETransfer) && CanChargeCreditCard. ETransfer therefore
                         // requires the credit card right.
                         if ((x.PaymentType == PaymentTypeEnum.Cash && PmApplication.Default.LoggedInUser.Privileges.CanChargeCash) ||
                             (x.PaymentType == PaymentTypeEnum.Cheque && PmApplication.Default.LoggedInUser.Privileges.CanChargeCheque) ||
                             (x.PaymentType == PaymentTypeEnum.CreditCard && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard) ||
                             (x.PaymentType == PaymentTypeEnum.Invoice && PmApplication.Default.LoggedInUser.Privileges.CanChargeInvoice) ||
-                            (x.PaymentType == PaymentTypeEnum.VirtualWallet) && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard)
+                            (x.PaymentType == PaymentTypeEnum.ETransfer) && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard)
                         {
                             ListPaymentTypes.Add(new KeyValuePair<PaymentTypeEnum, string>(x.PaymentType, x.Label));
                         }
@@ -354,18 +354,18 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     {
                         if (x.PaymentType == PaymentTypeEnum.Cash && PmApplication.Default.LoggedInUser.Privileges.CanChargeCash ||
                             (x.PaymentType == PaymentTypeEnum.Cheque && PmApplication.Default.LoggedInUser.Privileges.CanChargeCheque) ||
-                            (x.PaymentType == PaymentTypeEnum.CombinedPinCash && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
-                            (x.PaymentType == PaymentTypeEnum.CombinedCardCash && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
+                            (x.PaymentType == PaymentTypeEnum.Combined && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
+                            (x.PaymentType == PaymentTypeEnum.CombinedWithInternalCard && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
                             (x.PaymentType == PaymentTypeEnum.CreditCard && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard) ||
-                            (x.PaymentType == PaymentTypeEnum.DeferredInvoice && PmApplication.Default.LoggedInUser.Privileges.CanChargeInvoice) ||
+                            (x.PaymentType == PaymentTypeEnum.ForeignInvoice && PmApplication.Default.LoggedInUser.Privileges.CanChargeInvoice) ||
                             (x.PaymentType == PaymentTypeEnum.InternalCard && PmApplication.Default.LoggedInUser.Privileges.CanChargeInternalCard) ||
                             (x.PaymentType == PaymentTypeEnum.Invoice && PmApplication.Default.LoggedInUser.Privileges.CanChargeInvoice) ||
-                            (x.PaymentType == PaymentTypeEnum.Paycheck && PmApplication.Default.LoggedInUser.Privileges.CanChargePaycheckDeduction) ||
+                            (x.PaymentType == PaymentTypeEnum.PaycheckDeduction && PmApplication.Default.LoggedInUser.Privileges.CanChargePaycheckDeduction) ||
                             (x.PaymentType == PaymentTypeEnum.Reception && PmApplication.Default.LoggedInUser.Privileges.CanChargeReception) ||
-                            (x.PaymentType == PaymentTypeEnum.Represent && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepresentation) ||
-                            (x.PaymentType == PaymentTypeEnum.Rep && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepra) ||
+                            (x.PaymentType == PaymentTypeEnum.Representation && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepresentation) ||
+                            (x.PaymentType == PaymentTypeEnum.RepresentationHouse && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepra) ||
                             (x.PaymentType == PaymentTypeEnum.Room && PmApplication.Default.LoggedInUser.Privileges.CanChargeRoom) ||
-                            (x.PaymentType == PaymentTypeEnum.VirtualWallet) && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard
+                            (x.PaymentType == PaymentTypeEnum.ETransfer) && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard
                             )
                         {
                             ListPaymentTypes.Add(new KeyValuePair<PaymentTypeEnum, string>(x.PaymentType, x.Label));
@@ -378,18 +378,18 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     {
                         if (x.PaymentType == PaymentTypeEnum.Cash && PmApplication.Default.LoggedInUser.Privileges.CanChargeCash ||
                             (x.PaymentType == PaymentTypeEnum.Cheque && PmApplication.Default.LoggedInUser.Privileges.CanChargeCheque) ||
-                            (x.PaymentType == PaymentTypeEnum.CombinedPinCash && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
-                            (x.PaymentType == PaymentTypeEnum.CombinedCardCash && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
+                            (x.PaymentType == PaymentTypeEnum.Combined && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
+                            (x.PaymentType == PaymentTypeEnum.CombinedWithInternalCard && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
                             (x.PaymentType == PaymentTypeEnum.CreditCard && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard) ||
-                            (x.PaymentType == PaymentTypeEnum.DeferredInvoice && PmApplication.Default.LoggedInUser.Privileges.CanChargeInvoice) ||
+                            (x.PaymentType == PaymentTypeEnum.ForeignInvoice && PmApplication.Default.LoggedInUser.Privileges.CanChargeInvoice) ||
                             (x.PaymentType == PaymentTypeEnum.InternalCard && PmApplication.Default.LoggedInUser.Privileges.CanChargeInternalCard) ||
                             (x.PaymentType == PaymentTypeEnum.Invoice && PmApplication.Default.LoggedInUser.Privileges.CanChargeInvoice) ||
-                            (x.PaymentType == PaymentTypeEnum.Paycheck && PmApplication.Default.LoggedInUser.Privileges.CanChargePaycheckDeduction) ||
+                            (x.PaymentType == PaymentTypeEnum.PaycheckDeduction && PmApplication.Default.LoggedInUser.Privileges.CanChargePaycheckDeduction) ||
                             (x.PaymentType == PaymentTypeEnum.Reception && PmApplication.Default.LoggedInUser.Privileges.CanChargeReception) ||
-                            (x.PaymentType == PaymentTypeEnum.Represent && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepresentation) ||
-                            (x.PaymentType == PaymentTypeEnum.Rep && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepra) ||
+                            (x.PaymentType == PaymentTypeEnum.Representation && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepresentation) ||
+                            (x.PaymentType == PaymentTypeEnum.RepresentationHouse && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepra) ||
                             (x.PaymentType == PaymentTypeEnum.Room && PmApplication.Default.LoggedInUser.Privileges.CanChargeRoom) ||
-                            (x.PaymentType == PaymentTypeEnum.VirtualWallet) && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard
+                            (x.PaymentType == PaymentTypeEnum.ETransfer) && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard
                             )
                         {
                             ListPaymentTypes.Add(new KeyValuePair<PaymentTypeEnum, string>(x.PaymentType, x.Label));
@@ -419,13 +419,13 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     guestType = GuestType.Client;
                 }
-                if (paymentType == PaymentTypeEnum.Represent && Parent.Orders.ActiveOrderGroup.IdReprezenta == -1)
+                if (paymentType == PaymentTypeEnum.Representation && Parent.Orders.ActiveOrderGroup.IdReprezenta == -1)
                 {
                     guestType = GuestType.Represent;
                 }
                 // The combined and internal-card types open their own dialogs and skip the guest
                 // step, so guestType has no effect for them.
-                if (paymentType == PaymentTypeEnum.CombinedPinCash)
+                if (paymentType == PaymentTypeEnum.Combined)
                 {
                     Parent.CombinedPayment = new PmCombinedPayment(Parent);
                     Parent.ShowCombinedPaymentDialogRequested();
@@ -435,7 +435,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     Parent.InternalCardPayment = new PmInternalCardPayment(Parent);
                     Parent.ShowInternalCardPaymentDialogRequested();
                 }
-                else if (paymentType == PaymentTypeEnum.CombinedCardCash)
+                else if (paymentType == PaymentTypeEnum.CombinedWithInternalCard)
                 {
                     Parent.CombinedWithInternalCardPayment = new PmCombinedWithInternalCardPayment(Parent);
                     Parent.ShowCombinedWithInternalCardPaymentDialogRequested();
@@ -685,7 +685,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     Parent.ExecuteRequest(Parent.CreateIssueReceiptRequest(new PaymentSpec()
                     {
-                        PaymentType = PaymentTypeEnum.CombinedPinCash,
+                        PaymentType = PaymentTypeEnum.Combined,
                         BuyerId = Parent.Orders.ActiveOrderGroup.BuyerIdentification.BuyerIdentification,
                         CombinedCashAmount = Convert.ToDouble(Cash - AmountToReturn),
                         CombinedCardAmount = Convert.ToDouble(Card),
@@ -698,7 +698,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     Parent.ExecuteRequest(Parent.CreateIssueQuickOrderRequest(new PaymentSpec()
                     {
-                        PaymentType = PaymentTypeEnum.CombinedPinCash,
+                        PaymentType = PaymentTypeEnum.Combined,
                         BuyerId = Parent.Orders.ActiveOrderGroup.BuyerIdentification.BuyerIdentification,
                         CombinedCashAmount = Convert.ToDouble(Cash - AmountToReturn),
                         CombinedCardAmount = Convert.ToDouble(Card),
@@ -711,7 +711,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     Parent.ExecuteRequest(Parent.CreateIssueFolioReceiptRequest(new PaymentSpec()
                     {
-                        PaymentType = PaymentTypeEnum.CombinedPinCash,
+                        PaymentType = PaymentTypeEnum.Combined,
                         BuyerId = Parent.Orders.ActiveOrderGroup.BuyerIdentification.BuyerIdentification,
                         CombinedCashAmount = Convert.ToDouble(Cash - AmountToReturn),
                         CombinedCardAmount = Convert.ToDouble(Card),

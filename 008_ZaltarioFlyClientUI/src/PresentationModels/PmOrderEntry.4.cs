@@ -368,22 +368,22 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             {
                 if (_Parent.OrderEntryMode == EntryMode.TableOrder)
                 {
-                    if (CancellationReasonType == CancellationReasonTypeEnum.Item)
+                    if (CancellationReasonType == CancellationReasonTypeEnum.CancelItem)
                     {
                         _Parent.ExecuteRequest(_Parent.CreateCancelItemRequest(ItemId, TableId.Value, _Parent.Orders.ActiveOrderGroup.Number, CancellationReasonType, cancellationReason));
                     }
-                    else if (CancellationReasonType == CancellationReasonTypeEnum.Order)
+                    else if (CancellationReasonType == CancellationReasonTypeEnum.CancelOrder)
                     {
                         _Parent.ExecuteRequest(_Parent.CreateCancelOrderRequest(ItemId, TableId.Value, _Parent.Orders.ActiveOrderGroup.Number, CancellationReasonType, cancellationReason));
                     }
                 }
                 else if (_Parent.OrderEntryMode == EntryMode.FreeFolioOrder)
                 {
-                    if (CancellationReasonType == CancellationReasonTypeEnum.Item)
+                    if (CancellationReasonType == CancellationReasonTypeEnum.CancelItem)
                     {
                         _Parent.ExecuteRequest(_Parent.CreateCancelFolioItemRequest(ItemId, FolioId.Value, CancellationReasonType, cancellationReason));
                     }
-                    else if (CancellationReasonType == CancellationReasonTypeEnum.Order)
+                    else if (CancellationReasonType == CancellationReasonTypeEnum.CancelOrder)
                     {
                         _Parent.ExecuteRequest(_Parent.CreateCancelFolioOrderRequest(ItemId, FolioId.Value, CancellationReasonType, cancellationReason));
                     }
@@ -761,7 +761,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             {
                 get
                 {
-                    return (ClientCache.Default.Artikli[_Item.ItemId].QuantityConstraint == Item.QuantityConstraintType.None);
+                    return (ClientCache.Default.Artikli[_Item.ItemId].QuantityConstraint == Item.QuantityConstraintType.Decimal);
                 }
             }
 

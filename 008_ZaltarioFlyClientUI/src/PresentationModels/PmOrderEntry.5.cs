@@ -83,7 +83,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                         }
                         else
                         {
-                            PmApplication.Default.Toast(_Context, PmStrings.Default[Zaltario.Fly.Common.Internationalization.StringId.ValueMustBeInteger], true);
+                            PmApplication.Default.Toast(_Context, PmStrings.Default[StringId.ValueMustBeInteger], true);
                             return;
                         }
                     }
@@ -97,12 +97,12 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                         }
                         else if (HalfEnabled)
                         {
-                            PmApplication.Default.Toast(_Context, PmStrings.Default[Zaltario.Fly.Common.Internationalization.StringId.ValueMustBeIntegerOrHalf], true);
+                            PmApplication.Default.Toast(_Context, PmStrings.Default[StringId.ValueMustBeIntegerOrHalf], true);
                             return;
                         }
                         else
                         {
-                            PmApplication.Default.Toast(_Context, PmStrings.Default[Zaltario.Fly.Common.Internationalization.StringId.ValueMustBeInteger], true);
+                            PmApplication.Default.Toast(_Context, PmStrings.Default[StringId.ValueMustBeInteger], true);
                             return;
                         }
                     }
@@ -374,7 +374,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     // The cancellation reason dialog is sent the item id, the table and the folio.
                     // The reason type tells it whether the item alone or the whole order is being
                     // cancelled.
-                    ParentOrderEntry.SelectCancellationReason = new PmSelectCancellationReason(ParentOrderEntry, _Item.Id, ParentOrderEntry.TableId, ParentOrderEntry.FolioId, CancellationReasonTypeEnum.Item);
+                    ParentOrderEntry.SelectCancellationReason = new PmSelectCancellationReason(ParentOrderEntry, _Item.Id, ParentOrderEntry.TableId, ParentOrderEntry.FolioId, CancellationReasonTypeEnum.CancelItem);
                     ParentOrderEntry.ShowSelectCancellationReasonDialogRequested();
                 }
                 // The dialog closes even when the action is not allowed, so a button that is
@@ -388,7 +388,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     // The item id is sent here too. The Order reason type marks that the whole
                     // order the item belongs to is being cancelled.
-                    ParentOrderEntry.SelectCancellationReason = new PmSelectCancellationReason(ParentOrderEntry, _Item.Id, ParentOrderEntry.TableId, ParentOrderEntry.FolioId, CancellationReasonTypeEnum.Order);
+                    ParentOrderEntry.SelectCancellationReason = new PmSelectCancellationReason(ParentOrderEntry, _Item.Id, ParentOrderEntry.TableId, ParentOrderEntry.FolioId, CancellationReasonTypeEnum.CancelOrder);
                     ParentOrderEntry.ShowSelectCancellationReasonDialogRequested();
                 }
 
@@ -569,7 +569,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     // Client actions exist only in Quick and QuickOrder modes. Removing a client
                     // needs a guest to be present; adding one needs at least one of the three
                     // guest selection privileges.
-                    return (ParentOrderEntry.OrderEntryMode == EntryMode.Quick
+                    return (ParentOrderEntry.OrderEntryMode == EntryMode.TableOrder
                             || ParentOrderEntry.OrderEntryMode == EntryMode.QuickOrder)
                         && ParentOrderEntry.HasGuest;
                 }
@@ -579,7 +579,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             {
                 get
                 {
-                    return (ParentOrderEntry.OrderEntryMode == EntryMode.Quick
+                    return (ParentOrderEntry.OrderEntryMode == EntryMode.TableOrder
                             || ParentOrderEntry.OrderEntryMode == EntryMode.QuickOrder)
                         && (PmApplication.Default.LoggedInUser.Privileges.CanSelectGuests
                             || PmApplication.Default.LoggedInUser.Privileges.CanSelectRepresents

@@ -8,6 +8,7 @@ using Zaltario.Fly.Server.Interface.Types;
 using InternalItemModifierValue = Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry.Modifier.Value;
 using static Zaltario.Fly.Server.Interface.Types.PaymentSpec;
 using Zaltario.Fly.Client.ServerWrapper.Cache;
+using Cache = Zaltario.Fly.Client.ServerWrapper.Cache;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels
 {

@@ -91,10 +91,10 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                         finishedWithWarning = !PrintOnZaltarioFly(result.ReceiptJson, true);
                         CloseOnFinished(finishedWithWarning);
                         break;
-                    case IssueReceiptResponse.IssuedStatus.ExecutedWithWarnings:
+                    case IssueReceiptResponse.IssuedStatus.IssuedWithWarning:
                         PmApplication.Default.ShowOkDialog(ContextProxy.Context, result.Warning, PmStrings.Default[StringId.Ok], finish);
                         break;
-                    case IssueReceiptResponse.IssuedStatus.Error:
+                    case IssueReceiptResponse.IssuedStatus.NotIssued:
                         PmApplication.Default.ShowOkDialog(ContextProxy.Context, result.Error, PmStrings.Default[StringId.Ok], finish);
                         break;
 
@@ -142,7 +142,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     // Marks the load as failed only after the user dismisses the dialog, so the
                     // state change does not happen behind the open message.
-                    LoadState = DataLoadState.LoadFailure;
+                    LoadState = DataLoadState.LoadError;
                 }
             }
         }
@@ -165,10 +165,10 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                         var printSuccess = PrintOnZaltarioFly(result.ReceiptJson, true);
                         CloseOnFinished(!printSuccess);
                         break;
-                    case IssueFolioReceiptResponse.IssuedStatus.ExecutedWithWarnings:
+                    case IssueFolioReceiptResponse.IssuedStatus.IssuedWithWarning:
                         PmApplication.Default.ShowOkDialog(ContextProxy.Context, result.Warning, PmStrings.Default[StringId.Ok], finish);
                         break;
-                    case IssueFolioReceiptResponse.IssuedStatus.Error:
+                    case IssueFolioReceiptResponse.IssuedStatus.NotIssued:
                         PmApplication.Default.ShowOkDialog(ContextProxy.Context, result.Error, PmStrings.Default[StringId.Ok], finish);
                         break;
                     default:
@@ -208,16 +208,17 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 
                 void OnFailureOkClicked()
                 {
-                    LoadState = DataLoadState.LoadFailure;
+                    LoadState = DataLoadState.LoadError;
                 }
             }
+
+            request.OnLoaded = OnSuccess;
+            request.OnError = OnFailure;
         }
 
         private void CancelItemInternal(CancelItemRequest request, long itemId, long tableId, int groupNumber, string cancellationReason, bool clearCurrentOrder)
         {
-            ServerInterface.CancelItem(
-                request,
-                result =>
+            request.OnLoaded = result =>
                 {
                     // Reloads before checking the outcome, so the list matches the server even
                     // when the cancellation was refused.
@@ -231,17 +232,13 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     {
                         PmApplication.Default.ShowAlert(ContextProxy.Context, PmStrings.Default[StringId.Error], result.FailureReason);
                     }
-                },
-                true,
-                OnFailure
-            );
+                };
+            request.OnError = OnFailure;
         }
 
         private void CancelFolioItemInternal(CancelFolioItemRequest request, long itemId, long folioId, string cancellationReason, bool clearCurrentOrder)
         {
-            ServerInterface.CancelFolioItem(
-                request,
-                result => {
+            request.OnLoaded = result => {
                     // Reloads regardless of success, so a refused cancellation still shows the
                     // server's current folio state.
                     ReloadPreviousFolioOrders(result.PreviousOrders, clearCurrentOrder);
@@ -254,17 +251,13 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     {
                         PmApplication.Default.ShowAlert(ContextProxy.Context, PmStrings.Default[StringId.Error], result.FailureReason);
                     }
-                },
-                true,
-                OnFailure
-            );
+                };
+            request.OnError = OnFailure;
         }
 
         private void CancelOrderInternal(CancelOrderRequest request, long itemId, long tableId, int groupNumber, string cancellationReason, bool clearCurrentOrder)
         {
-            ServerInterface.CancelOrder(
-                request,
-                result =>
+            request.OnLoaded = result =>
                 {
                     // The order list is refreshed first, then the outcome is reported. A failed
                     // cancel leaves the user looking at fresh data.
@@ -278,17 +271,13 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     {
                         PmApplication.Default.ShowAlert(ContextProxy.Context, PmStrings.Default[StringId.Error], result.FailureReason);
                     }
-                },
-                true,
-                OnFailure
-            );
+                };
+            request.OnError = OnFailure;
         }
 
         private void CancelFolioOrderInternal(CancelFolioOrderRequest request, long itemId, long folioId, string cancellationReason, bool clearCurrentOrder)
         {
-            ServerInterface.CancelFolioOrder(
-                request,
-                result => {
+            request.OnLoaded = result => {
                     ReloadPreviousFolioOrders(result.PreviousOrders, clearCurrentOrder);
 
                     if (result.SuccessfulCancelation)
@@ -299,17 +288,13 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     {
                         PmApplication.Default.ShowAlert(ContextProxy.Context, PmStrings.Default[StringId.Error], result.FailureReason);
                     }
-                },
-                true,
-                OnFailure
-            );
+                };
+            request.OnError = OnFailure;
         }
 
         private void JoinOrderGroupsInternal(List<long> groupsToJoin, JoinOrderGroupsRequest request, long tableId)
         {
-            ServerInterface.JoinOrderGroups(
-                request,
-                result =>
+            request.OnLoaded = result =>
                 {
                     // The reload must come first: the joined group only exists among the reloaded
                     // groups, so looking it up by number earlier would not find it.
@@ -317,17 +302,13 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     Orders.ActiveOrderGroup = Orders.GetOrderGroupWithNumber(result.NewGroup);
 
                     PmApplication.Default.Toast(ContextProxy.Context, PmStrings.Default[StringId.GroupsJoined], shortDuration: true);
-                },
-                true,
-                OnFailure
-            );
+                };
+            request.OnError = OnFailure;
         }
 
         private void PrintBalanceRequestInternal(TableBalanceRequest request, long tableId, int groupNumber)
         {
-            ServerInterface.TableBalance(
-                request,
-                result =>
+            request.OnLoaded = result =>
                 {
                     if (result.Success)
                     {
@@ -341,17 +322,13 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     // Reloads and clears the current order whether printing succeeded or not. The
                     // toast is the only sign of the outcome.
                     ReloadPreviousOrders(result.PreviousOrders, clearCurrentOrder: true);
-                },
-                true,
-                OnFailure
-            );
+                };
+            request.OnError = OnFailure;
         }
 
         private void FireItemInternal(FireItemRequest request, long tableId, int groupNumber, long itemId)
         {
-            ServerInterface.FireItem(
-                request,
-                result =>
+            request.OnLoaded = result =>
                 {
                     if (result.Success)
                     {
@@ -361,17 +338,13 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     // The kitchen send refreshes orders even when Success is false. In that case
                     // the toast is simply skipped.
                     ReloadPreviousOrders(result.PreviousOrders, clearCurrentOrder: true);
-                },
-                true,
-                OnFailure
-            );
+                };
+            request.OnError = OnFailure;
         }
 
         private void FireAllForGroupInternal(FireAllForGroupRequest request, long tableId, int groupNumber)
         {
-            ServerInterface.FireAllForGroup(
-                request,
-                result =>
+            request.OnLoaded = result =>
                 {
                     if (result.Success)
                     {
@@ -379,19 +352,15 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     }
 
                     ReloadPreviousOrders(result.PreviousOrders, clearCurrentOrder: true);
-                },
-                true,
-                OnFailure
-            );
+                };
+            request.OnError = OnFailure;
         }
 
         private void AddTableGuestInternal(AddTableGuestRequest request, long tableId, int orderGroupNumber, long guestId, GuestType guestType, double? discount)
         {
-            ServerInterface.AddTableGuest(
-                request,
-                result =>
+            request.OnLoaded = result =>
                 {
-                    if (result.Error == AddTableGuestResponse.ErrorType.no_error)
+                    if ((AddTableGuestResponse.ErrorType)result.Error == AddTableGuestResponse.ErrorType.no_error)
                     {
                         // The guest is set on the active group before the reload, so the reloaded
                         // data and the later refreshes see the new guest.
@@ -408,7 +377,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     {
                         // Error codes without a case, including any future ones, are dropped
                         // silently and no alert is shown.
-                        switch (result.Error)
+                        switch ((AddTableGuestResponse.ErrorType)result.Error)
                         {
                             case AddTableGuestResponse.ErrorType.unknown_error:
                                 PmApplication.Default.ShowAlert(
@@ -438,19 +407,15 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                                 break;
                         }
                     }
-                },
-                true,
-                OnFailure
-            );
+                };
+            request.OnError = OnFailure;
         }
 
         private void SetDiscountInternal(SetDiscountRequest request, long tableId, int orderGroupNumber, long previousOrderItemId, decimal? discount)
         {
-            ServerInterface.SetDiscount(
-                request,
-                result =>
+            request.OnLoaded = result =>
                 {
-                    if (result.Error == SetDiscountResponse.ErrorType.no_error)
+                    if ((SetDiscountResponse.ErrorType)result.Error == SetDiscountResponse.ErrorType.no_error)
                     {
                         // The current order and group labels are refreshed after the reload,
                         // because discounts and guest names shown there come from the reloaded
@@ -462,7 +427,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     }
                     else
                     {
-                        switch (result.Error)
+                        switch ((SetDiscountResponse.ErrorType)result.Error)
                         {
                             case SetDiscountResponse.ErrorType.unknown_error:
                                 PmApplication.Default.ShowAlert(
@@ -492,18 +457,14 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                                 break;
                         }
                     }
-                },
-                true,
-                OnFailure
-            );
+                };
+            request.OnError = OnFailure;
         }
 
         private void SetFolioItemDiscountInternal(SetFolioItemDiscountRequest request, long foliodId, int orderGroupNumber, long previousOrderItemId, decimal discount)
         {
-            ServerInterface.SetFolioDiscount(
-                request,
-                result => {
-                    if (result.Error == SetFolioDiscountResponse.ErrorType.no_error)
+            request.OnLoaded = result => {
+                    if ((SetFolioDiscountResponse.ErrorType)result.Error == SetFolioDiscountResponse.ErrorType.no_error)
                     {
                         ReloadPreviousFolioOrders(result.PreviousOrders, clearCurrentOrder: false);
                         Orders.CurrentOrder.RefreshItems();
@@ -512,7 +473,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     }
                     else
                     {
-                        switch (result.Error)
+                        switch ((SetFolioDiscountResponse.ErrorType)result.Error)
                         {
                             // Only these three folio errors show an alert. Both "not allowed" and
                             // "not enough privileges" show the same privileges message.
@@ -544,19 +505,15 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                                 break;
                         }
                     }
-                },
-                true,
-                OnFailure
-            );
+                };
+            request.OnError = OnFailure;
         }
 
         private void SetTableDiscountInternal(SetDiscountRequest request, long tableId, int orderGroupNumber, double? discount)
         {
-            ServerInterface.SetDiscount(
-                request,
-                result =>
+            request.OnLoaded = result =>
                 {
-                    if (result.Error == SetDiscountResponse.ErrorType.no_error)
+                    if ((SetDiscountResponse.ErrorType)result.Error == SetDiscountResponse.ErrorType.no_error)
                     {
                         // The local manual discount is cleared before the reload, so the refresh
                         // calls below no longer report a manual discount on the group.
@@ -569,7 +526,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     }
                     else
                     {
-                        switch (result.Error)
+                        switch ((SetDiscountResponse.ErrorType)result.Error)
                         {
                             case SetDiscountResponse.ErrorType.unknown_error:
                                 PmApplication.Default.ShowAlert(
@@ -599,32 +556,26 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                                 break;
                         }
                     }
-                },
-                true,
-                OnFailure
-            );
+                };
+            request.OnError = OnFailure;
         }
 
         private void UnlockTableInternal(TableUnlockRequest request, long tableId, int groupNumber)
         {
-            ServerInterface.TableUnlock(
-                request,
-                result =>
+            request.OnLoaded = result =>
                 {
                     // After unlocking, previous orders are reloaded and the current unsent order
                     // is discarded.
                     ReloadPreviousOrders(result.PreviousOrders, clearCurrentOrder: true);
-                },
-                false,
-                OnFailure
-            );
+                };
+            request.OnError = OnFailure;
         }
 
         private void GetNextGangInternal(GetNextGangRequest request, int gangOrder, long userId)
         {
             // The gang id from the server is given only to current-order items that have no gang
             // yet.
-            ServerInterface.GetNextGang(request, result => Orders.CurrentOrder.AddGangToGanglessItems(result.GangId));
+            request.OnLoaded = result => Orders.CurrentOrder.AddGangToGanglessItems(result.GangId);
         }
 
         /// <summary>

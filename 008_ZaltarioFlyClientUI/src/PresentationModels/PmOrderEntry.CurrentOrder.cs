@@ -214,7 +214,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                         if (firstItemModifiers.GetSelectedModifierValues().Count() != secondItemModifiers.GetSelectedModifierValues().Count())
                             return false;
 
-                        return firstItemModifiers.GetSelectedModifierValues().All(mod1 => secondItemModifiers.GetSelectedModifierValues().Any(mod2 => ui(mod1, mod2)));
+                        return firstItemModifiers.GetSelectedModifierValues().All(mod1 => secondItemModifiers.GetSelectedModifierValues().Any(mod2 => AreSelectedModifierValuesEqual(mod1, mod2)));
                     }
                 }
 

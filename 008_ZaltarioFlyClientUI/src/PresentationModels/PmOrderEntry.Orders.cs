@@ -245,7 +245,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             /// </summary>
             public bool IsGroupSelectionVisible
             {
-                get => (Parent.OrderEntryMode == EntryMode.NormalOrder ||
+                get => (Parent.OrderEntryMode == EntryMode.TableOrder ||
                         Parent.OrderEntryMode == EntryMode.QuickOrder) && OrderGroupCount > 0;
             }
 

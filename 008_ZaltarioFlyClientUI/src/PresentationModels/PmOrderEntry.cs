@@ -7,6 +7,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
     using System.IO;
     using MobileFramework.UI;
     using Zaltario.Fly.Client.ServerWrapper;
+    using Cache = Zaltario.Fly.Client.ServerWrapper.Cache;
     using System.Text.Json;
 
     public partial class PmOrderEntry : PmAsyncLoaderAppBase
@@ -101,42 +102,13 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             // This is evaluated once, when the request is built, not when it executes. Items added
             // between creation and execution do not change the flag that is sent.
             var clearCurrentOrder = Orders.CurrentOrder.ItemCount == 0 ? true : false;
-            
+
             var request = new CancelItemRequest();
-            // The parameters are filled in when the request runs, from values captured at
-            // creation.
-            request.OnExecute = () =>
-            {
-                request.PopulateWith(new Zaltario.Fly.Server.Interface.Parameters.CancelItemParameter
-                {
-                    IdArtikla = itemId,
-                    IdSto = tableId,
-                    Porudzbina = groupNumber,
-                    ObrisiTekucuPorudzbinu = clearCurrentOrder,
-                    Description = cancellationReason
-                });
-            };
-            // Reply handling is marshalled through the dispatcher, because Orders and the close
-            // event drive bound UI.
-            request.OnLoaded = response =>
-            {
-                DispatcherDispatch(() =>
-                {
-                    Orders.PopulateWith(response as Zaltario.Fly.Server.Interface.Responses.GetOrdersResponse);
-                    // If no order group is left after the cancel, the entry screen asks to be
-                    // closed.
-                    if (Orders.OrderGroupCount == 0)
-                        CloseOrderEntryRequested?.Invoke();
-                    // A manual discount is cleared and the group discount is reapplied. The
-                    // discount then follows the remaining items instead of the amount set before
-                    // the cancel.
-                    if (HasManualDiscount)
-                    {
-                        ResetManualDiscount();
-                        ApplyGroupDiscount();
-                    }
-                });
-            };
+            request.OnExecute = () => ServerProxy.Default.CancelItem(request, itemId, tableId, groupNumber, cancellationReason, true, DataLoaded);
+            CancelItemInternal(request, itemId, tableId, groupNumber, cancellationReason, clearCurrentOrder);
+            // If no order group is left after the cancel, the entry screen asks to be closed; a manual
+            // discount is cleared and the group discount is reapplied.
+            CloseWhenNoGroupLeft(request, reapplyGroupDiscount: true);
             return request;
         }
 
@@ -150,30 +122,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             var clearCurrentOrder = Orders.CurrentOrder.ItemCount == 0 ? true : false;
 
             var request = new CancelFolioItemRequest();
-            request.OnExecute = () =>
-            {
-                request.PopulateWith(new Zaltario.Fly.Server.Interface.Parameters.CancelFolioItemParameter
-                {
-                    IdArtikla = itemId,
-                    IdFolio = folioId,
-                    ObrisiTekucuPorudzbinu = clearCurrentOrder,
-                    Description = cancellationReason
-                });
-            };
-            request.OnLoaded = response =>
-            {
-                DispatcherDispatch(() =>
-                {
-                    Orders.PopulateWith(response as Zaltario.Fly.Server.Interface.Responses.GetOrdersResponse);
-                    if (Orders.OrderGroupCount == 0)
-                        CloseOrderEntryRequested?.Invoke();
-                    if (HasManualDiscount)
-                    {
-                        ResetManualDiscount();
-                        ApplyGroupDiscount();
-                    }
-                });
-            };
+            request.OnExecute = () => ServerProxy.Default.CancelFolioItem(request, itemId, folioId, cancellationReason, true, DataLoaded);
+            CancelFolioItemInternal(request, itemId, folioId, cancellationReason, clearCurrentOrder);
+            CloseWhenNoGroupLeft(request, reapplyGroupDiscount: true);
             return request;
         }
 
@@ -187,31 +138,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             var clearCurrentOrder = Orders.CurrentOrder.ItemCount == 0 ? true : false;
 
             var request = new CancelOrderRequest();
-            request.OnExecute = () =>
-            {
-                request.PopulateWith(new Zaltario.Fly.Server.Interface.Parameters.CancelOrderParameter
-                {
-                    IdPorudzbine = itemId,
-                    IdSto = tableId,
-                    Porudzbina = groupNumber,
-                    ObrisiTekucuPorudzbinu = clearCurrentOrder,
-                    Description = cancellationReason
-                });
-            };
-            request.OnLoaded = response =>
-            {
-                DispatcherDispatch(() =>
-                {
-                    Orders.PopulateWith(response as Zaltario.Fly.Server.Interface.Responses.GetOrdersResponse);
-                    if (Orders.OrderGroupCount == 0)
-                        CloseOrderEntryRequested?.Invoke();
-                    if (HasManualDiscount)
-                    {
-                        ResetManualDiscount();
-                        ApplyGroupDiscount();
-                    }
-                });
-            };
+            request.OnExecute = () => ServerProxy.Default.CancelOrder(request, itemId, tableId, groupNumber, cancellationReason, true, DataLoaded);
+            CancelOrderInternal(request, itemId, tableId, groupNumber, cancellationReason, clearCurrentOrder);
+            CloseWhenNoGroupLeft(request, reapplyGroupDiscount: true);
             return request;
         }
 
@@ -224,30 +153,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             var clearCurrentOrder = Orders.CurrentOrder.ItemCount == 0 ? true : false;
 
             var request = new CancelFolioOrderRequest();
-            request.OnExecute = () =>
-            {
-                request.PopulateWith(new Zaltario.Fly.Server.Interface.Parameters.CancelFolioOrderParameter
-                {
-                    IdPorudzbine = itemId,
-                    IdFolio = folioId,
-                    ObrisiTekucuPorudzbinu = clearCurrentOrder,
-                    Description = cancellationReason
-                });
-            };
-            request.OnLoaded = response =>
-            {
-                DispatcherDispatch(() =>
-                {
-                    Orders.PopulateWith(response as Zaltario.Fly.Server.Interface.Responses.GetOrdersResponse);
-                    if (Orders.OrderGroupCount == 0)
-                        CloseOrderEntryRequested?.Invoke();
-                    if (HasManualDiscount)
-                    {
-                        ResetManualDiscount();
-                        ApplyGroupDiscount();
-                    }
-                });
-            };
+            request.OnExecute = () => ServerProxy.Default.CancelFolioOrder(request, itemId, folioId, cancellationReason, true, DataLoaded);
+            CancelFolioOrderInternal(request, itemId, folioId, cancellationReason, clearCurrentOrder);
+            CloseWhenNoGroupLeft(request, reapplyGroupDiscount: true);
             return request;
         }
 
@@ -258,18 +166,8 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         private Request CreateJoinGroupsRequest(List<long> groupsToJoin, long tableId)
         {
             var request = new JoinOrderGroupsRequest();
-            request.OnExecute = () =>
-            {
-                request.PopulateWith(new Zaltario.Fly.Server.Interface.Parameters.JoinOrderGroupsParameter
-                {
-                    TableId = tableId,
-                    SourceOrderGroupNumbers = groupsToJoin
-                });
-            };
-            request.OnLoaded = response =>
-            {
-                DispatcherDispatch(() => Orders.PopulateWith(response as Zaltario.Fly.Server.Interface.Responses.GetOrdersResponse));
-            };
+            request.OnExecute = () => ServerProxy.Default.JoinOrderGroups(request, groupsToJoin.Select(g => new Zaltario.Fly.Server.Interface.Requests.JoinOrderGroupsRequest.OrderGroup { GroupId = g }).ToList(), tableId, true, DataLoaded);
+            JoinOrderGroupsInternal(groupsToJoin, request, tableId);
             return request;
         }
 
@@ -490,23 +388,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         private Request CreateTableBalanceRequest(long tableId, int groupNumber)
         {
             var request = new TableBalanceRequest();
-            request.OnExecute = () =>
-            {
-                request.PopulateWith(new Zaltario.Fly.Server.Interface.Parameters.TableBalanceParameter
-                {
-                    TableId = tableId,
-                    OrderGroupNumber = groupNumber
-                });
-            };
-            request.OnLoaded = response =>
-            {
-                DispatcherDispatch(() =>
-                {
-                    Orders.PopulateWith(response as Zaltario.Fly.Server.Interface.GetOrdersResponse);
-                    if (Orders.OrderGroupCount == 0)
-                        CloseOrderEntryRequested?.Invoke();
-                });
-            };
+            request.OnExecute = () => ServerProxy.Default.TableBalance(request, tableId, groupNumber, DataLoaded);
+            PrintBalanceRequestInternal(request, tableId, groupNumber);
+            CloseWhenNoGroupLeft(request, reapplyGroupDiscount: false);
             return request;
         }
 
@@ -517,32 +401,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         private Request CreateFireItemRequest(long tableId, int groupNumber, long itemId)
         {
             var request = new FireItemRequest();
-            request.OnExecute = () =>
-            {
-                request.PopulateWith(new Zaltario.Fly.Server.Interface.Parameters.FireItemParameter
-                {
-                    TableId = tableId,
-                    OrderGroupNumber = groupNumber,
-                    ItemId = itemId
-                });
-            };
-            request.OnLoaded = response =>
-            {
-                DispatcherDispatch(() =>
-                {
-                    var proxResponse = response as Zaltario.Fly.Server.Interface.Responses.FireItemResponse;
-
-                    Orders.PopulateWith(proxResponse);
-
-                    if (Orders.OrderGroupCount == 0)
-                        CloseOrderEntryRequested?.Invoke();
-                    if (HasManualDiscount)
-                    {
-                        ResetManualDiscount();
-                        ApplyGroupDiscount();
-                    }
-                });
-            };
+            request.OnExecute = () => ServerProxy.Default.FireItem(request, tableId, groupNumber, itemId, DataLoaded);
+            FireItemInternal(request, tableId, groupNumber, itemId);
+            CloseWhenNoGroupLeft(request, reapplyGroupDiscount: true);
             return request;
         }
 
@@ -553,26 +414,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         private Request CreateFireAllForGroupRequest(long tableId, int groupNumber)
         {
             var request = new FireAllForGroupRequest();
-            request.OnExecute = () =>
-            {
-                request.PopulateWith(new Zaltario.Fly.Server.Interface.Parameters.FireAllForGroupParameter
-                {
-                    TableId = tableId,
-                    OrderGroupNumber = groupNumber
-                });
-            };
-            request.OnLoaded = response =>
-            {
-                DispatcherDispatch(() =>
-                {
-                    var proxResponse = response as Zaltario.Fly.Server.Interface.Responses.FireAllForGroupResponse;
-
-                    Orders.PopulateWith(proxResponse);
-
-                    if (Orders.OrderGroupCount == 0)
-                        CloseOrderEntryRequested?.Invoke();
-                });
-            };
+            request.OnExecute = () => ServerProxy.Default.FireAllForGroup(request, tableId, groupNumber, DataLoaded);
+            FireAllForGroupInternal(request, tableId, groupNumber);
+            CloseWhenNoGroupLeft(request, reapplyGroupDiscount: false);
             return request;
         }
 
@@ -648,26 +492,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         private Request CreateAddGuestToTableRequest(long tableId, int orderGroupNumber, long guestId, GuestType guestType, double? discount)
         {
             var request = new AddTableGuestRequest();
-            request.OnExecute = () =>
-            {
-                request.PopulateWith(new Zaltario.Fly.Server.Interface.Parameters.AddTableGuestParameter
-                {
-                    TableId = tableId,
-                    OrderGroupNumber = orderGroupNumber,
-                    GuestId = guestId,
-                    GuestType = guestType,
-                    Discount = discount
-                });
-            };
-            request.OnLoaded = response =>
-            {
-                DispatcherDispatch(() =>
-                {
-                    Orders.PopulateWith(response as Zaltario.Fly.Server.Interface.Responses.GetOrdersResponse);
-                    if (Orders.OrderGroupCount == 0)
-                        CloseOrderEntryRequested?.Invoke();
-                });
-            };
+            request.OnExecute = () => ServerProxy.Default.AddTableGuest(request, tableId, orderGroupNumber, guestId, (Zaltario.Fly.Server.Interface.Types.GuestType)guestType, discount, DataLoaded);
+            AddTableGuestInternal(request, tableId, orderGroupNumber, guestId, guestType, discount);
+            CloseWhenNoGroupLeft(request, reapplyGroupDiscount: false);
             return request;
         }
 
@@ -678,28 +505,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         private Request CreateSetDiscountPreviousOrderItemRequest(long tableId, int orderGroupNumber, long previousOrderItemId, decimal? discount)
         {
             var request = new SetDiscountRequest();
-            request.OnExecute = () =>
-            {
-                request.PopulateWith(new Zaltario.Fly.Server.Interface.Parameters.SetDiscountParameter
-                {
-                    TableId = tableId,
-                    OrderGroupNumber = orderGroupNumber,
-                    ActiveOrderCount = 0,
-                    PreviousOrderItemId = previousOrderItemId,
-                    ActiveOrderItems = null,
-                    Discount = (double?)discount,
-                    ManualySetDiscount = false
-                });
-            };
-            request.OnLoaded = response =>
-            {
-                DispatcherDispatch(() =>
-                {
-                    Orders.PopulateWith(response as Zaltario.Fly.Server.Interface.Responses.GetOrdersResponse);
-                    if (Orders.OrderGroupCount == 0)
-                        CloseOrderEntryRequested?.Invoke();
-                });
-            };
+            request.OnExecute = () => ServerProxy.Default.SetDiscountOnPreviousOrderItem(request, tableId, orderGroupNumber, previousOrderItemId, discount, DataLoaded);
+            SetDiscountInternal(request, tableId, orderGroupNumber, previousOrderItemId, discount);
+            CloseWhenNoGroupLeft(request, reapplyGroupDiscount: false);
             return request;
         }
 
@@ -710,28 +518,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         private Request CreateSetDiscountPreviousFolioOrderItemRequest(long foliodId, int orderGroupNumber, long previousOrderItemId, decimal discount)
         {
             var request = new SetFolioItemDiscountRequest();
-            request.OnExecute = () =>
-            {
-                request.PopulateWith(new Zaltario.Fly.Server.Interface.Parameters.SetFolioItemDiscountParameter
-                {
-                    FolioId = foliodId,
-                    OrderGroupNumber = orderGroupNumber,
-                    ActiveOrderCount = 0,
-                    PreviousOrderItemId = previousOrderItemId,
-                    ActiveOrderItems = null,
-                    Discount = (double)discount,
-                    ManualySetDiscount = false
-                });
-            };
-            request.OnLoaded = response =>
-            {
-                DispatcherDispatch(() =>
-                {
-                    Orders.PopulateWith(response as Zaltario.Fly.Server.Interface.Responses.GetOrdersResponse);
-                    if (Orders.OrderGroupCount == 0)
-                        CloseOrderEntryRequested?.Invoke();
-                });
-            };
+            request.OnExecute = () => ServerProxy.Default.SetDiscountOnPreviousFolioOrderItem(request, foliodId, orderGroupNumber, previousOrderItemId, discount, DataLoaded);
+            SetFolioItemDiscountInternal(request, foliodId, orderGroupNumber, previousOrderItemId, discount);
+            CloseWhenNoGroupLeft(request, reapplyGroupDiscount: false);
             return request;
         }
 
@@ -743,28 +532,10 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         private Request CreateSetDiscountOnPreviousOrderRequest(long tableId, int orderGroupNumber, double? discount)
         {
             var request = new SetDiscountRequest();
-            request.OnExecute = () =>
-            {
-                request.PopulateWith(new Zaltario.Fly.Server.Interface.Parameters.SetDiscountParameter
-                {
-                    TableId = tableId,
-                    OrderGroupNumber = orderGroupNumber,
-                    ActiveOrderCount = 0,
-                    PreviousOrderItemId = -1,
-                    ActiveOrderItems = null,
-                    Discount = discount,
-                    ManualySetDiscount = discount == null ? false : true,
-                });
-            };
-            request.OnLoaded = response =>
-            {
-                DispatcherDispatch(() =>
-                {
-                    Orders.PopulateWith(response as Zaltario.Fly.Server.Interface.Responses.GetOrdersResponse);
-                    if (Orders.OrderGroupCount == 0)
-                        CloseOrderEntryRequested?.Invoke();
-                });
-            };
+            var group = Orders.ActiveOrderGroup;
+            request.OnExecute = () => ServerProxy.Default.SetDiscountOnOrderGroup(request, tableId, group.IdReprezenta, group.IdKomitenta, group.IdClana, orderGroupNumber, discount, DataLoaded);
+            SetTableDiscountInternal(request, tableId, orderGroupNumber, discount);
+            CloseWhenNoGroupLeft(request, reapplyGroupDiscount: false);
             return request;
         }
 
@@ -774,23 +545,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         private Request CreateTableUnlockRequest(long tableId, int groupNumber)
         {
             var request = new TableUnlockRequest();
-            request.OnExecute = () =>
-            {
-                request.PopulateWith(new Zaltario.Fly.Server.Interface.Parameters.TableUnlockParameter
-                {
-                    TableId = tableId,
-                    OrderGroupNumber = groupNumber,
-                });
-            };
-            request.OnLoaded = response =>
-            {
-                DispatcherDispatch(() =>
-                {
-                    Orders.PopulateWith(response as Zaltario.Fly.Server.Interface.GetOrdersResponse);
-                    if (Orders.OrderGroupCount == 0)
-                        CloseOrderEntryRequested?.Invoke();
-                });
-            };
+            request.OnExecute = () => ServerProxy.Default.TableUnlock(request, tableId, groupNumber, DataLoaded);
+            UnlockTableInternal(request, tableId, groupNumber);
+            CloseWhenNoGroupLeft(request, reapplyGroupDiscount: false);
             return request;
         }
 
@@ -803,32 +560,8 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         {
             var request = new GetNextGangRequest();
             var userId = PmApplication.Default.LoggedInUser.Id;
-            request.OnExecute = () =>
-            {
-                request.PopulateWith(new Zaltario.Fly.Server.Interface.Parameters.GetNextGangParameter
-                {
-                    FreeFolioId=FolioId,
-                    Table = TableId,
-                    GroupNumber = Orders.ActiveOrderGroup.Number,
-                    GangOrder = gangOrder,
-                    UserId=userId
-                });
-            };
-            request.OnLoaded = response =>
-            {
-                DispatcherDispatch(() =>
-                {
-                    var nextGangResponse = response as Zaltario.Fly.Server.Interface.Responses.GetNextGangResponse;
-                    // The local orders are touched only on success. On any other result code, the
-                    // screen keeps its current state.
-                    if (nextGangResponse.ResultCode == Zaltario.Fly.Server.Interface.Types.ResultCodeEnum.Success)
-                    {
-                        Orders.PopulateWithIssuedOrder(response as Zaltario.Fly.Server.Interface.IGetIssuedOrderResponse);
-                        if (Orders.OrderGroupCount == 0)
-                            CloseOrderEntryRequested?.Invoke();
-                    }
-                });
-            };
+            request.OnExecute = () => ServerProxy.Default.GetNextGangRequest(request, gangOrder, userId, DataLoaded);
+            GetNextGangInternal(request, gangOrder, userId);
             return request;
         }
 
