@@ -265,9 +265,7 @@ namespace Zaltario.Fly.Client.UI
         {
             var request = new GetFolioStatusesRequest();
 
-            request.OnExecute = () =>
-            {
-            };
+            request.OnExecute = () => ServerProxy.Default.GetFolioStatuses(request, PmApplication.Default.LoggedInUser.Id, DataLoaded);
 
             request.OnLoaded = (result) =>
             {

@@ -55,10 +55,6 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         {
 			var request = new GetCashRegisterRequest
 			{
-				OnExecute = () =>
-				{
-					
-				},
 				OnLoaded = result =>
 				{
 					// Results are appended, never cleared, so if this request ran again the users
@@ -74,6 +70,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 				},
 				OnError = LoadErrorAction
 			};
+			request.OnExecute = () => ServerProxy.Default.GetCashRegisterStatus(request, ServerWrapper.Cache.ClientCache.Default.CurrentRadnaStanicaId, DataLoaded);
 
 			return request;
         }

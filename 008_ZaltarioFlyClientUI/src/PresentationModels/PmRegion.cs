@@ -43,8 +43,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         {
             var request = new GetTableStatusesRequest();
 
-            request.OnExecute = () => 
-            {};
+            request.OnExecute = () => ServerProxy.Default.GetTableStatuses(request, Id, PmApplication.Default.LoggedInUser.Id, DataLoaded);
 
             // Statuses for table ids not in this region are ignored, and tables missing from the
             // response keep their previous state and rights.

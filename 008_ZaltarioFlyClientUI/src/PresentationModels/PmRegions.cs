@@ -432,9 +432,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             PmLogger.Default.Log(TAG, "CreateRefreshConfigurationDataRequest starting");
 
             var request = new GetConfigurationDataRequest();
-            request.OnExecute = delegate
-                {
-                };
+            request.OnExecute = () => ServerProxy.Default.GetConfigurationData(request, PmApplication.Default.LoggedInUser.Id, DataLoaded);
 
             request.OnLoaded = delegate(GetConfigurationDataResponse result)
                                    {
@@ -535,9 +533,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 	    Request CreateTransferChargesRequest(long fromTableId, long toTableId)
 		{
 			var request = new TransferChargesRequest();
-			request.OnExecute = delegate
-				{
-				};
+			request.OnExecute = () => ServerProxy.Default.TransferCharges(request, fromTableId, toTableId, DataLoaded);
 
 			request.OnLoaded = delegate (TransferChargesResponse result)
 				{
