@@ -84,12 +84,18 @@ namespace FlyUI.Tests
         /// <summary>The OK action of the last OK/Cancel dialog.</summary>
         public Action LastOk { get; private set; }
 
+        /// <summary>The action of the last OK dialog.</summary>
+        public Action LastOkDialog { get; private set; }
+
         public string GetDeviceId() => "flyui-test-device";
 
         public string GetDeviceName() => "FlyUI tests";
 
+        private static FlyApp _Current;
+
         public FlyApp()
         {
+            _Current = this;
             PmLogger.Initialize("FlyUI.Tests", (tag, message, e) => { });
             PmPreferences.Initialize();
             PmPreferences.Default.AccountType = AccountType.Standard;
@@ -121,7 +127,7 @@ namespace FlyUI.Tests
             app.ShowYesNoCancelDialogRequested += (c, m, y, n, cl, ya, na, ca) => Show(m);
             app.ShowAlertRequested += (c, t, m) => Show(m);
             app.ToastRequested += (c, m, s) => Show(m);
-            app.ShowOkDialogRequested += (object c, string m, string o, Action oa, out object dialog) => { Show(m); dialog = m; };
+            app.ShowOkDialogRequested += (object c, string m, string o, Action oa, out object dialog) => { LastOkDialog = oa; Show(m); dialog = m; };
             app.CancelAlertDialogRequested += d => { };
 
             Pair();
@@ -167,7 +173,7 @@ namespace FlyUI.Tests
             while (!condition())
             {
                 if (watch.Elapsed > TimeSpan.FromSeconds(20))
-                    Assert.Fail("Timed out waiting for " + what);
+                    Assert.Fail("Timed out waiting for " + what + "; shown: " + string.Join(" | ", _Current.Shown));
                 Thread.Sleep(20);
             }
         }

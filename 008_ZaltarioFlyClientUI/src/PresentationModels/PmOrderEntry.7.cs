@@ -145,6 +145,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     LoadState = DataLoadState.LoadError;
                 }
             }
+
+            request.OnLoaded = result => OnSuccess(result);
+            request.OnError = OnFailure;
         }
 
         private void IssueFolioReceiptInternal(IssueFolioReceiptRequest request, PaymentSpec paymentSpec, bool closeWhenFinished, Action failureAction)
