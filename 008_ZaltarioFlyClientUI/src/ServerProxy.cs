@@ -737,9 +737,9 @@ namespace Zaltario.Fly.Client.UI
         /// Every request runs on its own new thread, so callbacks arrive off the UI thread and
         /// several requests can be in flight at once. The callback is invoked exactly once per
         /// attempt that ends without a retry. On success it is called from inside executeAction. On
-        /// a non-communication exception it gets a Result with the exception and false. On an
-        /// IOException that no Disconnected handler asks to retry, it gets a Result with the
-        /// exception and true.
+        /// a non-communication exception it gets a Result with the exception and false. On a
+        /// communication failure (an IOException, a refused or timed-out connection) that no
+        /// Disconnected handler asks to retry, it gets a Result with the exception and true.
         /// </summary>
         public void ServerCall<T>(Request<T> request, Action executeAction, Action<Result<T>> callbackAction)
         {
@@ -809,7 +809,7 @@ namespace Zaltario.Fly.Client.UI
                         // without throwing.
                         OnConnected();
                     }
-                    catch (System.IO.IOException e)
+                    catch (Exception e) when (e is System.IO.IOException || e is TimeoutException || e is System.Net.Sockets.SocketException || e.InnerException is System.Net.Sockets.SocketException)
                     {
                         PmLogger.Default.Log(TAG, "ServerCall: catch; Communication exception occurred while executing action", e);
 

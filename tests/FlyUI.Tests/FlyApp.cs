@@ -27,7 +27,11 @@ namespace FlyUI.Tests
         {
             string dll = typeof(FlyServerProcess).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "FlyServerDll").Value;
             var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
-            foreach (var argument in new[] { dll, "--port", "0" })
+            // The stand-in's own data, with the kitchen ready at once, so "order ready" comes with
+            // the next poll.
+            string data = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "flyui-tests-" + Environment.ProcessId + ".json");
+            System.IO.File.WriteAllText(data, System.IO.File.ReadAllText(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(dll), "flyserver.json")).Replace("\"KitchenSeconds\": 20", "\"KitchenSeconds\": 0"));
+            foreach (var argument in new[] { dll, "--port", "0", "--data", data })
                 start.ArgumentList.Add(argument);
             _Process = Process.Start(start);
 

@@ -128,5 +128,76 @@ namespace FlyUI.Tests
             hall.RefreshFromMenuTap();
             FlyApp.WaitFor(() => hall.IsLoaded && Table(hall, 2).State == PmRegion.PmRegionTable.TableState.Free, "table H2 to be free");
         }
+    
+
+        [Fact]
+        public void KitchenNotificationFlagsTheTableUntilItIsRead()
+        {
+            var notified = new System.Collections.Generic.List<NotificationsEventArgs>();
+            PmApplication.CreateNotificationEventHandler onNotification = (NotificationsEventArgs e, out int id) => { lock (notified) notified.Add(e); id = notified.Count; };
+            PmApplication.Default.CreateNotification += onNotification;
+            var regions = new PmRegions(new TestContext(), true);
+            try
+            {
+                OrderEntry.PlaceTableOrder(_App, 5, 6);
+                regions.StartNotificationsService();
+                FlyApp.WaitFor(() => { lock (notified) return notified.Any(n => n.TableCode == "T2"); }, "the order-ready notification");
+
+                var terrace = (PmRegion)regions.GetRegionAt(2);
+                terrace.Start();
+                FlyApp.WaitFor(() => terrace.IsLoaded && Table(terrace, 5).OrderReady && Table(terrace, 5).IsNotifyingOrderReady, "the ready flags of T2");
+
+                long workOrderId;
+                lock (notified)
+                    workOrderId = notified.First(n => n.TableCode == "T2").WorkOrderId;
+                new PmNotificationsExecutor().NotificationRead(workOrderId);
+                Assert.False(Table(terrace, 5).IsNotifyingOrderReady);
+
+                // Read on the server: a fresh table map no longer shows T2's order as ready.
+                FlyApp.WaitFor(() =>
+                {
+                    var fresh = (PmRegion)new PmRegions(new TestContext(), true).GetRegionAt(2);
+                    fresh.Start();
+                    FlyApp.WaitFor(() => fresh.IsLoaded, "the table statuses");
+                    return !Table(fresh, 5).OrderReady;
+                }, "T2's notification to be read");
+            }
+            finally
+            {
+                regions.StopNotificationsService();
+                PmApplication.Default.CreateNotification -= onNotification;
+            }
+        }
+
+        [Fact]
+        public void RequestsGoToTheSecondaryServerWhenThePrimaryIsDown()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int deadPort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            var preferences = PmPreferences.Default;
+            preferences.SwitchOnDisconnect = true;
+            preferences.SecondaryServer = "127.0.0.1";
+            preferences.SecondaryPort = _App.Server.Port;
+            preferences.PrimaryPort = deadPort;
+            try
+            {
+                ServerProxy.Default.UpdateServerBasedOnNetworkState();
+
+                var report = new PmCashRegisterStatus(new TestContext());
+                report.Start();
+                FlyApp.WaitFor(() => report.IsLoaded, "the report from the secondary server");
+                Assert.Equal(StandardServerConnectionServerType.Secondary, preferences.ActiveServerType);
+            }
+            finally
+            {
+                preferences.PrimaryPort = _App.Server.Port;
+                preferences.SwitchOnDisconnect = false;
+                preferences.ActiveServerType = StandardServerConnectionServerType.Primary;
+                ServerProxy.Default.UpdateServerBasedOnNetworkState();
+            }
+        }
     }
 }
