@@ -508,6 +508,8 @@ namespace FlyServer
 			var group = new GroupOrders
 			{
 				GroupNumber = number > 0 && groups.All(g => g.GroupNumber != number) ? (int)number : groups.Select(g => g.GroupNumber).DefaultIfEmpty(0).Max() + 1,
+				// -1 is the client's "no guest".
+				IdClana = -1, IdReprezenta = -1, IdKomitenta = -1,
 				IdKorisnikaKreiranja = user.Id,
 				UsernameKorisnikaKreiranja = user.UserName,
 				VremeKreiranja = DateTime.Now,
@@ -555,7 +557,7 @@ namespace FlyServer
 
 		private FolioOrders OpenFolio(FlyUser user, string name)
 		{
-			var folio = new FolioOrders { IdZaduzenja = _NextId++, NazivGosta = name, IdKorisnikaKreiranja = user.Id, UsernameKorisnikaKreiranja = user.UserName, VremeKreiranja = DateTime.Now, Orders = new List<PreviousOrder>() };
+			var folio = new FolioOrders { IdZaduzenja = _NextId++, NazivGosta = name, IdClana = -1, IdReprezenta = -1, IdKomitenta = -1, IdKorisnikaKreiranja = user.Id, UsernameKorisnikaKreiranja = user.UserName, VremeKreiranja = DateTime.Now, Orders = new List<PreviousOrder>() };
 			_Folios.Add(folio);
 			return folio;
 		}
@@ -977,9 +979,9 @@ namespace FlyServer
 			if (response.Error != NoError)
 				return response;
 
-			group.IdReprezenta = Math.Max(r.IdReprezenta, 0);
-			group.IdKomitenta = Math.Max(r.IdKomitenta, 0);
-			group.IdClana = Math.Max(r.IdClanaKluba, 0);
+			group.IdReprezenta = Math.Max(r.IdReprezenta, -1);
+			group.IdKomitenta = Math.Max(r.IdKomitenta, -1);
+			group.IdClana = Math.Max(r.IdClanaKluba, -1);
 			group.Discount = r.Discount;
 			PriceAll(group.Orders, group.Discount, group.IdReprezenta, group.IdKomitenta, group.IdClana);
 			var client = _Data.ClientInfos.FirstOrDefault(c => c.Id == group.IdKomitenta);
@@ -1074,7 +1076,7 @@ namespace FlyServer
 			foreach (var folio in _Folios.Where(f => f.IdKorisnikaKreiranja == user.Id ? user.Privileges.CanSeeOwnFolios : user.Privileges.CanSeeOthersFolios))
 			{
 				double balance = Total(folio.Orders);
-				if (folio.IdKomitenta == 0 && folio.IdReprezenta == 0 && folio.IdClana == 0)
+				if (folio.IdKomitenta <= 0 && folio.IdReprezenta <= 0 && folio.IdClana <= 0)
 					response.FreeFolioStatuses.Add(new FreeFolioStatus { Id = folio.IdZaduzenja, UserId = folio.IdKorisnikaKreiranja, UserName = folio.UsernameKorisnikaKreiranja, Balance = balance, Time = folio.VremeKreiranja, Name = folio.NazivGosta });
 				else
 					response.ClientFolioStatuses.Add(new ClientFolioStatus

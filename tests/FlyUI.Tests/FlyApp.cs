@@ -76,7 +76,7 @@ namespace FlyUI.Tests
     /// </summary>
     public sealed class FlyApp : IDisposable, IDeviceIdProvider
     {
-        public FlyServerProcess Server { get; } = new FlyServerProcess();
+        public FlyServerProcess Server { get; private set; } = new FlyServerProcess();
 
         public List<string> Shown { get; } = new List<string>();
 
@@ -180,6 +180,22 @@ namespace FlyUI.Tests
                     Assert.Fail("Timed out waiting for " + what + "; shown: " + string.Join(" | ", _Current.Shown));
                 Thread.Sleep(20);
             }
+        }
+
+        /// <summary>
+        /// A fresh stand-in with its own data only: the device pairs with it again and ana logs
+        /// in, as after a server change in the preferences.
+        /// </summary>
+        public void UseNewServer()
+        {
+            Server.Dispose();
+            Server = new FlyServerProcess();
+            PmPreferences.Default.PrimaryPort = Server.Port;
+            PmPreferences.Default.AuthenticationToken = null;
+            ServerProxy.Default.UpdateServerBasedOnNetworkState();
+            ClearRecords();
+            Pair();
+            LogIn("1111");
         }
 
         public void Pair()

@@ -386,9 +386,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             {
                 if (CanCancelOrder)
                 {
-                    // The item id is sent here too. The Order reason type marks that the whole
-                    // order the item belongs to is being cancelled.
-                    ParentOrderEntry.SelectCancellationReason = new PmSelectCancellationReason(ParentOrderEntry, _Item.Id, ParentOrderEntry.TableId, ParentOrderEntry.FolioId, CancellationReasonTypeEnum.CancelOrder);
+                    // The id of the order the item belongs to is sent; the Order reason type marks
+                    // that the whole order is being cancelled.
+                    ParentOrderEntry.SelectCancellationReason = new PmSelectCancellationReason(ParentOrderEntry, _Item.Parent.OrderId, ParentOrderEntry.TableId, ParentOrderEntry.FolioId, CancellationReasonTypeEnum.CancelOrder);
                     ParentOrderEntry.ShowSelectCancellationReasonDialogRequested();
                 }
 

@@ -1,0 +1,236 @@
+using System.Linq;
+using Xunit;
+using Zaltario.Fly.Client.UI;
+using Zaltario.Fly.Client.UI.PresentationModels;
+using Zaltario.Fly.Server.Interface.Types;
+
+namespace FlyUI.Tests
+{
+    /// <summary>
+    /// Order entry jobs, each driven through PmOrderEntry as the screen drives it, against a
+    /// fresh Fly server stand-in (Espresso 1.80, Cappuccino 2.50 with oat milk 0.40, Beer 4.00,
+    /// Soup 5.50 in gang 1, Steak 22.00 in gang 2).
+    /// </summary>
+    [Collection("Fly app")]
+    public class OrderEntryTests
+    {
+        private readonly FlyApp _App;
+
+        public OrderEntryTests(FlyApp app)
+        {
+            _App = app;
+            _App.UseNewServer();
+        }
+
+        private static PmOrderEntry.PmOrders.PmOrderGroup.PmPreviousOrder.PmPreviousOrderItem Line(PmOrderEntry orderEntry, int order, int item)
+        {
+            return orderEntry.Orders.ActiveOrderGroup.GetOrderAt(order).GetItemAt(item);
+        }
+
+        /// <summary>Sends the current order and stays on the screen with the orders reloaded.</summary>
+        private static void IssueAndStay(PmOrderEntry orderEntry, int expectedOrders)
+        {
+            orderEntry.IssueOrderLongClick();
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.Orders.IsCurrentOrderEmpty && orderEntry.Orders.OrderGroupCount > 0 && orderEntry.Orders.ActiveOrderGroup.OrderCount == expectedOrders, "the order to come back");
+        }
+
+        [Fact]
+        public void OpenedTableLoadsItsEarlierOrders()
+        {
+            OrderEntry.PlaceTableOrder(_App, 1, 1, 2);
+
+            var orderEntry = OrderEntry.OpenTable(_App, 1);
+            Assert.Equal(1, orderEntry.Orders.OrderGroupCount);
+            Assert.Equal("Espresso", Line(orderEntry, 0, 0).Name);
+            Assert.Equal(2, Line(orderEntry, 0, 0).Quantity);
+            Assert.Equal("3.6", orderEntry.Orders.ActiveOrderGroup.TotalText);
+        }
+
+        [Fact]
+        public void LinePriceAddsItsModifierAndTakesTheGroupDiscount()
+        {
+            var orderEntry = OrderEntry.OpenTable(_App, 2);
+            orderEntry.ShowEditOrderItemDialogRequested += () => { };
+            orderEntry.Orders.CurrentOrder.EditBeforeSelling(2);
+            var edit = orderEntry.EditOrderItem;
+            edit.RequestClose += () => { };
+            var milk = edit.GetModifierAt(0);
+            edit.ModifierValueClick(milk, milk.Values.Single(v => v.Name == "Oat milk"));
+            edit.OkClick();
+            Assert.Equal(2.9m, orderEntry.Orders.CurrentOrder.Total);
+
+            orderEntry.Orders.ActiveOrderGroup.SetDiscountOnActiveOrderGroup(10);
+            Assert.Equal(2.61m, orderEntry.Orders.CurrentOrder.Total);
+
+            IssueAndStay(orderEntry, 1);
+            Assert.Equal("2.61", orderEntry.Orders.ActiveOrderGroup.TotalText);
+        }
+
+        [Fact]
+        public void QuickOrderIsOrderedAndPaidAtOnce()
+        {
+            new OrderManager().QuickOrder(new TestContext());
+            var orderEntry = OrderEntry.Open(_App);
+            bool closed = false;
+            orderEntry.CloseRequested += s => closed = true;
+            orderEntry.Orders.CurrentOrder.SellItem(3, 2);
+            orderEntry.IssueOrderClick();
+            orderEntry.IssueReceipt.RequestClose += () => { };
+            orderEntry.IssueReceipt.ItemClick(orderEntry.IssueReceipt.GetAvailablePaymentTypes().FindIndex(p => p.Key == PaymentTypeEnum.Cash));
+            FlyApp.WaitFor(() => closed, "the quick order");
+            Assert.True(_App.WasShown("ReceiptIssued"));
+        }
+
+        [Fact]
+        public void FolioHeaderIsChangedOnTheServer()
+        {
+            var regions = new PmRegions(new TestContext(), true);
+            var folios = (PmFolios)regions.GetRegionAt(0);
+            folios.NewFolio("Smith", false);
+            var orderEntry = OrderEntry.Open(_App);
+            orderEntry.Orders.CurrentOrder.SellItem(1, 1);
+            orderEntry.IssueOrderLongClick();
+            FlyApp.WaitFor(() => orderEntry.FolioId.HasValue && orderEntry.Orders.OrderGroupCount == 1, "the folio order");
+
+            orderEntry.ChangeFolioTakeaway("Smith family", true);
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.OrderInfo == "Smith family", "the new folio header");
+            Assert.True(orderEntry.Takeaway);
+
+            folios.Start();
+            FlyApp.WaitFor(() => folios.Folios.OfType<PmFolios.PmFreeFolioItem>().Any(f => f.Name == "Smith family"), "the renamed folio in the list");
+        }
+
+        [Fact]
+        public void InterimBillLocksTheGroupUntilItIsUnlocked()
+        {
+            OrderEntry.PlaceTableOrder(_App, 3, 4);
+            var orderEntry = OrderEntry.OpenTable(_App, 3);
+
+            orderEntry.IssueReceiptClick();
+            orderEntry.IssueReceipt.TableBalanceClick();
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.HasTableBalanceBeenIssuedInActiveOrderGroup, "the interim bill");
+            Assert.True(_App.WasShown("PrintingSuccessful"));
+
+            orderEntry.UnlockTableClick();
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && !orderEntry.HasTableBalanceBeenIssuedInActiveOrderGroup, "the unlock");
+        }
+
+        [Fact]
+        public void HeldItemsAreFiredOneByOneOrAllTogether()
+        {
+            var orderEntry = OrderEntry.OpenTable(_App, 4);
+            orderEntry.Orders.CurrentOrder.SellItem(6, 1);
+            orderEntry.Orders.CurrentOrder.SellItem(4, 1);
+            orderEntry.Orders.CurrentOrder.GetItemAt(0).IsOnHold = true;
+            orderEntry.Orders.CurrentOrder.GetItemAt(1).IsOnHold = true;
+            IssueAndStay(orderEntry, 1);
+            Assert.True(Line(orderEntry, 0, 0).IsOnHold && Line(orderEntry, 0, 1).IsOnHold);
+            Assert.True(orderEntry.Orders.IsFireAllForGroupVisible);
+
+            orderEntry.PreviousOrderItemFireItemClick(Line(orderEntry, 0, 0));
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && !Line(orderEntry, 0, 0).IsOnHold, "the soup to be fired");
+            Assert.True(Line(orderEntry, 0, 1).IsOnHold);
+
+            orderEntry.FireAllForGroupClick();
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && !Line(orderEntry, 0, 1).IsOnHold, "the rest to be fired");
+            Assert.True(_App.WasShown("ItemsFired"));
+        }
+
+        [Fact]
+        public void ItemAndThenTheWholeOrderAreCancelledWithAReason()
+        {
+            var orderEntry = OrderEntry.OpenTable(_App, 5);
+            orderEntry.ShowSelectCancellationReasonDialogRequested += () => { };
+            orderEntry.Orders.CurrentOrder.SellItem(1, 1);
+            orderEntry.Orders.CurrentOrder.SellItem(3, 1);
+            IssueAndStay(orderEntry, 1);
+
+            Cancel(orderEntry, Line(orderEntry, 0, 0), wholeOrder: false);
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && Line(orderEntry, 0, 0).Cancelled, "the espresso to be cancelled");
+            Assert.False(Line(orderEntry, 0, 1).Cancelled);
+            Assert.True(_App.WasShown("ItemCancelled"));
+
+            Cancel(orderEntry, Line(orderEntry, 0, 1), wholeOrder: true);
+            FlyApp.WaitFor(() => _App.WasShown("OrderCancelled"), "the order to be cancelled");
+        }
+
+        private static void Cancel(PmOrderEntry orderEntry, PmOrderEntry.PmOrders.PmOrderGroup.PmPreviousOrder.PmPreviousOrderItem line, bool wholeOrder)
+        {
+            var actions = new PmOrderEntry.PmPreviousOrderActions(orderEntry, line);
+            actions.RequestClose += () => { };
+            if (wholeOrder)
+                actions.CancelOrder();
+            else
+                actions.CancelItem();
+            orderEntry.SelectCancellationReason.RequestClose += () => { };
+            orderEntry.SelectCancellationReason.SelectCancellationReason(wholeOrder ? 2 : 1);
+        }
+
+        [Fact]
+        public void TwoOrderGroupsOfATableAreJoined()
+        {
+            var orderEntry = OrderEntry.OpenTable(_App, 1);
+            orderEntry.Orders.CurrentOrder.SellItem(1, 1);
+            IssueAndStay(orderEntry, 1);
+            orderEntry.Orders.ActiveOrderGroup = orderEntry.Orders.NewOrderGroup;
+            orderEntry.Orders.CurrentOrder.SellItem(3, 1);
+            orderEntry.IssueOrderLongClick();
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.Orders.OrderGroupCount == 2, "the second group");
+
+            orderEntry.ShowGroupingDialogRequested += () => { };
+            orderEntry.ShowGrouping();
+            orderEntry.Grouping.RequestClose += () => { };
+            orderEntry.Grouping.ItemClick(0);
+            orderEntry.Grouping.ItemClick(1);
+            orderEntry.Grouping.Group();
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.Orders.OrderGroupCount == 1, "the groups to be joined");
+            Assert.Equal(2, orderEntry.Orders.ActiveOrderGroup.OrderCount);
+            Assert.True(_App.WasShown("GroupsJoined"));
+        }
+
+        [Fact]
+        public void VipGuestIsAttachedToTheGroup()
+        {
+            OrderEntry.PlaceTableOrder(_App, 2, 1);
+            var orderEntry = OrderEntry.OpenTable(_App, 2);
+
+            orderEntry.AddClientClick();
+            orderEntry.AddGuest.AddGuest(1, PmOrderEntry.GuestType.VipGuest);
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.Orders.ActiveOrderGroup.IdClana == 1, "the guest");
+            Assert.Equal("Jovan Jovanović", orderEntry.Orders.ActiveOrderGroup.GuestName);
+        }
+
+        [Fact]
+        public void DiscountOnAnEarlierLineIsSetOnTheServer()
+        {
+            OrderEntry.PlaceTableOrder(_App, 3, 3, 2);
+            var orderEntry = OrderEntry.OpenTable(_App, 3);
+
+            Line(orderEntry, 0, 0).SetDiscountOnPreviousOrderItem(25);
+            // Two beers at 4.00 less a quarter.
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.Orders.ActiveOrderGroup.TotalText == "6", "the line discount");
+        }
+
+        [Fact]
+        public void NextGangIsGivenToTheLinesWithoutOne()
+        {
+            var orderEntry = OrderEntry.OpenTable(_App, 4);
+            orderEntry.Orders.CurrentOrder.SellItem(1, 1);
+            Assert.Null(orderEntry.Orders.CurrentOrder.GetItemAt(0).GangId);
+
+            orderEntry.NextGangClick(1);
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.Orders.CurrentOrder.GetItemAt(0).GangId == 2, "the next gang");
+        }
+
+        [Fact]
+        public void ReceiptForATableWithNothingOnItIsRefused()
+        {
+            var orderEntry = OrderEntry.OpenTable(_App, 5);
+            var before = orderEntry.IssueReceipt;
+
+            orderEntry.IssueReceiptClick();
+            Assert.True(_App.WasShown("OrderIsEmpty"));
+            Assert.Same(before, orderEntry.IssueReceipt);
+        }
+    }
+}
