@@ -266,5 +266,43 @@ namespace FlyUI.Tests
                 Android.Bluetooth.BluetoothAdapter.DefaultAdapter.Unpair(printer);
             }
         }
+    
+
+        private static double Taken(System.Func<Zaltario.Fly.Server.Interface.Responses.GetCashRegisterStatusResponse.UserCashOrderStatus, double> amount)
+        {
+            var report = new PmCashRegisterStatus(new TestContext());
+            report.Start();
+            FlyApp.WaitFor(() => report.IsLoaded, "the cash register report");
+            var ana = report.Users.SingleOrDefault(u => u.Status.UserId == 1);
+            return ana == null ? 0 : amount(ana.Status);
+        }
+
+        [Fact]
+        public void CombinedPaymentMustCoverTheOrderAndSplitsCashAndCard()
+        {
+            double cardBefore = Taken(s => s.Card), cashBefore = Taken(s => s.Cash);
+            var orderEntry = OrderEntry.OpenTable(_App, 2);
+            bool closed = false;
+            orderEntry.CloseRequested += s => closed = true;
+            orderEntry.ShowCombinedPaymentDialogRequested += () => { };
+            orderEntry.Orders.CurrentOrder.SellItem(4, 1);
+            orderEntry.IssueReceiptClick();
+            orderEntry.IssueReceipt.RequestClose += () => { };
+            orderEntry.IssueReceipt.ItemClick(orderEntry.IssueReceipt.GetAvailablePaymentTypes().FindIndex(p => p.Key == PaymentTypeEnum.Combined));
+            var payment = orderEntry.CombinedPayment;
+            payment.RequestClose += () => { };
+
+            payment.Cash = 10;
+            payment.OkClick();
+            Assert.True(_App.WasShown("PaymentAmountDoesNotCoverTheEntireOrder"));
+            Assert.False(closed);
+
+            payment.AddToCard();
+            payment.OkClick();
+            FlyApp.WaitFor(() => closed, "the combined receipt");
+            // The steak costs 22.00: 10.00 in cash, the other 12.00 on the card.
+            Assert.Equal(cardBefore + 12, Taken(s => s.Card), 2);
+            Assert.Equal(cashBefore + 10, Taken(s => s.Cash), 2);
+        }
     }
 }
