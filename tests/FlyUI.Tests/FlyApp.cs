@@ -105,6 +105,8 @@ namespace FlyUI.Tests
             PmPreferences.Default.AccountType = AccountType.Standard;
             PmPreferences.Default.PrimaryServer = "127.0.0.1";
             PmPreferences.Default.PrimaryPort = Server.Port;
+            // The host's store holds nothing beyond what the tests set.
+            PmPreferences.Default.LoadRequested += () => { };
             PmStorage.Initialize();
             PmStorage.Default.LoadClientCacheRequested += () => ClientCache.Initialize(null);
             PmStorage.Default.LoadConfigurationDataRequested += () => ClientConfiguration.Initialize(null);

@@ -8,7 +8,8 @@ namespace FlyUI.Tests
 {
     /// <summary>
     /// The Fly app's jobs outside order entry, each from its presentation model through
-    /// ServerProxy and 007 to the Fly server stand-in (ana, PIN 1111; tables H1-H3 in the hall).
+    /// ServerProxy and 007 to a fresh Fly server stand-in (ana, PIN 1111; tables H1-H3 in the hall,
+    /// T1 and T2 on the terrace).
     /// </summary>
     [Collection("Fly app")]
     public class FlyJobsTests
@@ -18,6 +19,7 @@ namespace FlyUI.Tests
         public FlyJobsTests(FlyApp app)
         {
             _App = app;
+            _App.UseNewServer();
         }
 
         private static PmRegion.PmRegionTable Table(PmRegion region, long id)
@@ -184,7 +186,8 @@ namespace FlyUI.Tests
             preferences.PrimaryPort = deadPort;
             try
             {
-                ServerProxy.Default.UpdateServerBasedOnNetworkState();
+                // As the preferences screen does: the changed preferences are loaded again.
+                preferences.Load();
 
                 var report = new PmCashRegisterStatus(new TestContext());
                 report.Start();
@@ -195,8 +198,9 @@ namespace FlyUI.Tests
             {
                 preferences.PrimaryPort = _App.Server.Port;
                 preferences.SwitchOnDisconnect = false;
+                preferences.SecondaryServer = null;
                 preferences.ActiveServerType = StandardServerConnectionServerType.Primary;
-                ServerProxy.Default.UpdateServerBasedOnNetworkState();
+                preferences.Load();
             }
         }
     }

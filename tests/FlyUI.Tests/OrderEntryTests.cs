@@ -304,5 +304,31 @@ namespace FlyUI.Tests
             Assert.Equal(cardBefore + 12, Taken(s => s.Card), 2);
             Assert.Equal(cashBefore + 10, Taken(s => s.Cash), 2);
         }
+    
+
+        [Fact]
+        public void GroupDiscountOnEarlierOrdersIsSetOnTheServer()
+        {
+            OrderEntry.PlaceTableOrder(_App, 3, 4);
+            var orderEntry = OrderEntry.OpenTable(_App, 3);
+
+            orderEntry.Orders.ActiveOrderGroup.SetDiscountOnActiveOrderGroup(50);
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.Orders.ActiveOrderGroup.TotalText == "11", "the group discount");
+            Assert.True(orderEntry.HasManualDiscount);
+        }
+
+        [Fact]
+        public void DiscountOnAFolioLineIsSetOnTheServer()
+        {
+            var regions = new PmRegions(new TestContext(), true);
+            ((PmFolios)regions.GetRegionAt(0)).NewFolio("Jones", false);
+            var orderEntry = OrderEntry.Open(_App);
+            orderEntry.Orders.CurrentOrder.SellItem(3, 1);
+            orderEntry.IssueOrderLongClick();
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.Orders.OrderGroupCount == 1, "the folio order");
+
+            Line(orderEntry, 0, 0).SetDiscountOnPreviousOrderItem(50);
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.Orders.ActiveOrderGroup.TotalText == "2", "the folio line discount");
+        }
     }
 }
