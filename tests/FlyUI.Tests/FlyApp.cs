@@ -117,7 +117,7 @@ namespace FlyUI.Tests
             PmStorage.Default.ClearClientCacheRequested += () => { };
             PmStorage.Default.ClearConfigurationDataRequested += () => { };
             PmStrings.Initialize();
-            PmStrings.Default.ResolveStringRequested += id => id.ToString();
+            PmStrings.Default.ResolveStringRequested += ResolveToName;
             ClientConfiguration.Initialize(null);
             NotificationServiceManager.Initialize();
             PmDatabase.Initialize(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "flyui-tests-" + Environment.ProcessId + ".db"));
@@ -139,6 +139,9 @@ namespace FlyUI.Tests
             Pair();
             LogIn("1111");
         }
+
+        /// <summary>The tests read the messages the app shows by their StringId names.</summary>
+        public static string ResolveToName(StringId id) => id.ToString();
 
         private void Screen(ActivityId id)
         {

@@ -203,5 +203,28 @@ namespace FlyUI.Tests
                 preferences.Load();
             }
         }
+    
+
+        [Fact]
+        public void MessagesFollowTheLanguageOfThePreferences()
+        {
+            var language = PmPreferences.Default.Language;
+            PmStrings.Default.ResolveStringRequested -= FlyApp.ResolveToName;
+            try
+            {
+                PmPreferences.Default.Language = SupportedLanguage.Serbian;
+                Assert.Equal("Pogrešan PIN.", _App.LogIn("1112").LoginFailedText);
+
+                PmPreferences.Default.Language = SupportedLanguage.English;
+                Assert.Equal("Wrong PIN.", _App.LogIn("1113").LoginFailedText);
+                Assert.Equal("Version 1.0 must be updated to 1.1.", string.Format(PmStrings.Default[StringId.UpdateRequired], "1.0", "1.1"));
+            }
+            finally
+            {
+                PmPreferences.Default.Language = language;
+                PmStrings.Default.ResolveStringRequested += FlyApp.ResolveToName;
+                _App.LogIn("1111");
+            }
+        }
     }
 }

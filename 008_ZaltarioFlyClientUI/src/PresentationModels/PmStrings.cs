@@ -1,9 +1,12 @@
 using System;
+using System.Reflection;
 using MobileFramework.UI.PresentationModels;
 namespace Zaltario.Fly.Client.UI.PresentationModels
 {
     /// <summary>
-    /// Process-wide string table; Initialize must run exactly once before any use of Default.
+    /// Process-wide string table; Initialize must run exactly once before any use of Default. A
+    /// string is the member's StringValue in the preferred language, unless a view answers
+    /// ResolveStringRequested after it.
     /// </summary>
     public class PmStrings : PmStringsBase<StringId>
     {
@@ -32,6 +35,13 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 
         private PmStrings() : base()
         {
+            ResolveStringRequested += ResolveFromStringValue;
+        }
+
+        private static string ResolveFromStringValue(StringId s)
+        {
+            var attribute = typeof(StringId).GetField(s.ToString()).GetCustomAttribute<StringValueAttribute>();
+            return attribute == null ? s.ToString() : attribute.GetValue(PmPreferences.Default.Language);
         }
     }
 }
