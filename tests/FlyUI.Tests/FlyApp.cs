@@ -23,7 +23,8 @@ namespace FlyUI.Tests
 
         public int Port { get; }
 
-        public FlyServerProcess()
+        /// <param name="settings">Pairs of text of the data file and what stands there instead.</param>
+        public FlyServerProcess(params string[] settings)
         {
             string dll = typeof(FlyServerProcess).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "FlyServerDll").Value;
             var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
@@ -31,6 +32,8 @@ namespace FlyUI.Tests
             // the next poll.
             string data = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "flyui-tests-" + Environment.ProcessId + ".json");
             System.IO.File.WriteAllText(data, System.IO.File.ReadAllText(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(dll), "flyserver.json")).Replace("\"KitchenSeconds\": 20", "\"KitchenSeconds\": 0"));
+            for (int i = 0; i + 1 < settings.Length; i += 2)
+                System.IO.File.WriteAllText(data, System.IO.File.ReadAllText(data).Replace(settings[i], settings[i + 1]));
             foreach (var argument in new[] { dll, "--port", "0", "--data", data })
                 start.ArgumentList.Add(argument);
             _Process = Process.Start(start);
@@ -191,10 +194,10 @@ namespace FlyUI.Tests
         /// A fresh stand-in with its own data only: the device pairs with it again and ana logs
         /// in, as after a server change in the preferences.
         /// </summary>
-        public void UseNewServer()
+        public void UseNewServer(params string[] settings)
         {
             Server.Dispose();
-            Server = new FlyServerProcess();
+            Server = new FlyServerProcess(settings);
             PmPreferences.Default.PrimaryPort = Server.Port;
             PmPreferences.Default.AuthenticationToken = null;
             ServerProxy.Default.UpdateServerBasedOnNetworkState();

@@ -226,5 +226,43 @@ namespace FlyUI.Tests
                 _App.LogIn("1111");
             }
         }
+    
+
+        [Fact]
+        public void NewerVersionIsDownloadedWhenTheWaiterAgrees()
+        {
+            var apk = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "flyui-tests-" + System.Environment.ProcessId + ".apk");
+            System.IO.File.WriteAllBytes(apk, new byte[] { 0x50, 0x4B, 3, 4, 42 });
+            _App.UseNewServer("\"LatestClientVersionCode\": 1040", "\"LatestClientVersionCode\": 1041", "\"UpdateFile\": \"\"", "\"UpdateFile\": \"" + apk + "\"");
+            var accountType = PmPreferences.Default.AccountType;
+            PmPreferences.Default.AccountType = AccountType.Piccolo;
+            try
+            {
+                byte[] update = null;
+                var login = new PmLogin(new TestContext());
+                login.UpdateRequested += data => update = data;
+                login.Start();
+                FlyApp.WaitFor(() => _App.WasShown("UpdateAvailable"), "the update offer");
+                _App.LastOk();
+                FlyApp.WaitFor(() => update != null, "the update");
+                Assert.Equal(System.IO.File.ReadAllBytes(apk), update);
+            }
+            finally
+            {
+                PmPreferences.Default.AccountType = accountType;
+            }
+        }
+
+        [Fact]
+        public void ChosenWorkstationReloadsTheConfiguration()
+        {
+            var regions = new PmRegions(new TestContext(), true);
+            bool changed = false;
+            regions.WorkStationChangedRequested += () => changed = true;
+
+            regions.WorkStationClicked(1);
+            FlyApp.WaitFor(() => changed, "the workstation change");
+            Assert.Equal(2, ClientCache.Default.CurrentRadnaStanicaId);
+        }
     }
 }
