@@ -110,9 +110,12 @@ namespace FlyUI.Tests
             orderEntry.IssueReceipt.TableBalanceClick();
             FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.HasTableBalanceBeenIssuedInActiveOrderGroup, "the interim bill");
             Assert.True(_App.WasShown("PrintingSuccessful"));
+            // A locked group's lines cannot be cancelled.
+            Assert.False(new PmOrderEntry.PmPreviousOrderActions(orderEntry, Line(orderEntry, 0, 0)).CanCancelItem);
 
             orderEntry.UnlockTableClick();
             FlyApp.WaitFor(() => orderEntry.IsLoaded && !orderEntry.HasTableBalanceBeenIssuedInActiveOrderGroup, "the unlock");
+            Assert.True(new PmOrderEntry.PmPreviousOrderActions(orderEntry, Line(orderEntry, 0, 0)).CanCancelItem);
         }
 
         [Fact]
@@ -329,6 +332,28 @@ namespace FlyUI.Tests
 
             Line(orderEntry, 0, 0).SetDiscountOnPreviousOrderItem(50);
             FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.Orders.ActiveOrderGroup.TotalText == "2", "the folio line discount");
+        }
+    
+
+        [Fact]
+        public void GuestCountAndCourseGoWithTheOrder()
+        {
+            var orderEntry = OrderEntry.OpenTable(_App, 4);
+            orderEntry.ShowItemActionsDialogRequested += () => { };
+            orderEntry.ShowSelectGangDialogRequested += () => { };
+            orderEntry.SetNumberOfGuest(4);
+            orderEntry.Orders.CurrentOrder.SellItem(1, 1);
+
+            orderEntry.Orders.CurrentOrder.GetItemAt(0).LongClick();
+            orderEntry.ItemActions.RequestClose += () => { };
+            orderEntry.ItemActions.EditGang();
+            orderEntry.SelectGang.RequestClose += () => { };
+            orderEntry.SelectGang.OkClick(orderEntry.SelectGang.Gangs.FindIndex(g => g.Id == 3));
+            IssueAndStay(orderEntry, 1);
+
+            Assert.Equal(3, Line(orderEntry, 0, 0).GangId);
+            var reopened = OrderEntry.OpenTable(_App, 4);
+            Assert.Equal(4, reopened.NumberOfGuests);
         }
     }
 }
