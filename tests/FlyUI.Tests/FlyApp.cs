@@ -194,8 +194,27 @@ namespace FlyUI.Tests
         /// A fresh stand-in with its own data only: the device pairs with it again and ana logs
         /// in, as after a server change in the preferences.
         /// </summary>
+        private readonly List<PmAsyncLoaderBase> _Refreshing = new List<PmAsyncLoaderBase>();
+
+        /// <summary>
+        /// Starts a page that refreshes itself (table map, folios) as its screen does; its
+        /// refreshing stops when the next test changes the server.
+        /// </summary>
+        public void Started(PmAsyncLoaderBase page)
+        {
+            lock (_Refreshing)
+                _Refreshing.Add(page);
+            page.Start();
+        }
+
         public void UseNewServer(params string[] settings)
         {
+            lock (_Refreshing)
+            {
+                foreach (var page in _Refreshing)
+                    page.StopAutoUpdate(true);
+                _Refreshing.Clear();
+            }
             Server.Dispose();
             Server = new FlyServerProcess(settings);
             PmPreferences.Default.PrimaryPort = Server.Port;

@@ -50,7 +50,7 @@ namespace FlyUI.Tests
         {
             var regions = new PmRegions(new TestContext(), true);
             var hall = (PmRegion)regions.GetRegionAt(1);
-            hall.Start();
+            _App.Started(hall);
             FlyApp.WaitFor(() => hall.IsLoaded, "the table statuses");
             Assert.Equal(PmRegion.PmRegionTable.TableState.Free, Table(hall, 3).State);
 
@@ -100,7 +100,7 @@ namespace FlyUI.Tests
             orderEntry.IssueOrderClick();
             FlyApp.WaitFor(() => closed, "the folio order");
 
-            folios.Start();
+            _App.Started(folios);
             FlyApp.WaitFor(() => folios.Folios.OfType<PmFolios.PmFreeFolioItem>().Any(f => f.Name == "Birthday"), "the folio list");
         }
 
@@ -113,8 +113,8 @@ namespace FlyUI.Tests
             var hall = (PmRegion)regions.GetRegionAt(1);
             var terrace = (PmRegion)regions.GetRegionAt(2);
             hall.ShowTableActionsDialogRequested += () => { };
-            hall.Start();
-            terrace.Start();
+            _App.Started(hall);
+            _App.Started(terrace);
             FlyApp.WaitFor(() => hall.IsLoaded && terrace.IsLoaded, "the table statuses");
 
             Table(hall, 2).LongClick();
@@ -146,7 +146,7 @@ namespace FlyUI.Tests
                 FlyApp.WaitFor(() => { lock (notified) return notified.Any(n => n.TableCode == "T2"); }, "the order-ready notification");
 
                 var terrace = (PmRegion)regions.GetRegionAt(2);
-                terrace.Start();
+                _App.Started(terrace);
                 FlyApp.WaitFor(() => terrace.IsLoaded && Table(terrace, 5).OrderReady && Table(terrace, 5).IsNotifyingOrderReady, "the ready flags of T2");
 
                 long workOrderId;
@@ -159,7 +159,7 @@ namespace FlyUI.Tests
                 FlyApp.WaitFor(() =>
                 {
                     var fresh = (PmRegion)new PmRegions(new TestContext(), true).GetRegionAt(2);
-                    fresh.Start();
+                    _App.Started(fresh);
                     FlyApp.WaitFor(() => fresh.IsLoaded, "the table statuses");
                     return !Table(fresh, 5).OrderReady;
                 }, "T2's notification to be read");

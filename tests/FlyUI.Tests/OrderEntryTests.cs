@@ -96,7 +96,7 @@ namespace FlyUI.Tests
             FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.OrderInfo == "Smith family", "the new folio header");
             Assert.True(orderEntry.Takeaway);
 
-            folios.Start();
+            _App.Started(folios);
             FlyApp.WaitFor(() => folios.Folios.OfType<PmFolios.PmFreeFolioItem>().Any(f => f.Name == "Smith family"), "the renamed folio in the list");
         }
 
@@ -354,6 +354,24 @@ namespace FlyUI.Tests
             Assert.Equal(3, Line(orderEntry, 0, 0).GangId);
             var reopened = OrderEntry.OpenTable(_App, 4);
             Assert.Equal(4, reopened.NumberOfGuests);
+        }
+    
+
+        [Fact]
+        public void NewFolioIsPaidWithAReceipt()
+        {
+            var regions = new PmRegions(new TestContext(), true);
+            ((PmFolios)regions.GetRegionAt(0)).NewFolio("Brown", false);
+            var orderEntry = OrderEntry.Open(_App);
+            bool closed = false;
+            orderEntry.CloseRequested += s => closed = true;
+            orderEntry.Orders.CurrentOrder.SellItem(6, 2);
+
+            orderEntry.IssueReceiptClick();
+            orderEntry.IssueReceipt.RequestClose += () => { };
+            orderEntry.IssueReceipt.ItemClick(orderEntry.IssueReceipt.GetAvailablePaymentTypes().FindIndex(p => p.Key == PaymentTypeEnum.Cash));
+            FlyApp.WaitFor(() => closed, "the folio receipt");
+            Assert.True(_App.WasShown("ReceiptIssued"));
         }
     }
 }
