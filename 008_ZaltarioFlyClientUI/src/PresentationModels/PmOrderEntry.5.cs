@@ -3,13 +3,9 @@ using MobileFramework.UI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Android.Content;
-using Android.Views;
 using Zaltario.Fly.Client.PrintingService;
 using Zaltario.Fly.Server.Interface.Types;
 using Zaltario.Fly.Client.ServerWrapper.Cache;
-using Android.App;
-using Android.OS;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels
 {

@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Android.App;
-using Android.Content;
-using Android.OS;
-using Android.Views;
 using MobileFramework.UI;
 using MobileFramework.UI.PresentationModels;
 using System.Linq;
