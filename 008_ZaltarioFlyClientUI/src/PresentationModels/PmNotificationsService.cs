@@ -50,13 +50,14 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         private Thread _PollingThread;
 
         /// <summary>
-        /// Ids of zero or below start nothing. Each call starts a new thread without stopping an
-        /// earlier one.
+        /// Ids of zero or below start nothing. Each call stops the earlier polling thread and
+        /// starts a new one.
         /// </summary>
         public void StartPolling(long userId)
         {
             if(userId > 0)
             {
+                StopPolling();
                 _PollingThread = new Thread(Polling);
                 _PollingThread.Start(userId);
             }
