@@ -225,6 +225,30 @@ namespace FlyUI.Tests
             LogIn("1111");
         }
 
+        /// <summary>
+        /// Switches printing on the device on, as the app's start does with the preference set
+        /// (005 keeps its database in ApplicationData, which must exist), with a printer paired (once: the service keeps its connection).
+        /// </summary>
+        public Android.Bluetooth.BluetoothDevice PrintOnDevice()
+        {
+            var applicationData = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "flyui-tests-print-" + Environment.ProcessId));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", applicationData.FullName);
+            PmPreferences.Default.PrintOnZaltarioFly = true;
+            if (!Zaltario.Fly.Client.PrintingService.PrintingServiceService.IsInitialized)
+            {
+                PmPrintingServiceLogger.Initialize("PrintingService", (tag, message, e) => { });
+                Zaltario.Fly.Client.PrintingService.PrintingServiceService.Initialize(PmPreferences.Default, PmPrintingServiceLogger.Default);
+            }
+            return _Printer ??= Android.Bluetooth.BluetoothAdapter.DefaultAdapter.Pair("InnerPrinter", "00:11:22:33:44:66");
+        }
+
+        private Android.Bluetooth.BluetoothDevice _Printer;
+
+        public void PrintOff()
+        {
+            PmPreferences.Default.PrintOnZaltarioFly = false;
+        }
+
         public void Pair()
         {
             var pairing = new PmPairing(new TestContext());

@@ -264,5 +264,28 @@ namespace FlyUI.Tests
             FlyApp.WaitFor(() => changed, "the workstation change");
             Assert.Equal(2, ClientCache.Default.CurrentRadnaStanicaId);
         }
+    
+
+        [Fact]
+        public void SoftPosDailyReportOfTheKeptTransactionsIsPrinted()
+        {
+            var slip = new TransactionSlipData { Amount = 12.5, DateTime = System.DateTime.Now, Status = TransactionSlipStatus.Approved, MerchantName = "Demo restaurant", TerminalId = "T0000001", MerchantId = "M1", CardNumber = "**** 1234" };
+            PmDatabase.Default.Db.AddSoftPosTransactionData(PersistenceMapper.Map(slip));
+            var kept = new PmTurnover().GetTransactions().Last();
+            Assert.Equal(12.5, kept.Amount);
+            Assert.Equal("T0000001", kept.TerminalId);
+
+            var printer = _App.PrintOnDevice();
+            int printed = printer.Received.Length;
+            try
+            {
+                new PmTurnover().DailySoftPosReport();
+                FlyApp.WaitFor(() => printer.Received.Length > printed, "the report at the printer");
+            }
+            finally
+            {
+                _App.PrintOff();
+            }
+        }
     }
 }

@@ -240,18 +240,10 @@ namespace FlyUI.Tests
         [Fact]
         public void PaidReceiptIsPrintedOnTheDevicePrinter()
         {
-            var printer = Android.Bluetooth.BluetoothAdapter.DefaultAdapter.Pair("InnerPrinter", "00:11:22:33:44:66");
+            var printer = _App.PrintOnDevice();
+            int printed = printer.Received.Length;
             try
             {
-                // Printing on the device switched on, as the app's start does it (005 keeps its
-                // database in ApplicationData, which must exist).
-                var applicationData = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "flyui-tests-print-" + System.Environment.ProcessId));
-                System.Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", applicationData.FullName);
-                PmPrintingServiceLogger.Initialize("PrintingService", (tag, message, e) => { });
-                PmPreferences.Default.PrintOnZaltarioFly = true;
-                if (!Zaltario.Fly.Client.PrintingService.PrintingServiceService.IsInitialized)
-                    Zaltario.Fly.Client.PrintingService.PrintingServiceService.Initialize(PmPreferences.Default, PmPrintingServiceLogger.Default);
-
                 var orderEntry = OrderEntry.OpenTable(_App, 1);
                 bool closed = false;
                 orderEntry.CloseRequested += s => closed = true;
@@ -261,12 +253,11 @@ namespace FlyUI.Tests
                 orderEntry.IssueReceipt.ItemClick(orderEntry.IssueReceipt.GetAvailablePaymentTypes().FindIndex(p => p.Key == PaymentTypeEnum.Cash));
                 FlyApp.WaitFor(() => closed, "the receipt");
 
-                FlyApp.WaitFor(() => printer.Received.Length > 0, "the receipt at the printer");
+                FlyApp.WaitFor(() => printer.Received.Length > printed, "the receipt at the printer");
             }
             finally
             {
-                PmPreferences.Default.PrintOnZaltarioFly = false;
-                Android.Bluetooth.BluetoothAdapter.DefaultAdapter.Unpair(printer);
+                _App.PrintOff();
             }
         }
     
