@@ -1,16 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MobileFramework.PlatformBindings;
-using MobileFramework.ServiceClient;
 using MobileFramework.UI.PresentationModels;
 using Zaltario.Fly.Client.PrintingService;
-using Zaltario.Fly.Client.Persistence.Model;
 using Zaltario.Fly.Client.ServerWrapper.Cache;
 using Zaltario.Fly.Server.Interface.Types;
-using Zaltario.Protocol;
-using Zaltario.Protocol.Requests;
-using Zaltario.Protocol.Responses;
 using Item = Zaltario.Fly.Server.Interface.Types.Item;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels
@@ -331,7 +325,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 // when it is configured and the user has the right to charge it.
                 if (idRepre != -1)
                 {
-                    PaymentTypeConfiguration representConfig = ClientConfiguration.Default.Configuration.PaymentTypes.Find(x => x.PaymentType == PaymentTypeEnum.Represent);
+                    PaymentTypeConfiguration representConfig = ClientConfiguration.Default.Configuration.PaymentTypes.Find(x => x.PaymentType == PaymentTypeEnum.Representation);
                     if (representConfig != null && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepresentation)
                     {
                         ListPaymentTypes.Add(new KeyValuePair<PaymentTypeEnum, string>(representConfig.PaymentType, representConfig.Label));
@@ -341,14 +335,14 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     foreach (PaymentTypeConfiguration x in ClientConfiguration.Default.Configuration.PaymentTypes)
                     {
-                        // Because && binds tighter than ||, the VirtualWallet term groups as (type
-                        // is VirtualWallet) && CanChargeCreditCard. VirtualWallet therefore
+                        // Because && binds tighter than ||, the ETransfer term groups as (type
+                        // is ETransfer) && CanChargeCreditCard. ETransfer therefore
                         // requires the credit card right.
                         if ((x.PaymentType == PaymentTypeEnum.Cash && PmApplication.Default.LoggedInUser.Privileges.CanChargeCash) ||
                             (x.PaymentType == PaymentTypeEnum.Cheque && PmApplication.Default.LoggedInUser.Privileges.CanChargeCheque) ||
                             (x.PaymentType == PaymentTypeEnum.CreditCard && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard) ||
                             (x.PaymentType == PaymentTypeEnum.Invoice && PmApplication.Default.LoggedInUser.Privileges.CanChargeInvoice) ||
-                            (x.PaymentType == PaymentTypeEnum.VirtualWallet) && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard)
+                            (x.PaymentType == PaymentTypeEnum.ETransfer) && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard)
                         {
                             ListPaymentTypes.Add(new KeyValuePair<PaymentTypeEnum, string>(x.PaymentType, x.Label));
                         }
@@ -360,18 +354,18 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     {
                         if (x.PaymentType == PaymentTypeEnum.Cash && PmApplication.Default.LoggedInUser.Privileges.CanChargeCash ||
                             (x.PaymentType == PaymentTypeEnum.Cheque && PmApplication.Default.LoggedInUser.Privileges.CanChargeCheque) ||
-                            (x.PaymentType == PaymentTypeEnum.CombinedPinCash && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
-                            (x.PaymentType == PaymentTypeEnum.CombinedCardCash && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
+                            (x.PaymentType == PaymentTypeEnum.Combined && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
+                            (x.PaymentType == PaymentTypeEnum.CombinedWithInternalCard && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
                             (x.PaymentType == PaymentTypeEnum.CreditCard && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard) ||
-                            (x.PaymentType == PaymentTypeEnum.DeferredInvoice && PmApplication.Default.LoggedInUser.Privileges.CanChargeInvoice) ||
+                            (x.PaymentType == PaymentTypeEnum.ForeignInvoice && PmApplication.Default.LoggedInUser.Privileges.CanChargeInvoice) ||
                             (x.PaymentType == PaymentTypeEnum.InternalCard && PmApplication.Default.LoggedInUser.Privileges.CanChargeInternalCard) ||
                             (x.PaymentType == PaymentTypeEnum.Invoice && PmApplication.Default.LoggedInUser.Privileges.CanChargeInvoice) ||
-                            (x.PaymentType == PaymentTypeEnum.Paycheck && PmApplication.Default.LoggedInUser.Privileges.CanChargePaycheckDeduction) ||
+                            (x.PaymentType == PaymentTypeEnum.PaycheckDeduction && PmApplication.Default.LoggedInUser.Privileges.CanChargePaycheckDeduction) ||
                             (x.PaymentType == PaymentTypeEnum.Reception && PmApplication.Default.LoggedInUser.Privileges.CanChargeReception) ||
-                            (x.PaymentType == PaymentTypeEnum.Represent && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepresentation) ||
-                            (x.PaymentType == PaymentTypeEnum.Rep && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepra) ||
+                            (x.PaymentType == PaymentTypeEnum.Representation && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepresentation) ||
+                            (x.PaymentType == PaymentTypeEnum.RepresentationHouse && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepra) ||
                             (x.PaymentType == PaymentTypeEnum.Room && PmApplication.Default.LoggedInUser.Privileges.CanChargeRoom) ||
-                            (x.PaymentType == PaymentTypeEnum.VirtualWallet) && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard
+                            (x.PaymentType == PaymentTypeEnum.ETransfer) && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard
                             )
                         {
                             ListPaymentTypes.Add(new KeyValuePair<PaymentTypeEnum, string>(x.PaymentType, x.Label));
@@ -384,18 +378,18 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     {
                         if (x.PaymentType == PaymentTypeEnum.Cash && PmApplication.Default.LoggedInUser.Privileges.CanChargeCash ||
                             (x.PaymentType == PaymentTypeEnum.Cheque && PmApplication.Default.LoggedInUser.Privileges.CanChargeCheque) ||
-                            (x.PaymentType == PaymentTypeEnum.CombinedPinCash && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
-                            (x.PaymentType == PaymentTypeEnum.CombinedCardCash && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
+                            (x.PaymentType == PaymentTypeEnum.Combined && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
+                            (x.PaymentType == PaymentTypeEnum.CombinedWithInternalCard && PmApplication.Default.LoggedInUser.Privileges.CanChargeCombinedWithInternalCard) ||
                             (x.PaymentType == PaymentTypeEnum.CreditCard && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard) ||
-                            (x.PaymentType == PaymentTypeEnum.DeferredInvoice && PmApplication.Default.LoggedInUser.Privileges.CanChargeInvoice) ||
+                            (x.PaymentType == PaymentTypeEnum.ForeignInvoice && PmApplication.Default.LoggedInUser.Privileges.CanChargeInvoice) ||
                             (x.PaymentType == PaymentTypeEnum.InternalCard && PmApplication.Default.LoggedInUser.Privileges.CanChargeInternalCard) ||
                             (x.PaymentType == PaymentTypeEnum.Invoice && PmApplication.Default.LoggedInUser.Privileges.CanChargeInvoice) ||
-                            (x.PaymentType == PaymentTypeEnum.Paycheck && PmApplication.Default.LoggedInUser.Privileges.CanChargePaycheckDeduction) ||
+                            (x.PaymentType == PaymentTypeEnum.PaycheckDeduction && PmApplication.Default.LoggedInUser.Privileges.CanChargePaycheckDeduction) ||
                             (x.PaymentType == PaymentTypeEnum.Reception && PmApplication.Default.LoggedInUser.Privileges.CanChargeReception) ||
-                            (x.PaymentType == PaymentTypeEnum.Represent && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepresentation) ||
-                            (x.PaymentType == PaymentTypeEnum.Rep && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepra) ||
+                            (x.PaymentType == PaymentTypeEnum.Representation && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepresentation) ||
+                            (x.PaymentType == PaymentTypeEnum.RepresentationHouse && PmApplication.Default.LoggedInUser.Privileges.CanChargeRepra) ||
                             (x.PaymentType == PaymentTypeEnum.Room && PmApplication.Default.LoggedInUser.Privileges.CanChargeRoom) ||
-                            (x.PaymentType == PaymentTypeEnum.VirtualWallet) && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard
+                            (x.PaymentType == PaymentTypeEnum.ETransfer) && PmApplication.Default.LoggedInUser.Privileges.CanChargeCreditCard
                             )
                         {
                             ListPaymentTypes.Add(new KeyValuePair<PaymentTypeEnum, string>(x.PaymentType, x.Label));
@@ -425,13 +419,13 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     guestType = GuestType.Client;
                 }
-                if (paymentType == PaymentTypeEnum.Represent && Parent.Orders.ActiveOrderGroup.IdReprezenta == -1)
+                if (paymentType == PaymentTypeEnum.Representation && Parent.Orders.ActiveOrderGroup.IdReprezenta == -1)
                 {
                     guestType = GuestType.Represent;
                 }
                 // The combined and internal-card types open their own dialogs and skip the guest
                 // step, so guestType has no effect for them.
-                if (paymentType == PaymentTypeEnum.CombinedPinCash)
+                if (paymentType == PaymentTypeEnum.Combined)
                 {
                     Parent.CombinedPayment = new PmCombinedPayment(Parent);
                     Parent.ShowCombinedPaymentDialogRequested();
@@ -441,7 +435,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     Parent.InternalCardPayment = new PmInternalCardPayment(Parent);
                     Parent.ShowInternalCardPaymentDialogRequested();
                 }
-                else if (paymentType == PaymentTypeEnum.CombinedCardCash)
+                else if (paymentType == PaymentTypeEnum.CombinedWithInternalCard)
                 {
                     Parent.CombinedWithInternalCardPayment = new PmCombinedWithInternalCardPayment(Parent);
                     Parent.ShowCombinedWithInternalCardPaymentDialogRequested();
@@ -691,7 +685,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     Parent.ExecuteRequest(Parent.CreateIssueReceiptRequest(new PaymentSpec()
                     {
-                        PaymentType = PaymentTypeEnum.CombinedPinCash,
+                        PaymentType = PaymentTypeEnum.Combined,
                         BuyerId = Parent.Orders.ActiveOrderGroup.BuyerIdentification.BuyerIdentification,
                         CombinedCashAmount = Convert.ToDouble(Cash - AmountToReturn),
                         CombinedCardAmount = Convert.ToDouble(Card),
@@ -704,7 +698,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     Parent.ExecuteRequest(Parent.CreateIssueQuickOrderRequest(new PaymentSpec()
                     {
-                        PaymentType = PaymentTypeEnum.CombinedPinCash,
+                        PaymentType = PaymentTypeEnum.Combined,
                         BuyerId = Parent.Orders.ActiveOrderGroup.BuyerIdentification.BuyerIdentification,
                         CombinedCashAmount = Convert.ToDouble(Cash - AmountToReturn),
                         CombinedCardAmount = Convert.ToDouble(Card),
@@ -717,7 +711,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     Parent.ExecuteRequest(Parent.CreateIssueFolioReceiptRequest(new PaymentSpec()
                     {
-                        PaymentType = PaymentTypeEnum.CombinedPinCash,
+                        PaymentType = PaymentTypeEnum.Combined,
                         BuyerId = Parent.Orders.ActiveOrderGroup.BuyerIdentification.BuyerIdentification,
                         CombinedCashAmount = Convert.ToDouble(Cash - AmountToReturn),
                         CombinedCardAmount = Convert.ToDouble(Card),

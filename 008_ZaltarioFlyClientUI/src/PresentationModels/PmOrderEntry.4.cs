@@ -6,18 +6,9 @@ using System.Linq;
 using MobileFramework.UI;
 using MobileFramework.UI.PresentationModels;
 using Zaltario.Fly.Client.ServerWrapper.Cache;
-using Enums;
 using Zaltario.Fly.Client.PrintingService;
 using Zaltario.Fly.Client.ServerWrapper;
-using Zaltario.Fly.Client.ServerWrapper.Prompts;
-using Zaltario.Fly.Client.ServerWrapper.Responses;
-using Zaltario.Fly.Client.ServerWrapper.Types;
-using DeviceAdapter;
 using Zaltario.Fly.Server.Interface.Types;
-using MobileFramework.Exceptions;
-using UniPos.ClientLib;
-using UniPos.ClientLib.Common;
-using UniPos.ClientLib.Payment;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels
 {
@@ -27,8 +18,6 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 
 		public partial class PmCombinedWithInternalCardPayment
         {
-            public delegate void RequestedCloseHandler();
-
             public void OkClick()
             {
                 RequestClose();
@@ -379,22 +368,22 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             {
                 if (_Parent.OrderEntryMode == EntryMode.TableOrder)
                 {
-                    if (CancellationReasonType == CancellationReasonTypeEnum.Item)
+                    if (CancellationReasonType == CancellationReasonTypeEnum.CancelItem)
                     {
                         _Parent.ExecuteRequest(_Parent.CreateCancelItemRequest(ItemId, TableId.Value, _Parent.Orders.ActiveOrderGroup.Number, CancellationReasonType, cancellationReason));
                     }
-                    else if (CancellationReasonType == CancellationReasonTypeEnum.Order)
+                    else if (CancellationReasonType == CancellationReasonTypeEnum.CancelOrder)
                     {
                         _Parent.ExecuteRequest(_Parent.CreateCancelOrderRequest(ItemId, TableId.Value, _Parent.Orders.ActiveOrderGroup.Number, CancellationReasonType, cancellationReason));
                     }
                 }
                 else if (_Parent.OrderEntryMode == EntryMode.FreeFolioOrder)
                 {
-                    if (CancellationReasonType == CancellationReasonTypeEnum.Item)
+                    if (CancellationReasonType == CancellationReasonTypeEnum.CancelItem)
                     {
                         _Parent.ExecuteRequest(_Parent.CreateCancelFolioItemRequest(ItemId, FolioId.Value, CancellationReasonType, cancellationReason));
                     }
-                    else if (CancellationReasonType == CancellationReasonTypeEnum.Order)
+                    else if (CancellationReasonType == CancellationReasonTypeEnum.CancelOrder)
                     {
                         _Parent.ExecuteRequest(_Parent.CreateCancelFolioOrderRequest(ItemId, FolioId.Value, CancellationReasonType, cancellationReason));
                     }
@@ -772,7 +761,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             {
                 get
                 {
-                    return (ClientCache.Default.Artikli[_Item.ItemId].QuantityConstraint == Item.QuantityConstraintType.None);
+                    return (ClientCache.Default.Artikli[_Item.ItemId].QuantityConstraint == Item.QuantityConstraintType.Decimal);
                 }
             }
 

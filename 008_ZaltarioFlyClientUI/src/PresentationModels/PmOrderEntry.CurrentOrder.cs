@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Android.App;
-using Android.Content;
-using Android.OS;
-using Android.Views;
 using MobileFramework.UI;
 using MobileFramework.UI.PresentationModels;
 using System.Linq;
@@ -214,7 +210,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                         if (firstItemModifiers.GetSelectedModifierValues().Count() != secondItemModifiers.GetSelectedModifierValues().Count())
                             return false;
 
-                        return firstItemModifiers.GetSelectedModifierValues().All(mod1 => secondItemModifiers.GetSelectedModifierValues().Any(mod2 => ui(mod1, mod2)));
+                        return firstItemModifiers.GetSelectedModifierValues().All(mod1 => secondItemModifiers.GetSelectedModifierValues().Any(mod2 => AreSelectedModifierValuesEqual(mod1, mod2)));
                     }
                 }
 

@@ -3,13 +3,9 @@ using MobileFramework.UI;
 using MobileFramework.UI.PresentationModels;
 using Zaltario.Fly.Client.ServerWrapper.Cache;
 using System;
-using Zaltario.Fly.Client.ServerInterface.Communication;
-using Zaltario.Fly.Client.ServerInterface.Communication.Communication;
-using Zaltario.Fly.Client.ServerWrapper.Communication;
 using Zaltario.Fly.Server.Interface;
 using Zaltario.Fly.Server.Interface.Responses;
 using System.ComponentModel;
-using Zaltario.Fly.Client.Persistence.SQLite;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels
 {
@@ -436,9 +432,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             PmLogger.Default.Log(TAG, "CreateRefreshConfigurationDataRequest starting");
 
             var request = new GetConfigurationDataRequest();
-            request.OnExecute = delegate
-                {
-                };
+            request.OnExecute = () => ServerProxy.Default.GetConfigurationData(request, PmApplication.Default.LoggedInUser.Id, DataLoaded);
 
             request.OnLoaded = delegate(GetConfigurationDataResponse result)
                                    {
@@ -539,9 +533,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 	    Request CreateTransferChargesRequest(long fromTableId, long toTableId)
 		{
 			var request = new TransferChargesRequest();
-			request.OnExecute = delegate
-				{
-				};
+			request.OnExecute = () => ServerProxy.Default.TransferCharges(request, fromTableId, toTableId, DataLoaded);
 
 			request.OnLoaded = delegate (TransferChargesResponse result)
 				{
@@ -618,7 +610,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             this.OnStop();
             StopNotificationsService();
             PmApplication.Default.BringActivityToFrontForResult(ContextProxy.Context, ActivityId.Login, null,
-                                                                (int)ActivityResult.LoginActivity);
+                                                                (int)RequestCode.Login);
         }
 
         public void NewIntent()
