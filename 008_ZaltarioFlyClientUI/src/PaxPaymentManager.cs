@@ -215,13 +215,16 @@ namespace Zaltario.Fly.Client.UI
                         // interrupted-by-caller dialog with retry.
                         if (startResult != ResultType.NoError)
                         {
+                            _Connector.Close();
                             CancelPayment();
                         }
                     }
-                    finally
+                    catch
                     {
-                        // Errors while closing are swallowed so they cannot replace an exception
-                        // from the sale start.
+                        // The terminal answers through the callback after Start has returned, so a
+                        // started sale keeps the connector open (the next payment closes it). Errors
+                        // while closing are swallowed so they cannot replace an exception from the
+                        // sale start.
                         try
                         {
                             _Connector.Close();
@@ -230,6 +233,7 @@ namespace Zaltario.Fly.Client.UI
                         {
 
                         }
+                        throw;
                     }
                 }
             );

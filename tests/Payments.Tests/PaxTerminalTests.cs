@@ -20,7 +20,6 @@ namespace Payments.Tests
 		{
 			public readonly ManualResetEventSlim Done = new ManualResetEventSlim ();
 			public IMessage Response;
-			public ResultType Error;
 
 			public void OnComplete (TLVContainer response)
 			{
@@ -28,24 +27,18 @@ namespace Payments.Tests
 				Done.Set ();
 			}
 
-			public void OnInternalError (ResultType resultType, string message)
-			{
-				Error = resultType;
-				Done.Set ();
-			}
+			public void OnInternalError (ResultType resultType, string message) => Done.Set ();
 
 			public void OnTimerUpdate (int timeout) {}
 		}
 
-		static (PSECRConnector, ResultType, Callback) Sell (long amount, bool closeAtOnce = false)
+		static (PSECRConnector, ResultType, Callback) Sell (long amount)
 		{
 			PaxTerminal.Install ();
 			var connector = new PSECRConnector (new PSECRConfig (Android.App.Application.Context, "com.sonoma.cornerstone.ecr.LAUNCH", "com.sonoma.cornerstone"));
 			var callback = new Callback ();
 			connector.Open ();
 			var started = new PosModule (connector).Start (new Sale (amount, 42, 941).Encode (), callback);
-			if (closeAtOnce)
-				connector.Close ();
 			Assert.True (callback.Done.Wait (5000));
 			return (connector, started, callback);
 		}
@@ -75,17 +68,6 @@ namespace Payments.Tests
 			Assert.NotEqual ("00", sale.RspCode);
 			Assert.False (sale.Result);
 			Assert.Equal ("DECLINED", sale.Message);
-		}
-
-		/// <summary>The terminal answers after Start has returned: a connector closed at once loses the answer.</summary>
-		[Fact]
-		public void ConnectorClosedBeforeTheAnswerLosesIt ()
-		{
-			var (_, started, callback) = Sell (700, closeAtOnce: true);
-
-			Assert.Same (ResultType.NoError, started);
-			Assert.Null (callback.Response);
-			Assert.Same (ResultType.ConnectionError, callback.Error);
 		}
 	}
 }

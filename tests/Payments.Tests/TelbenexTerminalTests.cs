@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Android.App;
 using Android.Content;
 using Android.StandIn;
@@ -15,32 +14,23 @@ namespace Payments.Tests
 	/// <summary>001's calls as an app on the host makes them: the Telbenex payment app answers through OnActivityResult.</summary>
 	public class TelbenexTerminalTests
 	{
-		class CallerActivity : Activity, IOnPOSInfoListener
+		readonly List<(int Request, int Result, Intent Data)> results = new List<(int, int, Intent)> ();
+		readonly Screen activity = Screen.Current;
+
+		public TelbenexTerminalTests ()
 		{
-			public readonly List<(int Request, int Result, Intent Data)> Results = new List<(int, int, Intent)> ();
-			public POSInfo Info;
-
-			protected override void OnActivityResult (int requestCode, Result resultCode, Intent data) => Results.Add ((requestCode, (int) resultCode, data));
-			public void OnReceive (POSInfo info) => Info = info;
-		}
-
-		static readonly Lazy<CallerActivity> app = new Lazy<CallerActivity> (() => {
 			TelbenexTerminal.Install ();
-			Host.Start (typeof (Application), typeof (CallerActivity), Path.Combine (Path.GetTempPath (), "payments-tests-" + Environment.ProcessId));
-			return (CallerActivity) Host.Top;
-		});
-		readonly CallerActivity activity = app.Value;
-
-		public TelbenexTerminalTests () => Host.Run (() => { activity.Results.Clear (); return 0; });
+			activity.Answered = (request, result, data) => results.Add ((request, (int) result, data));
+		}
 
 		static Payment NewPayment (double amount, Currency currency) => (Payment) Payment.InvokeBuilder ().ProductAmount (new Java.Lang.Double (amount)).Currency (currency).Build ();
 
 		/// <summary>Runs <paramref name="start"/> on the main thread, as the activity does, and waits for its answer.</summary>
 		(int Request, int Result, Intent Data) Answer (Action start)
 		{
-			int count = Host.Run (() => { start (); return activity.Results.Count; });
-			Assert.True (Host.WaitFor (() => activity.Results.Count > count));
-			return Host.Run (() => activity.Results [count]);
+			int count = Host.Run (() => { start (); return results.Count; });
+			Assert.True (Host.WaitFor (() => results.Count > count));
+			return Host.Run (() => results [count]);
 		}
 
 		[Fact]
