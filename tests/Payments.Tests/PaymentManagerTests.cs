@@ -64,29 +64,41 @@ namespace Payments.Tests
 			typeof (PmApplication).GetField ("_PaymentManager", BindingFlags.NonPublic | BindingFlags.Instance).SetValue (PmApplication.Default, null);
 		}
 
-		double CardTotal ()
+		static (double Cash, double Card) Totals ()
 		{
 			var status = new PmCashRegisterStatus (new TestContext ());
 			status.Start ();
 			FlyApp.WaitFor (() => status.IsLoaded, "the cash register report");
-			return status.Users.SingleOrDefault (u => u.Status.UserId == 1)?.Status.Card ?? 0;
+			var user = status.Users.SingleOrDefault (u => u.Status.UserId == 1)?.Status;
+			return (user?.Cash ?? 0, user?.Card ?? 0);
 		}
 
-		void DeclinedThenPaidByCard (Action declineNextCard)
+		static double CardTotal () => Totals ().Card;
+
+		/// <summary>Table 1's order entry on the screen, two espressos (1.80 each) sold, the receipt's payment types shown.</summary>
+		PmOrderEntry ReceiptForTwoEspressos (Action closed)
 		{
-			double cardBefore = CardTotal ();
 			new OrderManager ().TableOrder (new TestContext (), 1, "T1");
 			var orderEntry = new PmOrderEntry (new ScreenContext (), _App.LastExtras);
 			orderEntry.Start ();
 			FlyApp.WaitFor (() => orderEntry.IsLoaded, "the earlier orders");
-			bool closed = false;
-			orderEntry.CloseRequested += s => closed = true;
+			orderEntry.CloseRequested += s => closed ();
 			orderEntry.Orders.CurrentOrder.SellItem (1, 2);
 			orderEntry.IssueReceiptClick ();
 			orderEntry.IssueReceipt.RequestClose += () => { };
+			return orderEntry;
+		}
+
+		static int PaymentType (PmOrderEntry orderEntry, PaymentTypeEnum type) => orderEntry.IssueReceipt.GetAvailablePaymentTypes ().FindIndex (p => p.Key == type);
+
+		void DeclinedThenPaidByCard (Action declineNextCard)
+		{
+			double cardBefore = CardTotal ();
+			bool closed = false;
+			var orderEntry = ReceiptForTwoEspressos (() => closed = true);
 			declineNextCard ();
 
-			orderEntry.IssueReceipt.ItemClick (orderEntry.IssueReceipt.GetAvailablePaymentTypes ().FindIndex (p => p.Key == PaymentTypeEnum.CreditCard));
+			orderEntry.IssueReceipt.ItemClick (PaymentType (orderEntry, PaymentTypeEnum.CreditCard));
 			FlyApp.WaitFor (() => _App.WasShown ("PaymentRejectedMessage"), "the refusal");
 			Assert.False (closed);
 			Assert.False (_App.WasShown ("ReceiptIssued"));
@@ -105,6 +117,30 @@ namespace Payments.Tests
 			Device ("lephone", "A930");
 			PaxTerminal.Install ();
 			DeclinedThenPaidByCard (() => PaxTerminal.DeclineNext = true);
+		}
+
+		/// <summary>Cash and card: only the card part goes to the terminal; the receipt carries both parts.</summary>
+		[Fact]
+		public void CombinedPaymentChargesTheCardPartOnTheTerminal ()
+		{
+			Device ("lephone", "A930");
+			PaxTerminal.Install ();
+			var before = Totals ();
+			bool closed = false;
+			var orderEntry = ReceiptForTwoEspressos (() => closed = true);
+			orderEntry.ShowCombinedPaymentDialogRequested += () => { };
+
+			orderEntry.IssueReceipt.ItemClick (PaymentType (orderEntry, PaymentTypeEnum.Combined));
+			var combined = orderEntry.CombinedPayment;
+			combined.RequestClose += () => { };
+			combined.Cash = 2;
+			combined.AddToCard ();
+			combined.OkClick ();
+			FlyApp.WaitFor (() => closed, "the receipt");
+
+			var after = Totals ();
+			Assert.Equal (before.Cash + 2, after.Cash, 2);
+			Assert.Equal (before.Card + 1.6, after.Card, 2);
 		}
 
 		[Fact]
