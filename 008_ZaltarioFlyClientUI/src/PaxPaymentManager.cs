@@ -205,8 +205,8 @@ namespace Zaltario.Fly.Client.UI
                         long paxCrn = DateTime.UtcNow.Ticks;
                         ExpectedCRN = paxCrn;
                         // Amount is sent in hundredths: 12.345 becomes 1234 after truncation, with
-                        // no rounding up.
-                        long amo = (int)Math.Truncate(amount * 100);
+                        // no rounding up; through decimal, so 4.35 stays 435.
+                        long amo = (int)Math.Truncate((decimal)amount * 100);
 
                         var saleReq = new Sale(amo, paxCrn, 941).Encode();
                         var startResult = _PosModule.Start(saleReq, _Callback);
