@@ -67,6 +67,7 @@ namespace AnalyticsApp.Tests
                 Host.Back();
                 Host.WaitIdle();
             }
+            Until("gridViewMenu");
         }
 
         public void Dispose()
