@@ -10,7 +10,6 @@ using Com.Ellevia.Psconnector.Messages;
 using Com.Ellevia.Psconnector.Messages.Request;
 using Com.Ellevia.Psconnector.Messages.Response;
 using Com.Ellevia.Psconnector.Pos;
-using Zaltario.Fly.Client.Persistence.Model;
 using Zaltario.Fly.Client.UI.PresentationModels;
 using MobileFramework.UI;
 using System;
@@ -66,7 +65,7 @@ namespace Zaltario.Fly.Client.UI
 
             // Both payment types map codes the same way and differ only in the prefix of the
             // rejection message.
-            if (RequestPaymentType == IPaymentManager.PaymentType.Pos)
+            if (RequestPaymentType == IPaymentManager.PaymentType.POS)
             {
                 if (paxPaymentManagerResponse.ResponseCode == "00")
                 {
@@ -206,8 +205,8 @@ namespace Zaltario.Fly.Client.UI
                         long paxCrn = DateTime.UtcNow.Ticks;
                         ExpectedCRN = paxCrn;
                         // Amount is sent in hundredths: 12.345 becomes 1234 after truncation, with
-                        // no rounding up.
-                        long amo = (int)Math.Truncate(amount * 100);
+                        // no rounding up; through decimal, so 4.35 stays 435.
+                        long amo = (int)Math.Truncate((decimal)amount * 100);
 
                         var saleReq = new Sale(amo, paxCrn, 941).Encode();
                         var startResult = _PosModule.Start(saleReq, _Callback);
@@ -216,13 +215,16 @@ namespace Zaltario.Fly.Client.UI
                         // interrupted-by-caller dialog with retry.
                         if (startResult != ResultType.NoError)
                         {
+                            _Connector.Close();
                             CancelPayment();
                         }
                     }
-                    finally
+                    catch
                     {
-                        // Errors while closing are swallowed so they cannot replace an exception
-                        // from the sale start.
+                        // The terminal answers through the callback after Start has returned, so a
+                        // started sale keeps the connector open (the next payment closes it). Errors
+                        // while closing are swallowed so they cannot replace an exception from the
+                        // sale start.
                         try
                         {
                             _Connector.Close();
@@ -231,6 +233,7 @@ namespace Zaltario.Fly.Client.UI
                         {
 
                         }
+                        throw;
                     }
                 }
             );

@@ -107,6 +107,8 @@ namespace Android.Content
 		public string Type { get; private set; }
 		/// <summary>The activity class the intent names, if it names one of the app's.</summary>
 		internal Type ComponentType { get; private set; }
+		/// <summary>The activity of another app the intent names, if it names one.</summary>
+		public ComponentName Component { get; private set; }
 
 		Dictionary<string, object> ExtrasMap {
 			get {
@@ -120,6 +122,12 @@ namespace Android.Content
 		public Intent SetClass (Context packageContext, Type type)
 		{
 			ComponentType = type;
+			return this;
+		}
+
+		public Intent SetClassName (string packageName, string className)
+		{
+			Component = new ComponentName (packageName, className);
 			return this;
 		}
 
@@ -146,11 +154,13 @@ namespace Android.Content
 		public Intent PutExtra (string name, int value) => Put (name, value);
 		public Intent PutExtra (string name, long value) => Put (name, value);
 		public Intent PutExtra (string name, bool value) => Put (name, value);
+		public Intent PutExtra (string name, double value) => Put (name, value);
 
 		public bool HasExtra (string name) => ExtrasMap.ContainsKey (name);
 		public string GetStringExtra (string name) => ExtrasMap.TryGetValue (name, out var value) ? value as string : null;
 		public int GetIntExtra (string name, int defaultValue) => ExtrasMap.TryGetValue (name, out var value) && value is int found ? found : defaultValue;
 		public long GetLongExtra (string name, long defaultValue) => ExtrasMap.TryGetValue (name, out var value) && value is long found ? found : defaultValue;
+		public double GetDoubleExtra (string name, double defaultValue) => ExtrasMap.TryGetValue (name, out var value) && value is double found ? found : defaultValue;
 		public bool GetBooleanExtra (string name, bool defaultValue) => ExtrasMap.TryGetValue (name, out var value) && value is bool found ? found : defaultValue;
 
 		Intent Put (string name, object value)
