@@ -265,9 +265,7 @@ namespace Zaltario.Fly.Client.UI
         {
             var request = new GetFolioStatusesRequest();
 
-            request.OnExecute = () =>
-            {
-            };
+            request.OnExecute = () => ServerProxy.Default.GetFolioStatuses(request, PmApplication.Default.LoggedInUser.Id, DataLoaded);
 
             request.OnLoaded = (result) =>
             {
@@ -424,7 +422,7 @@ namespace Zaltario.Fly.Client.UI
         {
             // A full load runs when the last load had no network, or when the caller set
             // NeedsRefresh. NeedsRefresh is never cleared in this class.
-            if (LoadState == DataLoadState.NoNetwork || NeedsRefresh)
+            if (LoadState == DataLoadState.LoadError || NeedsRefresh)
             {
                 // Should be executed in main thread to keep View in Loading...
                 _LoadingInMainThread = true;

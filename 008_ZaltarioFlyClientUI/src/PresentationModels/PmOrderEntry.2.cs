@@ -3,18 +3,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Linq;
 using MobileFramework.UI.PresentationModels;
-using Zaltario.Fly.Client.Persistence.Model;
-using Zaltario.Fly.Client.Persistence;
-using MobileFramework.UI.Displayers;
-using Zaltario.Fly.Client.Displayers;
-using ZaltarioMobile.Displayers;
 using Zaltario.Fly.Server.Interface;
 using Zaltario.Fly.Server.Interface.Types;
-using Zaltario.Fly.Server.Interface.Types.Extensions;
-using MobileFramework.Invokers;
 using Zaltario.Fly.Client.ServerWrapper.Cache;
-using ZaltarioMobile.Displayers.AsyncUtils;
-using Zaltario.Fly.Client.ServerInterface.Requests.Print;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels
 {
@@ -337,7 +328,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                             {
                                 // Modes other than table-info and folio orders send nothing. Folio
                                 // modes need FolioId to have a value.
-                                if (ParentOrderEntry.OrderEntryMode == EntryMode.OrderEntryFromTableInfo)
+                                if (ParentOrderEntry.OrderEntryMode == EntryMode.TableOrder)
                                 {
                                     ParentOrderEntry.ExecuteRequest(ParentOrderEntry.CreateSetDiscountPreviousOrderItemRequest(ParentOrderEntry.TableId, ParentOrderEntry.Orders.ActiveOrderGroup.Number, Id, discount));
                                 }
@@ -479,7 +470,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                         // empty, and earlier orders have a positive total. In every other case the
                         // change stays local and the item, guest and discount displays are
                         // refreshed.
-                        if (ParentOrderEntry.OrderEntryMode == EntryMode.OrderEntryFromTableInfo
+                        if (ParentOrderEntry.OrderEntryMode == EntryMode.TableOrder
                             && !IsOrderGroupEmpty
                             && PreviousOrdersTotal > decimal.Zero)
                         {

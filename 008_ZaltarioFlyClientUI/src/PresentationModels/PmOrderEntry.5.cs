@@ -1,58 +1,15 @@
 using MobileFramework.UI.PresentationModels;
+using MobileFramework.UI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
-using Android.Media;
-using Android.Util;
 using Android.Views;
-using Zaltario.Fly.Client.ServerInterface.Data.Repository.Abstractions;
-using Zaltario.Fly.Client.UI.Extensions;
-using Zaltario.Fly.Client.UI.SystemServices;
-using Plugin.Connectivity;
-using Com.Wizarpos.Jurl;
-using Zaltario.Fly.Client.UI.CustomUsbDevices;
-using Zaltario.Fly.Client.ServerInterface.Data;
-using Android.Provider;
 using Zaltario.Fly.Client.PrintingService;
-using MobileFramework.UI.Views.Adapters;
-using Zaltario.Fly.Client.PrintingService.Abstractions;
-using Zaltario.Fly.Client.Persistence.Model.Common;
-using Zaltario.Fly.Client.Persistence.Model.Enums;
-using Zaltario.Fly.Client.Persistence.Model;
-using Zaltario.Fly.Client.UI.Views.Abstractions;
-using Zaltario.Fly.Client.UI.Views.Adapters;
-using Zaltario.Fly.Messages;
 using Zaltario.Fly.Server.Interface.Types;
-using Commom.Logging;
-using Zaltario.Fly.Client.PresentationModels.OrderEntry;
-using Zaltario.Fly.Client.Persistence.Model.Extensions;
 using Zaltario.Fly.Client.ServerWrapper.Cache;
-using Zaltario.Fly.Client.UI.Common;
-using Zaltario.Fly.Client.UI.Views.AsyncLoader;
-using Android.Content.Res;
-using Zaltario.Fly.Client.ServerInterface.Data.Repository;
-using Zaltario.Fly.Client.Persistence.SQLite;
-using Zaltario.Fly.Client.UI.PresentationModels.TableOverview;
-using Zaltario.Fly.Messages.Errors;
-using Zaltario.Fly.Client.Persistence.Model.Abstractions.Entities;
-using Zaltario.Fly.Server.Interface.Utils;
-using Zaltario.Fly.Client.Persistence.Model.Fiscal.Interfaces;
-using Zaltario.Fly.Client.Persistence.Model.Fiscal;
-using Zaltario.Fly.Common.Internationalization;
 using Android.App;
 using Android.OS;
-using Zaltario.Fly.Server.Types;
-using UniPOS_Android_v2.ClientLib;
-using UniPOS_Android_v2.ClientLib.Entities;
-using UniPOS_Android_v2.ClientLib.Fiscal;
-using UniPOS_Android_v2.ClientLib.Fiscal.Common;
-using UniPOS_Android_v2.ClientLib.Fiscal.Vfd;
-using Zaltario.Fly.Client.PrintingService.Enums;
-using Com.Paxsz.Easylink.Service.Device;
-using Mattel.Pax.Device.IO;
-using Jalvora.PrintingService.Abstractions;
-using Jalvora.PrintingService.Abstractions.Abstractions;
 
 namespace Zaltario.Fly.Client.UI.PresentationModels
 {
@@ -97,10 +54,6 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     RequestClose();
                 }
 
-                public delegate void OkClickedHandler();
-
-                public delegate void RequestedCloseHandler();
-
                 /// <summary>
                 /// Checks the typed value against the flags set in the constructor. It stores the
                 /// value and raises OkClicked only when the value is allowed; otherwise it shows a
@@ -130,7 +83,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                         }
                         else
                         {
-                            PmApplication.Default.Toast(_Context, PmStrings.Default[Zaltario.Fly.Common.Internationalization.StringId.ValueMustBeInteger], true);
+                            PmApplication.Default.Toast(_Context, PmStrings.Default[StringId.ValueMustBeInteger], true);
                             return;
                         }
                     }
@@ -144,23 +97,19 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                         }
                         else if (HalfEnabled)
                         {
-                            PmApplication.Default.Toast(_Context, PmStrings.Default[Zaltario.Fly.Common.Internationalization.StringId.ValueMustBeIntegerOrHalf], true);
+                            PmApplication.Default.Toast(_Context, PmStrings.Default[StringId.ValueMustBeIntegerOrHalf], true);
                             return;
                         }
                         else
                         {
-                            PmApplication.Default.Toast(_Context, PmStrings.Default[Zaltario.Fly.Common.Internationalization.StringId.ValueMustBeInteger], true);
+                            PmApplication.Default.Toast(_Context, PmStrings.Default[StringId.ValueMustBeInteger], true);
                             return;
                         }
                     }
                 }
             }
 
-            public delegate void ModifiersChangedEventHandler(PmEditOrderItem sender);
-
             internal delegate void OkClickEventHandler();
-
-            public delegate void RequestedCloseHandler();
         }
 
         public class PmItemActions : PmBase
@@ -425,7 +374,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     // The cancellation reason dialog is sent the item id, the table and the folio.
                     // The reason type tells it whether the item alone or the whole order is being
                     // cancelled.
-                    ParentOrderEntry.SelectCancellationReason = new PmSelectCancellationReason(ParentOrderEntry, _Item.Id, ParentOrderEntry.TableId, ParentOrderEntry.FolioId, CancellationReasonTypeEnum.Item);
+                    ParentOrderEntry.SelectCancellationReason = new PmSelectCancellationReason(ParentOrderEntry, _Item.Id, ParentOrderEntry.TableId, ParentOrderEntry.FolioId, CancellationReasonTypeEnum.CancelItem);
                     ParentOrderEntry.ShowSelectCancellationReasonDialogRequested();
                 }
                 // The dialog closes even when the action is not allowed, so a button that is
@@ -437,9 +386,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             {
                 if (CanCancelOrder)
                 {
-                    // The item id is sent here too. The Order reason type marks that the whole
-                    // order the item belongs to is being cancelled.
-                    ParentOrderEntry.SelectCancellationReason = new PmSelectCancellationReason(ParentOrderEntry, _Item.Id, ParentOrderEntry.TableId, ParentOrderEntry.FolioId, CancellationReasonTypeEnum.Order);
+                    // The id of the order the item belongs to is sent; the Order reason type marks
+                    // that the whole order is being cancelled.
+                    ParentOrderEntry.SelectCancellationReason = new PmSelectCancellationReason(ParentOrderEntry, _Item.Parent.OrderId, ParentOrderEntry.TableId, ParentOrderEntry.FolioId, CancellationReasonTypeEnum.CancelOrder);
                     ParentOrderEntry.ShowSelectCancellationReasonDialogRequested();
                 }
 
@@ -620,7 +569,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     // Client actions exist only in Quick and QuickOrder modes. Removing a client
                     // needs a guest to be present; adding one needs at least one of the three
                     // guest selection privileges.
-                    return (ParentOrderEntry.OrderEntryMode == EntryMode.Quick
+                    return (ParentOrderEntry.OrderEntryMode == EntryMode.TableOrder
                             || ParentOrderEntry.OrderEntryMode == EntryMode.QuickOrder)
                         && ParentOrderEntry.HasGuest;
                 }
@@ -630,7 +579,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             {
                 get
                 {
-                    return (ParentOrderEntry.OrderEntryMode == EntryMode.Quick
+                    return (ParentOrderEntry.OrderEntryMode == EntryMode.TableOrder
                             || ParentOrderEntry.OrderEntryMode == EntryMode.QuickOrder)
                         && (PmApplication.Default.LoggedInUser.Privileges.CanSelectGuests
                             || PmApplication.Default.LoggedInUser.Privileges.CanSelectRepresents
