@@ -56,6 +56,7 @@ namespace Zaltario.Fly.Client.AndroidGui
 
 			PmLogger.Initialize("Zaltario.Fly",
 				(t, m, e) => MobileFramework.AndroidGUI.Utils.AndroidLogger.Log(t, m, e));
+			PmLogger.Default.SendLogEmailRequested += SendLogEmail;
 			Zaltario.Fly.Client.UI.PresentationModels.PmStrings.Initialize();
 			Zaltario.Fly.Client.AndroidGui.Views.StringsView.Initialize(this);
 
@@ -106,6 +107,19 @@ namespace Zaltario.Fly.Client.AndroidGui
 			{
 				PrintingService.PrintingServiceService.Initialize(PmPreferences.Default, PmPrintingServiceLogger.Default);
 			}
+		}
+
+		/// <summary>
+		/// A log report goes to the device's e-mail app.
+		/// </summary>
+		private void SendLogEmail(string to, string subject, string body)
+		{
+			var intent = new Android.Content.Intent(Android.Content.Intent.ActionSend);
+			intent.PutExtra(Android.Content.Intent.ExtraEmail, to);
+			intent.PutExtra(Android.Content.Intent.ExtraSubject, subject);
+			intent.PutExtra(Android.Content.Intent.ExtraText, body);
+			intent.AddFlags(Android.Content.ActivityFlags.NewTask);
+			StartActivity(intent);
 		}
 	}
 }

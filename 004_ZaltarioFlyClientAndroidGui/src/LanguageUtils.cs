@@ -19,9 +19,9 @@ namespace Zaltario.Fly.Client.AndroidGui
                 LanguageUtils.ChangeLanguage(context, "en_US");
                 Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
             }
-            else if (language == SupportedLanguage.German)
+            else if (language == SupportedLanguage.Serbian)
             {
-                // The German option uses the resource locale "sr_RS" but the number and date
+                // The Serbian option uses the resource locale "sr_RS" but the number and date
                 // culture "de-DE".
                 LanguageUtils.ChangeLanguage(context, "sr_RS");
                 // CurrentCulture is set only on the calling thread, so other threads keep their

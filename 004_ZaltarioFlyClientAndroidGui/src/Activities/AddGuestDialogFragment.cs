@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
 using Zaltario.Fly.Client.AndroidGui.Views;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 
 namespace Zaltario.Fly.Client.AndroidGui.Activities
 {
@@ -52,11 +52,11 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
             // filter are applied together.
             btnAll.Click += (s, e) => { _Pm.Filter(_TxtSearch.Text, GuestType.All); _Guests.InvalidateViews(); };
             View btnVip = view.FindViewById<View>(Resource.Id.btnVip);
-            btnVip.Click += (s, e) => { _Pm.Filter(_TxtSearch.Text, GuestType.VIP); _Guests.InvalidateViews(); };
+            btnVip.Click += (s, e) => { _Pm.Filter(_TxtSearch.Text, GuestType.VipGuest); _Guests.InvalidateViews(); };
             View btnClients = view.FindViewById<View>(Resource.Id.btnClients);
             btnClients.Click += (s, e) => { _Pm.Filter(_TxtSearch.Text, GuestType.Client); _Guests.InvalidateViews(); };
             View btnRepresents = view.FindViewById<View>(Resource.Id.btnRepresents);
-            btnRepresents.Click += (s, e) => { _Pm.Filter(_TxtSearch.Text, GuestType.Representation); _Guests.InvalidateViews(); };
+            btnRepresents.Click += (s, e) => { _Pm.Filter(_TxtSearch.Text, GuestType.Represent); _Guests.InvalidateViews(); };
 
             // Type buttons the model reports as not visible are removed from the layout entirely
             // rather than disabled.

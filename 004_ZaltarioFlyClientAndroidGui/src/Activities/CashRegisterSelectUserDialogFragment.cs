@@ -3,7 +3,8 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using Zaltario.Fly.Client.UI.PresentationModels.PmCashRegisterStatus;
+using DialogFragment = AndroidX.Fragment.App.DialogFragment;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmCashRegisterStatus;
 
 namespace Zaltario.Fly.Client.AndroidGui.Activities
 {

@@ -4,7 +4,7 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 using System.ComponentModel;
 using System;
 

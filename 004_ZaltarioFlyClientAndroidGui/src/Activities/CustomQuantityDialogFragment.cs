@@ -2,8 +2,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using Zaltario.Fly.Client.AndroidGui.Util;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 using MobileFramework.AndroidGUI;
 using System.ComponentModel;
 

@@ -58,7 +58,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
         {
             // The raw text is passed through CleanUpClientEntry and its result becomes Value
             // before the listeners are told.
-            Value = Zaltario.Fly.Client.Utils.CleanUpClientEntry(_EditNumber.Text);
+            Value = (double)Zaltario.Fly.Client.Utils.CleanUpClientEntry(_EditNumber.Text);
             if (OkClicked != null)
             {
                 OkClicked(this, EventArgs.Empty);

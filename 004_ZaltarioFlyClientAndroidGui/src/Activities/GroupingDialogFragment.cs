@@ -2,8 +2,9 @@ using Android.App;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 using AndroidX.Fragment.App;
+using DialogFragment = AndroidX.Fragment.App.DialogFragment;
 using System;
 using System.Collections.Generic;
 

@@ -3,7 +3,8 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using DialogFragment = AndroidX.Fragment.App.DialogFragment;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 using System;
 
 namespace Zaltario.Fly.Client.AndroidGui.Activities

@@ -3,6 +3,7 @@ using Android.Media;
 using Android.Views;
 using Android.Widget;
 using Zaltario.Fly.Client.UI;
+using Zaltario.Fly.Server.Interface.Types;
 using Java.Lang;
 
 namespace Zaltario.Fly.Client.AndroidGui.Activities
@@ -59,21 +60,14 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
 			switch (ListPaymentTypes[position].Key)
 			{
 				case PaymentTypeEnum.Cash: drawableResourceId = Resource.Drawable.money; break;
-				case PaymentTypeEnum.Split: drawableResourceId = Resource.Drawable.split; break;
-				case PaymentTypeEnum.Voucher: drawableResourceId = Resource.Drawable.ticket; break;
-				case PaymentTypeEnum.ECash: drawableResourceId = Resource.Drawable.ecash; break;
-				case PaymentTypeEnum.FBet: drawableResourceId = Resource.Drawable.fbet; break;
-				case PaymentTypeEnum.NBet: drawableResourceId = Resource.Drawable.nebeni; break;
-				case PaymentTypeEnum.Card: drawableResourceId = Resource.Drawable.card; break;
+				case PaymentTypeEnum.Combined: drawableResourceId = Resource.Drawable.split; break;
+				case PaymentTypeEnum.Cheque: drawableResourceId = Resource.Drawable.ticket; break;
+				case PaymentTypeEnum.ETransfer: drawableResourceId = Resource.Drawable.ecash; break;
+				case PaymentTypeEnum.CreditCard: drawableResourceId = Resource.Drawable.card; break;
 				case PaymentTypeEnum.Room: drawableResourceId = Resource.Drawable.room; break;
-				case PaymentTypeEnum.Web: drawableResourceId = Resource.Drawable.web; break;
-				case PaymentTypeEnum.Tip: drawableResourceId = Resource.Drawable.heart; break;
-				case PaymentTypeEnum.EWallet: drawableResourceId = Resource.Drawable.ewallet; break;
-				case PaymentTypeEnum.Diners: drawableResourceId = Resource.Drawable.dinners; break;
-				case PaymentTypeEnum.AmericanExpress: drawableResourceId = Resource.Drawable.americanexpress; break;
-				case PaymentTypeEnum.Chips: drawableResourceId = Resource.Drawable.simecards; break;
-				// CompanyAccount shares the cash icon.
-				case PaymentTypeEnum.CompanyAccount: drawableResourceId = Resource.Drawable.money; break;
+				case PaymentTypeEnum.InternalCard: drawableResourceId = Resource.Drawable.simecards; break;
+				// Invoice (a company account) shares the cash icon.
+				case PaymentTypeEnum.Invoice: drawableResourceId = Resource.Drawable.money; break;
 			};
 			convertView.FindViewById<TextView>(Resource.Id.txt_title).Text = paymentTypeText;
 			convertView.FindViewById<ImageView>(Resource.Id.img_icon).SetImageResource(drawableResourceId);
@@ -96,21 +90,14 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
 				switch (ListPaymentTypes[position].Key)
 				{
 					case PaymentTypeEnum.Cash: ret = _Parent.Resources.GetString(Resource.String.cash); break;
-					// Split shows the same text as Cash when no label is given.
-					case PaymentTypeEnum.Split: ret = _Parent.Resources.GetString(Resource.String.cash); break;
-					case PaymentTypeEnum.Voucher: ret = _Parent.Resources.GetString(Resource.String.voucher); break;
-					case PaymentTypeEnum.ECash: ret = _Parent.Resources.GetString(Resource.String.ecash); break;
-					case PaymentTypeEnum.FBet: ret = _Parent.Resources.GetString(Resource.String.fbet); break;
-					case PaymentTypeEnum.NBet: ret = _Parent.Resources.GetString(Resource.String.nbet); break;
-					case PaymentTypeEnum.Card: ret = _Parent.Resources.GetString(Resource.String.card); break;
+					// Combined shows the same text as Cash when no label is given.
+					case PaymentTypeEnum.Combined: ret = _Parent.Resources.GetString(Resource.String.cash); break;
+					case PaymentTypeEnum.Cheque: ret = _Parent.Resources.GetString(Resource.String.voucher); break;
+					case PaymentTypeEnum.ETransfer: ret = _Parent.Resources.GetString(Resource.String.ecash); break;
+					case PaymentTypeEnum.CreditCard: ret = _Parent.Resources.GetString(Resource.String.card); break;
 					case PaymentTypeEnum.Room: ret = _Parent.Resources.GetString(Resource.String.room); break;
-					case PaymentTypeEnum.Web: ret = _Parent.Resources.GetString(Resource.String.web); break;
-					case PaymentTypeEnum.Tip: ret = _Parent.Resources.GetString(Resource.String.tip); break;
-					case PaymentTypeEnum.EWallet: ret = _Parent.Resources.GetString(Resource.String.wallet); break;
-					case PaymentTypeEnum.Diners: ret = _Parent.Resources.GetString(Resource.String.diners); break;
-					case PaymentTypeEnum.AmericanExpress: ret = _Parent.Resources.GetString(Resource.String.amex); break;
-					case PaymentTypeEnum.Chips: ret = _Parent.Resources.GetString(Resource.String.tokens); break;
-					case PaymentTypeEnum.CompanyAccount: ret = _Parent.Resources.GetString(Resource.String.CompanyAccount); break;
+					case PaymentTypeEnum.InternalCard: ret = _Parent.Resources.GetString(Resource.String.tokens); break;
+					case PaymentTypeEnum.Invoice: ret = _Parent.Resources.GetString(Resource.String.CompanyAccount); break;
 				};
 			}
 			return ret;

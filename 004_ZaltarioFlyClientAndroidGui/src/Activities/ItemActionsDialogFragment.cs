@@ -1,9 +1,10 @@
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 using Android.App;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
+using DialogFragment = AndroidX.Fragment.App.DialogFragment;
 using System.ComponentModel;
 using MobileFramework.UI.PresentationModels;
 

@@ -1,6 +1,6 @@
 using Android.Views;
 using AndroidX.Fragment.App;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 
 namespace Zaltario.Fly.Client.AndroidGui.Activities
 {

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 using MobileFramework.UI.PresentationModels;
 
 namespace Zaltario.Fly.Client.AndroidGui.Activities

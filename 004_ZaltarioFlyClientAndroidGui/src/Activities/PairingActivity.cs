@@ -6,6 +6,7 @@ using Zaltario.Fly.Client.AndroidGui.Views;
 using Zaltario.Fly.Client.UI.PresentationModels;
 using MobileFramework.AndroidGUI;
 using MobileFramework.AndroidGUI.Activities;
+using MobileFramework.UI.PresentationModels;
 using System;
 
 namespace Zaltario.Fly.Client.AndroidGui.Activities
@@ -46,6 +47,16 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
 			// Staff type a note in the dialog; it becomes part of the log email. Cancel does
 			// nothing.
 			PmApplication.Default.ShowInputStringDialog(this, PmStrings.Default[StringId.SendLogsToSupport], PmStrings.Default[StringId.Send], PmStrings.Default[StringId.Cancel], (x) => PmLogger.Default.SendLogEmail("logs@support.example", packageInfoString, x, PmLogger.WpcEnvironmentProperties), () => { });
+		}
+
+		/// <summary>
+		/// The scanner's code goes to the pairing model.
+		/// </summary>
+		protected override void OnActivityResult(int requestCode, [Android.Runtime.GeneratedEnum] Android.App.Result resultCode, Android.Content.Intent data)
+		{
+			base.OnActivityResult(requestCode, resultCode, data);
+			if (requestCode == (int)RequestCode.ReadBarcode && resultCode == Android.App.Result.Ok)
+				Pm.HandlePairingBarcode(data?.GetStringExtra(Zxing.CaptureActivity.ScanResult));
 		}
 
 		protected override PmPairing CreatePresentationModelInstance(Bundle bundle)

@@ -1,10 +1,11 @@
 using Android.App;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Zaltario.Fly.Client.AndroidGui.Views;
 using AndroidX.Fragment.App;
+using DialogFragment = AndroidX.Fragment.App.DialogFragment;
 
 namespace Zaltario.Fly.Client.AndroidGui.Activities
 {

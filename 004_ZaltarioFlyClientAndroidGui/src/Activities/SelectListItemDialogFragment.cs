@@ -1,11 +1,12 @@
 using System;
 using Android.App;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Zaltario.Fly.Client.AndroidGui.Views;
 using AndroidX.Fragment.App;
+using DialogFragment = AndroidX.Fragment.App.DialogFragment;
 using System.Collections.Generic;
 
 

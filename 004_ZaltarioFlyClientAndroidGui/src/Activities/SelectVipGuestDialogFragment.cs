@@ -3,9 +3,10 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
+using DialogFragment = AndroidX.Fragment.App.DialogFragment;
 using Android.Text;
 using System;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 using Zaltario.Fly.Client.AndroidGui.Views;
 
 namespace Zaltario.Fly.Client.AndroidGui.Activities

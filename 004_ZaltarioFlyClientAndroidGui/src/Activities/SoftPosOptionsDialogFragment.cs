@@ -2,6 +2,7 @@ using Android.App;
 using Android.OS;
 using Android.Views;
 using AndroidX.Fragment.App;
+using DialogFragment = AndroidX.Fragment.App.DialogFragment;
 using Zaltario.Fly.Client.UI.PresentationModels;
 
 namespace Zaltario.Fly.Client.AndroidGui.Activities

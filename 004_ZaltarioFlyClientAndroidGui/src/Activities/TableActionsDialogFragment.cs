@@ -1,8 +1,9 @@
-using Zaltario.Fly.Client.UI.PresentationModels.PmRegion;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmRegion;
 using Android.App;
 using Android.OS;
 using Android.Views;
 using AndroidX.Fragment.App;
+using DialogFragment = AndroidX.Fragment.App.DialogFragment;
 using Zaltario.Fly.Client.UI.PresentationModels;
 
 namespace Zaltario.Fly.Client.AndroidGui.Activities

@@ -178,7 +178,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
                 case ActivityId.GlobalPreferences:
                     return typeof(GlobalPreferencesActivity);
 
-                case ActivityId.BarCodeScanner:
+                case ActivityId.CaptureBarcode:
                     return typeof(CaptureActivity);
 
                 case ActivityId.OrderEntry:
@@ -208,7 +208,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 			// Only the notification executor service can be resolved. Any other ServiceId throws.
 			switch (serviceId)
 			{
-                case ServiceId.NotificationExecutor:
+                case ServiceId.NotificationExecutorService:
                     return typeof(Zaltario.Fly.Client.AndroidGui.Services.NotificationExecutorService);
 
 				default:

@@ -1,5 +1,4 @@
 using System;
-using Zaltario.Fly.Client.ServerInterface.BusinessObjects;
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.App;

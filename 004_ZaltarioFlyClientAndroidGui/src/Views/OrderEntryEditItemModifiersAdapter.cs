@@ -2,7 +2,7 @@ using Android.App;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 using PmOrderEntry = Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 using System;
 
@@ -26,6 +26,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 			_Pm.ModifiersChanged += _Pm_ModifiersChanged;
 			_ListView = listView;
 			
+			_ListView.ItemClick += _ListView_ItemClick;
 			_ListView.ItemLongClick += _ListView_ItemLongClick;
 		}
 

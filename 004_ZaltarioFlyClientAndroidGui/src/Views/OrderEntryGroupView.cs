@@ -11,7 +11,6 @@ using Android.Views;
 using Zaltario.Fly.Client.UI.PresentationModels;
 using Zaltario.Fly.Client.AndroidGui.Controls;
 using Android.Widget;
-using Android.Gestures;
 using MobileFramework.UI.PresentationModels;
 using Orientation = Android.Content.Res.Orientation;
 
@@ -152,8 +151,8 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
                 // Items
                 _ViewItems.Adapter = new OrderEntrySubgroupItemsGridAdapter(_ParentActivity, _Pm.ActiveSubgroup, _ViewItems);
                 // Touch input scrolls the grids; any other input mode scales them instead.
-                _ViewItems.ScrollScaleMode = _Pm.InputMode == PmOrderEntry.InputModeType.Touch ? TableGridView.ViewScrollScaleMode.Scroll : TableGridView.ViewScrollScaleMode.Scale;
-                _ViewSubgroups.ScrollScaleMode = _Pm.InputMode == PmOrderEntry.InputModeType.Touch ? TableGridView.ViewScrollScaleMode.Scroll : TableGridView.ViewScrollScaleMode.Scale;
+                _ViewItems.ScrollScaleMode = _Pm.InputMode == PmOrderEntry.InputModeType.OrderEntry ? TableGridView.ViewScrollScaleMode.Scroll : TableGridView.ViewScrollScaleMode.Scale;
+                _ViewSubgroups.ScrollScaleMode = _Pm.InputMode == PmOrderEntry.InputModeType.OrderEntry ? TableGridView.ViewScrollScaleMode.Scroll : TableGridView.ViewScrollScaleMode.Scale;
 
                 // Scale listeners
                 _ViewItems.Scrolled += _ViewItems_OnScroll;
@@ -171,8 +170,8 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             else if (propertyName == nameof(PmOrderEntry.PmGroups.PmGroup.InputMode))
             {
                 // Items
-                _ViewItems.ScrollScaleMode = _Pm.InputMode == PmOrderEntry.InputModeType.Touch ? TableGridView.ViewScrollScaleMode.Scroll : TableGridView.ViewScrollScaleMode.Scale;
-                _ViewSubgroups.ScrollScaleMode = _Pm.InputMode == PmOrderEntry.InputModeType.Touch ? TableGridView.ViewScrollScaleMode.Scroll : TableGridView.ViewScrollScaleMode.Scale;
+                _ViewItems.ScrollScaleMode = _Pm.InputMode == PmOrderEntry.InputModeType.OrderEntry ? TableGridView.ViewScrollScaleMode.Scroll : TableGridView.ViewScrollScaleMode.Scale;
+                _ViewSubgroups.ScrollScaleMode = _Pm.InputMode == PmOrderEntry.InputModeType.OrderEntry ? TableGridView.ViewScrollScaleMode.Scroll : TableGridView.ViewScrollScaleMode.Scale;
             }
             else
             {

@@ -1,6 +1,6 @@
 using Android.Views;
 using Android.App;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 using System.Collections.Generic;
 using Zaltario.Fly.Client.UI.PresentationModels;
 using Android.Runtime;
@@ -194,7 +194,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
         {
             // Swiping between pages works only in touch input mode. This is applied again on every
             // property change, including the initial null call.
-            if (_Pm.InputMode == InputModeType.Touch)
+            if (_Pm.InputMode == InputModeType.OrderEntry)
                 _Pager.PagingEnabled = true;
             else
                 _Pager.PagingEnabled = false;

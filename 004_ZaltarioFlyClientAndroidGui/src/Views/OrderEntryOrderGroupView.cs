@@ -12,15 +12,14 @@ using Android.Database;
 using Android.Runtime;
 using System.Timers;
 using AndroidX.Fragment.App;
-using Zaltario.Fly.Client.ServerInterface;
 using MobileFramework.UI.PresentationModels;
 using MobileFramework.AndroidGUI;
 using Zaltario.Fly.Client.UI.PresentationModels;
 using Zaltario.Fly.Client.PrintingService;
 using Android.Util;
 using MobileFramework.UI;
-using Zaltario.Fly.Server.Interface.Types.PreviousOrder.Item;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using static Zaltario.Fly.Server.Interface.Types.PreviousOrder.Item;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 
 namespace Zaltario.Fly.Client.AndroidGui.Views
 {

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System;
 using AndroidX.ViewPager.Widget;
 using Java.Lang;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 using Zaltario.Fly.Client.AndroidGui.Controls;
 
 namespace Zaltario.Fly.Client.AndroidGui.Views
@@ -74,7 +74,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
       _BtnIssueReceipt = _View.FindViewById<View>(Resource.Id.BtnIssueReceipt);
       _BtnIssueReceipt.Click += (s, e) => _Pm.Parent.IssueReceiptClick();
       _BtnQuickGang = _View.FindViewById<View>(Resource.Id.BtnQuickGang);
-      _BtnQuickGang.Click += (s, e) => _Pm.Parent.AddQuickGang();
+      _BtnQuickGang.Click += (s, e) => _Pm.Parent.NextGangClick(_Pm.CurrentOrder.NextGangOrder() - 1);
       _BtnActions = _View.FindViewById<View>(Resource.Id.BtnActions);
       _BtnActions.Click += (s, e) => _Pm.ShowActions();
       _BtnApplyResize = _View.FindViewById<View>(Resource.Id.BtnApplyResize);
@@ -104,11 +104,11 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
     {
       switch (state)
       {
-        case OrderedItemsViewState.Visible:
+        case OrderedItemsViewState.Show:
           _Buttons.Visibility = ViewStates.Gone;
           _Pager.Visibility = ViewStates.Gone;
           break;
-        case OrderedItemsViewState.Buttons:
+        case OrderedItemsViewState.Hide:
           _Buttons.Visibility = ViewStates.Visible;
           _Pager.Visibility = ViewStates.Visible;
           break;

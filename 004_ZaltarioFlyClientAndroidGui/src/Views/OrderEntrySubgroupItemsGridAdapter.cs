@@ -9,7 +9,7 @@ using Android.Views;
 using Android.Widget;
 
 using Zaltario.Fly.Client.AndroidGui.Controls;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry.PmGroups;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry.PmGroups;
 using MobileFramework.AndroidGUI.Utils;
 using PmGroup = Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry.PmGroups.PmGroup;
 

@@ -9,7 +9,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry.PmGroups;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry.PmGroups;
 using Zaltario.Fly.Client.AndroidGui.Controls;
 using MobileFramework.AndroidGUI.Utils;
 using MobileFramework.UI.PresentationModels;

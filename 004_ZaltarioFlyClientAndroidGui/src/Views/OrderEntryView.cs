@@ -12,8 +12,6 @@ using AndroidX.AppCompat.App;
 using AndroidX.Fragment.App;
 using Zaltario.Fly.Client.AndroidGui.Activities;
 using Zaltario.Fly.Client.UI.PresentationModels;
-using MobileFramework.UI.Components;
-using MobileFramework.UI.CustomControls;
 using MobileFramework.UI.PresentationModels;
 using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry.PmOrders;
@@ -112,7 +110,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             _ImgNumberOfGuests = _View.FindViewById<ImageView>(Resource.Id.imgNuberOfGuests)!;
             // The orientation stored in the application is applied before the listener is created,
             // because the listener is built with the activity's requested orientation.
-            _ParentActivity.RequestedOrientation = PmApplication.Default.CurrentOrientation;
+            _ParentActivity.RequestedOrientation = (ScreenOrientation)PmApplication.Default.CurrentOrientation;
             _BtnOrientation = _View.FindViewById<ImageView>(Resource.Id.btnOrientation);
             _BtnOrientation.Click += btnOrientation_Click;
             _BtnOrientation.Visibility = ViewStates.Invisible;
@@ -152,10 +150,9 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
         }
 
         /// <summary>
-        /// The state starts as Fullscreen, so the first tap hides the ordered items panel. Normal
-        /// means the panel is hidden and Fullscreen means it is shown.
+        /// The state starts as Show, so the first tap hides the ordered items panel.
         /// </summary>
-        OrderedItemsViewState temp = OrderedItemsViewState.Fullscreen;
+        OrderedItemsViewState temp = OrderedItemsViewState.Show;
 
         public View View
         {
@@ -169,21 +166,21 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
         public void AvailableGroupsViewStateChange()
         {
 
-            if (temp == OrderedItemsViewState.Fullscreen)
+            if (temp == OrderedItemsViewState.Show)
             {
-                temp = OrderedItemsViewState.Normal;
+                temp = OrderedItemsViewState.Hide;
             }
             else
             {
-                temp = OrderedItemsViewState.Fullscreen;
+                temp = OrderedItemsViewState.Show;
             }
 
             switch (temp)
             {
-                case OrderedItemsViewState.Normal:
+                case OrderedItemsViewState.Hide:
                     _OrderedItems.Visibility = ViewStates.Gone;
                     break;
-                case OrderedItemsViewState.Fullscreen:
+                case OrderedItemsViewState.Show:
                     _OrderedItems.Visibility = ViewStates.Visible;
                     break;
                 default:
@@ -357,7 +354,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             // The choice is also saved in the application, so the constructor and OnNewIntent
             // apply it again.
             _ParentActivity.RequestedOrientation = _RequestedOrientation;
-            PmApplication.Default.CurrentOrientation = _RequestedOrientation;
+            PmApplication.Default.CurrentOrientation = (ZaltarioFlyScreenOrientation)_RequestedOrientation;
             _BtnOrientation.Visibility = ViewStates.Invisible;
         }
 
@@ -870,7 +867,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             // The model is restarted before the views refresh, so they read its new state.
             _Pm.Start();
             Calc_BtnShowHideOrderedItemsPanelImage();
-            _ParentActivity.RequestedOrientation = PmApplication.Default.CurrentOrientation;
+            _ParentActivity.RequestedOrientation = (ScreenOrientation)PmApplication.Default.CurrentOrientation;
             _ViewOrderItemsView.NewIntent(intent);
             _ViewAvailableOrderGroupsView.Refresh();
         }

@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Widget;
 using Zaltario.Fly.Client.UI.PresentationModels;
 using Java.Util;
-using MobileFramework.AndroidGui;
 using System;
 using System.ComponentModel;
 using Android.Views;

@@ -395,9 +395,9 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
                 _Button.Text = _Pm.Name;
 
                 // Any other kind leaves whatever background the button already has.
-                if (_Pm.Kind == PmRegion.PmRegionTable.TableKind.Table)
+                if (_Pm.Kind == PmRegion.PmRegionTable.TableKind.Round)
                     _Button.SetBackgroundResource(Resource.Drawable.RoundTableThin);
-                else if (_Pm.Kind == PmRegion.PmRegionTable.TableKind.Pseudo)
+                else if (_Pm.Kind == PmRegion.PmRegionTable.TableKind.Square)
                     _Button.SetBackgroundResource(Resource.Drawable.SquareTableThin);
 
                 _Button.CanEnter = _Pm.CanEnter;

@@ -19,7 +19,6 @@ using AndroidX.ViewPager.Widget;
 using Java.Lang;
 using Byte = System.Byte;
 using Math = System.Math;
-using ZXing.Mobile;
 using ZXing;
 using System.Net.NetworkInformation;
 
@@ -115,7 +114,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             _BtnExitInfoDialog.Click += _BtnExitInfoDialog_Click;
             View btnQuickOrder = _View.FindViewById<View>(Resource.Id.BtnQuickOrder);
             btnQuickOrder.Click += (s, e) => _Pm.QuickOrderClick();
-            btnQuickOrder.Visibility = PmPreferences.Default.QuickOrderIconPosition == QuickOrderIconPosition.Floating ? ViewStates.Visible : ViewStates.Gone;
+            btnQuickOrder.Visibility = PmPreferences.Default.QuickOrderIconPosition == QuickOrderIconPosition.AlwaysVisible ? ViewStates.Visible : ViewStates.Gone;
             _ProgressDialog = new ProgressDialog(_ParentActivity);
             _ProgressDialog.Window.AddFlags(WindowManagerFlags.DimBehind);
             _ProgressDialog.Indeterminate = true;
@@ -158,7 +157,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 
             // The rotation the user chose is reapplied, so the activity does not follow the
             // sensor. Rotation happens only through the orientation button.
-            _ParentActivity.RequestedOrientation = PmApplication.Default.CurrentOrientation;
+            _ParentActivity.RequestedOrientation = (ScreenOrientation)PmApplication.Default.CurrentOrientation;
             _BtnOrientation = _View.FindViewById<ImageView>(Resource.Id.BtnOrientation);
             _BtnOrientation.Click += btnOrientation_Click;
             _BtnOrientation.Visibility = ViewStates.Invisible;
@@ -277,7 +276,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             // The orientation is stored in PmApplication as well, so that OnNewIntent and any
             // later RegionsView restore the same rotation.
             _ParentActivity.RequestedOrientation = _RequestedOrientation;
-            PmApplication.Default.CurrentOrientation = _RequestedOrientation;
+            PmApplication.Default.CurrentOrientation = (ZaltarioFlyScreenOrientation)_RequestedOrientation;
             _BtnOrientation.Visibility = ViewStates.Invisible;
         }
 
@@ -412,7 +411,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
         {
             // The activity may reset its requested orientation when it is relaunched by a new
             // intent, so the stored orientation is applied again.
-            _ParentActivity.RequestedOrientation = PmApplication.Default.CurrentOrientation;
+            _ParentActivity.RequestedOrientation = (ScreenOrientation)PmApplication.Default.CurrentOrientation;
         }
     }
 }

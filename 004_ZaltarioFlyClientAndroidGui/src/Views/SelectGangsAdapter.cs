@@ -1,6 +1,6 @@
 using Android.Views;
 using Android.Widget;
-using Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
+using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 using System;
 using Android.Graphics;
 

@@ -1013,7 +1013,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 var modifiersText = string.Join(", ", sortedModifiers.OrderByDescending(e => e.Item1).Select(e => e.Item2));
                 // The preparation note goes on a new line, but only when the modifier text is
                 // longer than one character.
-                return string.Join(string.Empty, modifiersText, (!string.IsNullOrEmpty(item.PreparationNote) && modifiersText.Length > 1) ? Environment.NewLine + item.PreparationNote : string.Empty);
+                return string.Join(string.Empty, modifiersText, (!string.IsNullOrEmpty(item.PreparationNote) && modifiersText.Length > 1) ? System.Environment.NewLine + item.PreparationNote : string.Empty);
             }
         }
 

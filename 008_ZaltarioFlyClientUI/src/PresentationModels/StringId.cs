@@ -113,5 +113,8 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         PaymentNetworkErrorMessage,
         PaymentTimeoutMessage,
         PaymentInterruptedByCallerMessage,
+        // logs
+        SendLogsToSupport,
+        Send
     }
 }

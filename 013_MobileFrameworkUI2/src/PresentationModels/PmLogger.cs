@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Text;
 
 namespace MobileFramework.UI.PresentationModels
 {
@@ -13,6 +15,29 @@ namespace MobileFramework.UI.PresentationModels
         public delegate void LogRequestedEventHandler(string tag, string message, Exception e);
 
         public event LogRequestedEventHandler LogRequested;
+
+        public delegate void SendLogEmailRequestedEventHandler(string to, string subject, string body);
+
+        /// <summary>
+        /// The host sends the report (an e-mail app on a device).
+        /// </summary>
+        public event SendLogEmailRequestedEventHandler SendLogEmailRequested;
+
+        /// <summary>
+        /// What a log report tells of the device it comes from.
+        /// </summary>
+        public static Dictionary<string, string> WpcEnvironmentProperties
+        {
+            get
+            {
+                return new Dictionary<string, string>
+                {
+                    { "OS", Environment.OSVersion.ToString() },
+                    { "Runtime", Environment.Version.ToString() },
+                    { "Time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") },
+                };
+            }
+        }
 
         public static PmLogger Default
         {
@@ -47,6 +72,18 @@ namespace MobileFramework.UI.PresentationModels
             _ApplicationPrefix = applicationPrefix;
             // Logs right away, so the handler receives a message during Initialize.
             Log(TAG, "PmLogger initialized");
+        }
+
+        /// <summary>
+        /// Hands a log report (the user's note, then the properties) to the host to send.
+        /// </summary>
+        public void SendLogEmail(string to, string subject, string note, Dictionary<string, string> properties)
+        {
+            var body = new StringBuilder(note ?? string.Empty).AppendLine();
+            foreach (var property in properties)
+                body.Append(property.Key).Append(": ").AppendLine(property.Value);
+            Log(TAG, "Sending the log to " + to + ": " + subject);
+            SendLogEmailRequested?.Invoke(to, subject, body.ToString());
         }
 
         public void Log(string tag, string message)

@@ -7,7 +7,7 @@ using Android.Widget;
 namespace MobileFramework.AndroidGUI.Utils
 {
     /// <summary>
-    /// Opens what presentation models ask for: activities (parameters go as string extras),
+    /// Opens what presentation models ask for: activities and services (parameters go as string extras),
     /// dialogs and toasts. A dialog's buttons run the given actions; Back on a dialog runs its
     /// cancel action.
     /// </summary>
@@ -16,6 +16,11 @@ namespace MobileFramework.AndroidGUI.Utils
         public void StartActivity(Context context, Type activityType, Dictionary<string, string> parameters)
         {
             context.StartActivity(CreateIntent(context, activityType, parameters));
+        }
+
+        public void StartService(Context context, Type serviceType, Dictionary<string, string> parameters)
+        {
+            context.StartService(CreateIntent(context, serviceType, parameters));
         }
 
         public void StartActivityForResult(Activity activity, Type activityType, Dictionary<string, string> parameters, int requestCode)

@@ -76,6 +76,18 @@ namespace Android.App
 		public T FindViewById<T> (int id) where T : View => (T) FindViewById (id);
 
 		public bool RequestWindowFeature (WindowFeatures featureId) => true;
+		public Window Window { get; } = new Window ();
+		public IWindowManager WindowManager => Android.Views.WindowManager.Default;
+		/// <summary>The orientation the activity asks for; the stand-in display turns to it.</summary>
+		public virtual ScreenOrientation RequestedOrientation {
+			get => requestedOrientation;
+			set {
+				requestedOrientation = value;
+				Display.Default.Turn (value);
+			}
+		}
+		ScreenOrientation requestedOrientation = ScreenOrientation.Unspecified;
+		public bool ShouldShowRequestPermissionRationale (string permission) => false;
 		public void OverridePendingTransition (int enterAnim, int exitAnim) {}
 		public virtual void Finish () => Host.Finish (this);
 		public void SetResult (Result resultCode) => SetResult (resultCode, null);
@@ -188,6 +200,7 @@ namespace Android.App
 		}
 
 		public Context Context { get; }
+		public Window Window { get; } = new Window ();
 		public bool IsShowing { get; private set; }
 		internal bool Cancelable = true;
 		internal Activity Owner => Context as Activity;
@@ -405,5 +418,171 @@ namespace Android.App
 		public FragmentManager FragmentManager => Manager as FragmentManager;
 		public void SetStyle (DialogFragmentStyle style, int theme) => HostSetStyle (style == DialogFragmentStyle.NoTitle);
 		public void Show (FragmentManager manager, string tag) => HostShow (manager, tag);
+	}
+}
+
+namespace Android.App
+{
+	[AttributeUsage (AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
+	public sealed class ServiceAttribute : Attribute
+	{
+		public bool Exported { get; set; }
+		public string Name { get; set; }
+	}
+
+	/// <summary>A service of the app: the host creates it when it is started (Context.StartService).</summary>
+	[Register ("android/app/Service", DoNotGenerateAcw = true)]
+	public abstract class Service : Context
+	{
+		protected Service () {}
+		protected Service (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		public virtual void OnCreate () {}
+		public virtual void OnDestroy () {}
+		internal virtual void HostStart (Intent intent) {}
+	}
+
+	/// <summary>Handles each intent it is started with, one at a time, on its worker thread.</summary>
+	[Register ("android/app/IntentService", DoNotGenerateAcw = true)]
+	public abstract class IntentService : Service
+	{
+		readonly object worker = new object ();
+
+		protected IntentService () {}
+		protected IntentService (string name) {}
+		protected IntentService (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		protected abstract void OnHandleIntent (Intent intent);
+
+		internal override void HostStart (Intent intent) => System.Threading.Tasks.Task.Run (() => {
+			lock (worker)
+				OnHandleIntent (intent);
+		});
+	}
+
+	[Register ("android/app/KeyguardManager", DoNotGenerateAcw = true)]
+	public class KeyguardManager : Java.Lang.Object
+	{
+	}
+
+	public enum NotificationImportance
+	{
+		Default = 3,
+		High = 4,
+	}
+
+	[Register ("android/app/NotificationChannel", DoNotGenerateAcw = true)]
+	public class NotificationChannel : Java.Lang.Object
+	{
+		public NotificationChannel (string id, string name, NotificationImportance importance)
+		{
+			Id = id;
+			Name = name;
+			Importance = importance;
+		}
+
+		public string Id { get; }
+		public string Name { get; }
+		public NotificationImportance Importance { get; set; }
+		public string Description { get; set; }
+	}
+
+	/// <summary>A notification as its builder made it; the host lists it until it is cancelled.</summary>
+	[Register ("android/app/Notification", DoNotGenerateAcw = true)]
+	public class Notification : Java.Lang.Object
+	{
+		public string Title { get; internal set; }
+		public string Text { get; internal set; }
+		public PendingIntent ContentIntent { get; internal set; }
+		public PendingIntent DeleteIntent { get; internal set; }
+		internal bool AutoCancel;
+	}
+
+	[Register ("android/app/NotificationManager", DoNotGenerateAcw = true)]
+	public class NotificationManager : Java.Lang.Object
+	{
+		static readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel> ();
+
+		public NotificationChannel GetNotificationChannel (string channelId)
+		{
+			lock (channels)
+				return channels.TryGetValue (channelId, out var channel) ? channel : null;
+		}
+
+		public void CreateNotificationChannel (NotificationChannel channel)
+		{
+			lock (channels)
+				channels [channel.Id] = channel;
+		}
+
+		public void Notify (int id, Notification notification) => Host.Notify (id, notification);
+		public void Cancel (int id) => Host.CancelNotification (id);
+	}
+
+	[Flags]
+	public enum PendingIntentFlags
+	{
+		UpdateCurrent = 0x08000000,
+		Immutable = 0x04000000,
+	}
+
+	/// <summary>An intent to be sent later on the app's behalf (here: a service to start).</summary>
+	[Register ("android/app/PendingIntent", DoNotGenerateAcw = true)]
+	public sealed class PendingIntent : Java.Lang.Object
+	{
+		readonly Context context;
+
+		PendingIntent (Context context, Intent intent)
+		{
+			this.context = context;
+			Intent = intent;
+		}
+
+		internal Intent Intent { get; }
+
+		public static PendingIntent GetService (Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent (context, intent);
+
+		public void Send () => context.StartService (Intent);
+	}
+
+	/// <summary>A date picker: its field holds the date (yyyy-MM-dd); OK hands it to the listener.</summary>
+	[Register ("android/app/DatePickerDialog", DoNotGenerateAcw = true)]
+	public class DatePickerDialog : AlertDialog
+	{
+		public DatePickerDialog (Context context, IOnDateSetListener listener, int year, int month, int dayOfMonth) : base (context)
+		{
+			var picker = new DatePicker (context);
+			picker.UpdateDate (year, month, dayOfMonth);
+			CustomView = picker;
+			SetButton (-1, context.GetString (Android.Resource.String.Ok), (sender, e) => listener?.OnDateSet (picker, picker.Year, picker.Month, picker.DayOfMonth));
+			SetButton (-2, context.GetString (Android.Resource.String.Cancel), null);
+		}
+
+		[Register ("android/app/DatePickerDialog$OnDateSetListener", "", "Android.App.DatePickerDialog/IOnDateSetListenerInvoker")]
+		public interface IOnDateSetListener : IJavaObject
+		{
+			void OnDateSet (DatePicker view, int year, int month, int dayOfMonth);
+		}
+	}
+
+	/// <summary>A time picker: its field holds the time (HH:mm); OK hands it to the listener.</summary>
+	[Register ("android/app/TimePickerDialog", DoNotGenerateAcw = true)]
+	public class TimePickerDialog : AlertDialog
+	{
+		public TimePickerDialog (Context context, IOnTimeSetListener listener, int hourOfDay, int minute, bool is24HourView) : base (context)
+		{
+			var picker = new TimePicker (context);
+			picker.Hour = hourOfDay;
+			picker.Minute = minute;
+			CustomView = picker;
+			SetButton (-1, context.GetString (Android.Resource.String.Ok), (sender, e) => listener?.OnTimeSet (picker, picker.Hour, picker.Minute));
+			SetButton (-2, context.GetString (Android.Resource.String.Cancel), null);
+		}
+
+		[Register ("android/app/TimePickerDialog$OnTimeSetListener", "", "Android.App.TimePickerDialog/IOnTimeSetListenerInvoker")]
+		public interface IOnTimeSetListener : IJavaObject
+		{
+			void OnTimeSet (TimePicker view, int hourOfDay, int minute);
+		}
 	}
 }

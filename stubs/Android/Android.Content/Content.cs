@@ -18,13 +18,24 @@ namespace Android.Content
 	public abstract class Context : Java.Lang.Object
 	{
 		public const string ConnectivityService = "connectivity";
+		public const string NotificationService = "notification";
+		public const string WifiService = "wifi";
+		public const string PowerService = "power";
+		public const string KeyguardService = "keyguard";
 
 		protected Context () {}
 		protected Context (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		public virtual Java.Lang.Object GetSystemService (string name)
 		{
-			return name == ConnectivityService ? new ConnectivityManager () : null;
+			switch (name) {
+			case ConnectivityService: return new ConnectivityManager ();
+			case NotificationService: return new Android.App.NotificationManager ();
+			case WifiService: return new Android.Net.Wifi.WifiManager ();
+			case PowerService: return new PowerManager ();
+			case KeyguardService: return new KeyguardManager ();
+			default: return null;
+			}
 		}
 
 		public virtual Resources Resources => Resources.App;
@@ -33,6 +44,19 @@ namespace Android.Content
 		public virtual string PackageName => AppResources.Current?.PackageName;
 		public string GetString (int resId) => Resources.GetString (resId);
 		public virtual void StartActivity (Intent intent) => Host.StartActivity (this, intent, -1);
+		public virtual ComponentName StartService (Intent intent) => Host.StartService (intent);
+		public virtual Intent RegisterReceiver (BroadcastReceiver receiver, IntentFilter filter) => Host.RegisterReceiver (this, receiver, filter);
+		public virtual AssetManager Assets => AssetManager.App;
+		/// <summary>The app's private files: a folder in its data folder.</summary>
+		public virtual Java.IO.File FilesDir {
+			get {
+				var path = System.IO.Path.Combine (Host.DataDirectory ?? System.IO.Path.GetTempPath (), "files");
+				System.IO.Directory.CreateDirectory (path);
+				return new Java.IO.File (path);
+			}
+		}
+		public System.IO.Stream OpenFileInput (string name) => System.IO.File.OpenRead (System.IO.Path.Combine (FilesDir.Path, name));
+		public System.IO.Stream OpenFileOutput (string name, FileCreationMode mode) => System.IO.File.Create (System.IO.Path.Combine (FilesDir.Path, name));
 		public virtual ContentResolver ContentResolver => ContentResolver.Instance;
 		public virtual ISharedPreferences GetSharedPreferences (string name, FileCreationMode mode) => SharedPreferences.Get (name);
 
@@ -85,6 +109,10 @@ namespace Android.Content
 	{
 		public const string ActionMain = "android.intent.action.MAIN";
 		public const string ActionView = "android.intent.action.VIEW";
+		public const string ActionSend = "android.intent.action.SEND";
+		public const string ExtraEmail = "android.intent.extra.EMAIL";
+		public const string ExtraSubject = "android.intent.extra.SUBJECT";
+		public const string ExtraText = "android.intent.extra.TEXT";
 
 		public Intent () {}
 
@@ -115,6 +143,15 @@ namespace Android.Content
 		}
 
 		public Bundle Extras => ExtrasMap.Count == 0 ? null : new Bundle (ExtrasMap);
+
+		/// <summary>Names a class of another app: nothing of it runs here.</summary>
+		public Intent SetClassName (string packageName, string className)
+		{
+			ClassName = packageName + "/" + className;
+			return this;
+		}
+
+		internal string ClassName;
 
 		public Intent SetClass (Context packageContext, Type type)
 		{
@@ -157,6 +194,27 @@ namespace Android.Content
 			ExtrasMap [name] = value;
 			return this;
 		}
+	}
+
+	/// <summary>Receives the broadcasts its filter names, as the host sends them.</summary>
+	[Register ("android/content/BroadcastReceiver", DoNotGenerateAcw = true)]
+	public abstract class BroadcastReceiver : Java.Lang.Object
+	{
+		protected BroadcastReceiver () {}
+		protected BroadcastReceiver (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		public abstract void OnReceive (Context context, Intent intent);
+	}
+
+	[Register ("android/content/IntentFilter", DoNotGenerateAcw = true)]
+	public class IntentFilter : Java.Lang.Object
+	{
+		internal readonly List<string> Actions = new List<string> ();
+
+		public IntentFilter () {}
+		public IntentFilter (string action) => AddAction (action);
+
+		public void AddAction (string action) => Actions.Add (action);
 	}
 
 	[Register ("android/content/DialogInterface", "", "Android.Content.IDialogInterfaceInvoker")]

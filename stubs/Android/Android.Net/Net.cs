@@ -13,6 +13,11 @@ namespace Android.Net
 		Ethernet = 9,
 	}
 
+	public enum WifiMode
+	{
+		Full = 1,
+	}
+
 	[Register ("android/net/NetworkInfo", DoNotGenerateAcw = true)]
 	public class NetworkInfo : Java.Lang.Object
 	{
@@ -55,6 +60,25 @@ namespace Android.Net
 		}
 
 		public static Uri FromFile (Java.IO.File file) => new Uri ("file://" + file.AbsolutePath);
+		public static Uri Parse (string uriString) => new Uri (uriString);
 		public override string ToString () => text;
+	}
+}
+
+namespace Android.Net.Wifi
+{
+	/// <summary>Wi-Fi locks are held and released; the radio is this machine's network.</summary>
+	[Register ("android/net/wifi/WifiManager", DoNotGenerateAcw = true)]
+	public class WifiManager : Java.Lang.Object
+	{
+		public WifiLock CreateWifiLock (WifiMode lockType, string tag) => new WifiLock ();
+
+		[Register ("android/net/wifi/WifiManager$WifiLock", DoNotGenerateAcw = true)]
+		public sealed class WifiLock : Java.Lang.Object
+		{
+			public bool IsHeld { get; private set; }
+			public void Acquire () => IsHeld = true;
+			public void Release () => IsHeld = false;
+		}
 	}
 }

@@ -14,6 +14,41 @@ namespace Android.OS
 	{
 		public static string Manufacturer { get; set; } = "unknown";
 		public static string Model { get; set; } = "unknown";
+
+		public static class VERSION
+		{
+			/// <summary>The stand-in device runs Android 13.</summary>
+			public static BuildVersionCodes SdkInt => BuildVersionCodes.Tiramisu;
+		}
+	}
+
+	public enum BuildVersionCodes
+	{
+		M = 23,
+		O = 26,
+		S = 31,
+		Tiramisu = 33,
+	}
+
+	[Flags]
+	public enum WakeLockFlags
+	{
+		Partial = 1,
+	}
+
+	/// <summary>Wake locks are held and released; nothing sleeps here.</summary>
+	[Register ("android/os/PowerManager", DoNotGenerateAcw = true)]
+	public sealed class PowerManager : Java.Lang.Object
+	{
+		public WakeLock NewWakeLock (WakeLockFlags levelAndFlags, string tag) => new WakeLock ();
+
+		[Register ("android/os/PowerManager$WakeLock", DoNotGenerateAcw = true)]
+		public sealed class WakeLock : Java.Lang.Object
+		{
+			public bool IsHeld { get; private set; }
+			public void Acquire () => IsHeld = true;
+			public void Release () => IsHeld = false;
+		}
 	}
 
 	[Register ("android/os/Looper", DoNotGenerateAcw = true)]

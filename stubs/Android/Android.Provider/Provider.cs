@@ -7,6 +7,10 @@ using Android.StandIn;
 
 namespace Android.Provider
 {
+	public sealed class Telephony
+	{
+	}
+
 	public sealed class Settings
 	{
 		public sealed class Secure

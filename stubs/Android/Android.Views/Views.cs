@@ -67,6 +67,48 @@ namespace Android.Views
 		internal string HostName;
 
 		public event EventHandler Click;
+		public event EventHandler<LongClickEventArgs> LongClick;
+		public event EventHandler<TouchEventArgs> Touch;
+
+		public Android.Graphics.Drawables.Drawable Background { get; set; }
+		public bool Clickable { get; set; }
+		/// <summary>The size the layout gave the view: none, as nothing is laid out, unless its
+		/// layout parameters name one in pixels.</summary>
+		public int Width => LayoutParameters?.Width > 0 ? LayoutParameters.Width : 0;
+		public int Height => LayoutParameters?.Height > 0 ? LayoutParameters.Height : 0;
+		public bool HorizontalScrollBarEnabled { get; set; }
+		public ScrollbarStyles ScrollBarStyle { get; set; }
+		public ViewTreeObserver ViewTreeObserver => viewTreeObserver ??= new ViewTreeObserver ();
+		ViewTreeObserver viewTreeObserver;
+		internal Animations.Animation HostAnimation;
+
+		public void StartAnimation (Animations.Animation animation) => HostAnimation = animation;
+		public void ClearAnimation () => HostAnimation = null;
+		public void RefreshDrawableState () {}
+		public void ScrollTo (int x, int y) {}
+		public void SetOnTouchListener (IOnTouchListener l) => touchListener = l;
+		IOnTouchListener touchListener;
+
+		public virtual bool PerformLongClick ()
+		{
+			if (!Enabled)
+				return false;
+			var args = new LongClickEventArgs (true);
+			LongClick?.Invoke (this, args);
+			return LongClick != null;
+		}
+
+		/// <summary>A touch (down, then up) at the view's origin, as the listener and Touch event get it.</summary>
+		internal bool HostTouch (MotionEvent e)
+		{
+			if (touchListener != null && touchListener.OnTouch (this, e))
+				return true;
+			var args = new TouchEventArgs (true, e);
+			Touch?.Invoke (this, args);
+			return Touch != null && args.Handled;
+		}
+
+		internal bool HostLongClickable => Enabled && LongClick != null;
 
 		public void SetOnClickListener (IOnClickListener l) => clickListener = l;
 
@@ -95,6 +137,34 @@ namespace Android.Views
 		internal virtual string HostText => null;
 		internal virtual IEnumerable<View> HostChildren => Enumerable.Empty<View> ();
 		internal virtual bool HostClickable => Enabled && (Click != null || clickListener != null);
+
+		public class LongClickEventArgs : EventArgs
+		{
+			public LongClickEventArgs (bool handled)
+			{
+				Handled = handled;
+			}
+
+			public bool Handled { get; set; }
+		}
+
+		public class TouchEventArgs : EventArgs
+		{
+			public TouchEventArgs (bool handled, MotionEvent e)
+			{
+				Handled = handled;
+				Event = e;
+			}
+
+			public bool Handled { get; set; }
+			public MotionEvent Event { get; }
+		}
+
+		[Register ("android/view/View$OnTouchListener", "", "Android.Views.View/IOnTouchListenerInvoker")]
+		public interface IOnTouchListener : IJavaObject
+		{
+			bool OnTouch (View v, MotionEvent e);
+		}
 
 		[Register ("android/view/View$OnClickListener", "", "Android.Views.View/IOnClickListenerInvoker")]
 		public interface IOnClickListener : IJavaObject
@@ -271,5 +341,207 @@ namespace Android.Views
 				added.SetVisible ((string) item.Attribute (AppResources.AndroidNs + "visible") != "false");
 			}
 		}
+	}
+}
+
+namespace Android.Views
+{
+	public enum ScrollbarStyles
+	{
+		InsideOverlay = 0,
+		InsideInset = 16777216,
+		OutsideOverlay = 33554432,
+		OutsideInset = 50331648,
+	}
+
+	/// <summary>Layout passes: as nothing is laid out, a listener added hears one, on the main thread's
+	/// next turn, as the first layout after a view is shown would tell it.</summary>
+	[Register ("android/view/ViewTreeObserver", DoNotGenerateAcw = true)]
+	public sealed class ViewTreeObserver : Java.Lang.Object
+	{
+		EventHandler globalLayout;
+
+		public event EventHandler GlobalLayout {
+			add {
+				globalLayout += value;
+				Host.Post (() => value (this, EventArgs.Empty));
+			}
+			remove => globalLayout -= value;
+		}
+	}
+
+	[Flags]
+	public enum WindowManagerFlags
+	{
+		DimBehind = 0x00000002,
+		KeepScreenOn = 0x00000080,
+	}
+
+	[Flags]
+	public enum SoftInput
+	{
+		StateAlwaysVisible = 5,
+		AdjustResize = 16,
+	}
+
+	/// <summary>An activity's or dialog's window: its flags are kept.</summary>
+	[Register ("android/view/Window", DoNotGenerateAcw = true)]
+	public class Window : Java.Lang.Object
+	{
+		public WindowManagerFlags Flags { get; private set; }
+		public SoftInput SoftInputMode { get; private set; }
+
+		public void AddFlags (WindowManagerFlags flags) => Flags |= flags;
+		public void ClearFlags (WindowManagerFlags flags) => Flags &= ~flags;
+		public void SetSoftInputMode (SoftInput mode) => SoftInputMode = mode;
+	}
+
+	public enum SurfaceOrientation
+	{
+		Rotation0 = 0,
+		Rotation90 = 1,
+		Rotation180 = 2,
+		Rotation270 = 3,
+	}
+
+	/// <summary>The stand-in device's one display: a 800x1280 portrait screen, turned when an activity
+	/// asks for another orientation.</summary>
+	[Register ("android/view/Display", DoNotGenerateAcw = true)]
+	public sealed class Display : Java.Lang.Object
+	{
+		internal static readonly Display Default = new Display ();
+
+		public SurfaceOrientation Rotation { get; private set; }
+		public int Width => Rotation == SurfaceOrientation.Rotation0 || Rotation == SurfaceOrientation.Rotation180 ? 800 : 1280;
+		public int Height => Rotation == SurfaceOrientation.Rotation0 || Rotation == SurfaceOrientation.Rotation180 ? 1280 : 800;
+
+		internal void Turn (Android.Content.PM.ScreenOrientation orientation)
+		{
+			switch (orientation) {
+			case Android.Content.PM.ScreenOrientation.Portrait: Rotation = SurfaceOrientation.Rotation0; break;
+			case Android.Content.PM.ScreenOrientation.Landscape: Rotation = SurfaceOrientation.Rotation90; break;
+			case Android.Content.PM.ScreenOrientation.ReversePortrait: Rotation = SurfaceOrientation.Rotation180; break;
+			case Android.Content.PM.ScreenOrientation.ReverseLandscape: Rotation = SurfaceOrientation.Rotation270; break;
+			}
+		}
+	}
+
+	[Register ("android/view/WindowManager", "", "Android.Views.IWindowManagerInvoker")]
+	public interface IWindowManager : IJavaObject
+	{
+		Display DefaultDisplay { get; }
+	}
+
+	sealed class WindowManager : Java.Lang.Object, IWindowManager
+	{
+		internal static readonly WindowManager Default = new WindowManager ();
+
+		public Display DefaultDisplay => Display.Default;
+	}
+
+	/// <summary>Tells the device's angle; the stand-in device lies still, so it never changes.</summary>
+	[Register ("android/view/OrientationEventListener", DoNotGenerateAcw = true)]
+	public abstract class OrientationEventListener : Java.Lang.Object
+	{
+		public const int OrientationUnknown = -1;
+
+		protected OrientationEventListener (Android.Content.Context context) {}
+
+		public bool Enabled { get; private set; }
+		public void Enable () => Enabled = true;
+		public void Disable () => Enabled = false;
+		public abstract void OnOrientationChanged (int orientation);
+	}
+
+	public enum MotionEventActions
+	{
+		Down = 0,
+		Up = 1,
+		Move = 2,
+	}
+
+	[Register ("android/view/MotionEvent", DoNotGenerateAcw = true)]
+	public sealed class MotionEvent : Java.Lang.Object
+	{
+		readonly float x, y;
+
+		internal MotionEvent (MotionEventActions action, float x, float y)
+		{
+			Action = action;
+			this.x = x;
+			this.y = y;
+		}
+
+		public MotionEventActions Action { get; }
+		public float GetX () => x;
+		public float GetY () => y;
+	}
+
+	/// <summary>Gestures from touches: a touch here is a tap, never a fling.</summary>
+	[Register ("android/view/GestureDetector", DoNotGenerateAcw = true)]
+	public class GestureDetector : Java.Lang.Object
+	{
+		readonly IOnGestureListener listener;
+
+		public GestureDetector (Android.Content.Context context, IOnGestureListener listener)
+		{
+			this.listener = listener;
+		}
+
+		public bool OnTouchEvent (MotionEvent e) => e.Action == MotionEventActions.Down ? listener.OnDown (e) : e.Action == MotionEventActions.Up && listener.OnSingleTapUp (e);
+
+		[Register ("android/view/GestureDetector$OnGestureListener", "", "Android.Views.GestureDetector/IOnGestureListenerInvoker")]
+		public interface IOnGestureListener : IJavaObject
+		{
+			bool OnDown (MotionEvent e);
+			bool OnFling (MotionEvent e1, MotionEvent e2, float velocityX, float velocityY);
+			bool OnSingleTapUp (MotionEvent e);
+		}
+
+		[Register ("android/view/GestureDetector$SimpleOnGestureListener", DoNotGenerateAcw = true)]
+		public class SimpleOnGestureListener : Java.Lang.Object, IOnGestureListener
+		{
+			public virtual bool OnDown (MotionEvent e) => false;
+			public virtual bool OnFling (MotionEvent e1, MotionEvent e2, float velocityX, float velocityY) => false;
+			public virtual bool OnSingleTapUp (MotionEvent e) => false;
+		}
+	}
+}
+
+namespace Android.Views.Animations
+{
+	/// <summary>An animation from the app's anim XML; views keep the one they run, nothing moves.</summary>
+	[Register ("android/view/animation/Animation", DoNotGenerateAcw = true)]
+	public class Animation : Java.Lang.Object
+	{
+		internal Animation (int resourceId)
+		{
+			ResourceId = resourceId;
+		}
+
+		internal int ResourceId { get; }
+	}
+
+	[Register ("android/view/animation/AnimationUtils", DoNotGenerateAcw = true)]
+	public class AnimationUtils : Java.Lang.Object
+	{
+		public static Animation LoadAnimation (Android.Content.Context context, int id)
+		{
+			AppResources.Current?.File (id);
+			return new Animation (id);
+		}
+	}
+}
+
+namespace Android.Views.InputMethods
+{
+	public enum ImeAction
+	{
+		None = 1,
+		Go = 2,
+		Search = 3,
+		Send = 4,
+		Next = 5,
+		Done = 6,
 	}
 }

@@ -23,10 +23,48 @@ namespace Android.Widget
 
 		public virtual string Text {
 			get => text;
-			set => text = value ?? "";
+			set {
+				var before = text;
+				text = value ?? "";
+				if (before == text)
+					return;
+				TextChanged?.Invoke (this, new Android.Text.TextChangedEventArgs (text, 0, before.Length, text.Length));
+				AfterTextChanged?.Invoke (this, new Android.Text.AfterTextChangedEventArgs (text));
+			}
 		}
 
 		public string Hint { get; set; }
+		public Android.Text.InputTypes InputType { get; set; }
+		public Android.Graphics.Typeface Typeface { get; private set; }
+		public Android.Graphics.PaintFlags PaintFlags { get; set; }
+		public Android.Content.Res.ColorStateList TextColors { get; private set; } = new Android.Content.Res.ColorStateList (unchecked ((int) 0xff000000));
+
+		public event EventHandler<Android.Text.TextChangedEventArgs> TextChanged;
+		public event EventHandler<Android.Text.AfterTextChangedEventArgs> AfterTextChanged;
+		public event EventHandler<EditorActionEventArgs> EditorAction;
+
+		public void SetTypeface (Android.Graphics.Typeface tf, Android.Graphics.TypefaceStyle style) => Typeface = tf;
+		public void SetTextColor (Android.Graphics.Color color) => TextColors = new Android.Content.Res.ColorStateList (color.Argb);
+
+		/// <summary>The keyboard's action key (Done), as a person presses it after typing.</summary>
+		internal bool HostEditorAction (Android.Views.InputMethods.ImeAction action)
+		{
+			var args = new EditorActionEventArgs (true, action);
+			EditorAction?.Invoke (this, args);
+			return EditorAction != null && args.Handled;
+		}
+
+		public class EditorActionEventArgs : EventArgs
+		{
+			public EditorActionEventArgs (bool handled, Android.Views.InputMethods.ImeAction actionId)
+			{
+				Handled = handled;
+				ActionId = actionId;
+			}
+
+			public bool Handled { get; set; }
+			public Android.Views.InputMethods.ImeAction ActionId { get; }
+		}
 
 		public void SetText (int resid) => Text = Context.GetString (resid);
 		public void SetText (string text, BufferType type) => Text = text;
@@ -47,6 +85,8 @@ namespace Android.Widget
 	{
 		public EditText (Context context) : base (context) {}
 		public EditText (Context context, IAttributeSet attrs) : base (context, attrs) {}
+
+		public void SetSelection (int index) {}
 	}
 
 	[Register ("android/widget/Button", DoNotGenerateAcw = true)]
@@ -75,6 +115,24 @@ namespace Android.Widget
 		internal override string HostText => (Checked ? "[x] " : "[ ] ") + Text;
 	}
 
+	[Register ("android/widget/ToggleButton", DoNotGenerateAcw = true)]
+	public class ToggleButton : CompoundButton
+	{
+		public ToggleButton (Context context) : base (context) {}
+		public ToggleButton (Context context, IAttributeSet attrs) : base (context, attrs) {}
+
+		public string TextOn { get; set; }
+		public string TextOff { get; set; }
+
+		public override bool PerformClick ()
+		{
+			var done = base.PerformClick ();
+			if ((Checked ? TextOn : TextOff) is string shown)
+				Text = shown;
+			return done;
+		}
+	}
+
 	[Register ("android/widget/CheckBox", DoNotGenerateAcw = true)]
 	public class CheckBox : CompoundButton
 	{
@@ -89,6 +147,9 @@ namespace Android.Widget
 		public ImageView (Context context, IAttributeSet attrs) : base (context, attrs) {}
 
 		public void SetImageResource (int resId) {}
+		public void SetImageBitmap (Android.Graphics.Bitmap bm) => Bitmap = bm;
+		public Android.Graphics.Matrix ImageMatrix { get; set; }
+		internal Android.Graphics.Bitmap Bitmap;
 	}
 
 	[Register ("android/widget/ImageButton", DoNotGenerateAcw = true)]
@@ -215,6 +276,12 @@ namespace Android.Widget
 
 		public IOnItemClickListener OnItemClickListener { get; set; }
 		public event EventHandler<ItemClickEventArgs> ItemClick;
+		public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
+		/// <summary>All rows are on the screen here.</summary>
+		public int FirstVisiblePosition => 0;
+		public int LastVisiblePosition => (RawAdapter?.Count ?? 0) - 1;
+		/// <summary>Keyboard or trackball selection: none, as touches select nothing.</summary>
+		public int SelectedItemPosition => -1;
 
 		internal void AddFooter (View view)
 		{
@@ -255,6 +322,17 @@ namespace Android.Widget
 			OnItemClickListener?.OnItemClick (this, made [position], position, id);
 		}
 
+		internal bool HostItemLongClick (int position)
+		{
+			var made = HostLayout ();
+			if (position < 0 || position >= made.Count)
+				throw new ArgumentException ("No row " + position + ".");
+			long id = RawAdapter != null && position < RawAdapter.Count ? RawAdapter.GetItemId (position) : -1;
+			var args = new ItemLongClickEventArgs (true, this, made [position], position, id);
+			ItemLongClick?.Invoke (this, args);
+			return ItemLongClick != null;
+		}
+
 		internal override View FindViewTraversal (int id) => base.FindViewTraversal (id) ?? rows.Select (r => r.FindViewTraversal (id)).FirstOrDefault (v => v != null);
 
 		public class ItemClickEventArgs : EventArgs
@@ -271,6 +349,16 @@ namespace Android.Widget
 			public View View { get; }
 			public int Position { get; }
 			public long Id { get; }
+		}
+
+		public class ItemLongClickEventArgs : ItemClickEventArgs
+		{
+			public ItemLongClickEventArgs (bool handled, AdapterView parent, View view, int position, long id) : base (parent, view, position, id)
+			{
+				Handled = handled;
+			}
+
+			public bool Handled { get; set; }
 		}
 
 		[Register ("android/widget/AdapterView$OnItemClickListener", "", "Android.Widget.AdapterView/IOnItemClickListenerInvoker")]
@@ -290,6 +378,10 @@ namespace Android.Widget
 			get => RawAdapter;
 			set => RawAdapter = value;
 		}
+
+		public bool TextFilterEnabled { get; set; }
+		public void InvalidateViews () {}
+		public void SmoothScrollToPosition (int position) {}
 	}
 
 	[Register ("android/widget/ListView", DoNotGenerateAcw = true)]
@@ -448,5 +540,82 @@ namespace Android.Widget
 
 		public void Show () => Host.ShowToast (text);
 		public void Cancel () {}
+	}
+}
+
+namespace Android.Widget
+{
+	/// <summary>A menu popped up over a view: the host shows its items as a dialog's list; a tap
+	/// chooses one.</summary>
+	[Register ("android/widget/PopupMenu", DoNotGenerateAcw = true)]
+	public class PopupMenu : Java.Lang.Object
+	{
+		readonly Context context;
+
+		public PopupMenu (Context context, View anchor)
+		{
+			this.context = context;
+			MenuInflater = new MenuInflater (context);
+		}
+
+		public IMenu Menu { get; } = new Android.Views.Menu ();
+		public MenuInflater MenuInflater { get; }
+		public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
+
+		public void Show ()
+		{
+			var items = ((Android.Views.Menu) Menu).Items.Where (i => i.IsVisible).ToList ();
+			new Android.App.AlertDialog.Builder (context)
+				.SetItems (items.Select (i => i.TitleFormatted).ToArray (), (sender, e) => MenuItemClick?.Invoke (this, new MenuItemClickEventArgs (true, items [e.Which])))
+				.Show ();
+		}
+
+		public class MenuItemClickEventArgs : EventArgs
+		{
+			public MenuItemClickEventArgs (bool handled, IMenuItem item)
+			{
+				Handled = handled;
+				Item = item;
+			}
+
+			public bool Handled { get; set; }
+			public IMenuItem Item { get; }
+		}
+	}
+
+	/// <summary>A date; its text (yyyy-MM-dd) can be typed, as a person turns the wheels.</summary>
+	[Register ("android/widget/DatePicker", DoNotGenerateAcw = true)]
+	public class DatePicker : EditText
+	{
+		public DatePicker (Context context) : base (context) {}
+		public DatePicker (Context context, IAttributeSet attrs) : base (context, attrs) {}
+
+		DateTime Date => DateTime.TryParseExact (Text, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var date) ? date : DateTime.Today;
+		public int Year => Date.Year;
+		/// <summary>Zero-based, as in Java.</summary>
+		public int Month => Date.Month - 1;
+		public int DayOfMonth => Date.Day;
+
+		public void UpdateDate (int year, int month, int dayOfMonth) => Text = new DateTime (year, month + 1, dayOfMonth).ToString ("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>A time of day; its text (HH:mm) can be typed, as a person turns the wheels.</summary>
+	[Register ("android/widget/TimePicker", DoNotGenerateAcw = true)]
+	public class TimePicker : EditText
+	{
+		public TimePicker (Context context) : base (context) {}
+		public TimePicker (Context context, IAttributeSet attrs) : base (context, attrs) {}
+
+		TimeSpan Time => TimeSpan.TryParseExact (Text, "hh\\:mm", System.Globalization.CultureInfo.InvariantCulture, out var time) ? time : TimeSpan.Zero;
+
+		public int Hour {
+			get => Time.Hours;
+			set => Text = new TimeSpan (value, Minute, 0).ToString ("hh\\:mm");
+		}
+
+		public int Minute {
+			get => Time.Minutes;
+			set => Text = new TimeSpan (Hour, value, 0).ToString ("hh\\:mm");
+		}
 	}
 }

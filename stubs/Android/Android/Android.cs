@@ -12,6 +12,16 @@ namespace Android
 			public const string ReadPhoneState = "android.permission.READ_PHONE_STATE";
 			public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE";
 			public const string Internet = "android.permission.INTERNET";
+			public const string AccessNetworkState = "android.permission.ACCESS_NETWORK_STATE";
+			public const string AccessWifiState = "android.permission.ACCESS_WIFI_STATE";
+			public const string Vibrate = "android.permission.VIBRATE";
+			public const string Bluetooth = "android.permission.BLUETOOTH";
+			public const string BluetoothAdmin = "android.permission.BLUETOOTH_ADMIN";
+			public const string BluetoothConnect = "android.permission.BLUETOOTH_CONNECT";
+			public const string BluetoothScan = "android.permission.BLUETOOTH_SCAN";
+			public const string WakeLock = "android.permission.WAKE_LOCK";
+			public const string DisableKeyguard = "android.permission.DISABLE_KEYGUARD";
+			public const string PostNotifications = "android.permission.POST_NOTIFICATIONS";
 		}
 	}
 

@@ -188,7 +188,7 @@ namespace Java.Lang
 	}
 
 	[Register ("java/lang/String", DoNotGenerateAcw = true)]
-	public sealed class String : Object
+	public sealed class String : Object, ICharSequence
 	{
 		readonly string value;
 
@@ -202,6 +202,11 @@ namespace Java.Lang
 		public override int GetHashCode () => value.GetHashCode ();
 	}
 
+	[Register ("java/lang/CharSequence", "", "Java.Lang.ICharSequenceInvoker")]
+	public interface ICharSequence : IJavaObject
+	{
+	}
+
 	public static class JavaSystem
 	{
 		/// <summary>Ends the app's process.</summary>
@@ -212,6 +217,12 @@ namespace Java.Lang
 	public class RuntimeException : Exception
 	{
 		public RuntimeException (string message) : base (message) {}
+	}
+
+	[Register ("java/lang/UnsupportedOperationException", DoNotGenerateAcw = true)]
+	public class UnsupportedOperationException : RuntimeException
+	{
+		public UnsupportedOperationException (string message) : base (message) {}
 	}
 
 	[Register ("java/lang/IllegalStateException", DoNotGenerateAcw = true)]
@@ -231,6 +242,12 @@ namespace Java.IO
 {
 	[Register ("java/io/Serializable", "", "Java.IO.ISerializableInvoker")]
 	public interface ISerializable : IJavaObject {}
+
+	[Register ("java/io/FileNotFoundException", DoNotGenerateAcw = true)]
+	public class FileNotFoundException : Java.Lang.Exception
+	{
+		public FileNotFoundException (string message) : base (message) {}
+	}
 
 	[Register ("java/io/File", DoNotGenerateAcw = true)]
 	public class File : Java.Lang.Object

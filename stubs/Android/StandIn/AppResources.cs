@@ -50,7 +50,7 @@ namespace Android.StandIn
 					ids [(kind.Name, field.Name)] = value;
 					names.TryAdd (value, (kind.Name, field.Name));
 				}
-			foreach (var name in app.GetManifestResourceNames ()) {
+			foreach (var name in app.GetManifestResourceNames ().Where (n => n.EndsWith (".xml", StringComparison.Ordinal) && !n.StartsWith ("Assets/", StringComparison.Ordinal))) {
 				XElement root;
 				using (var stream = app.GetManifestResourceStream (name))
 					root = XDocument.Load (stream).Root;
@@ -134,6 +134,7 @@ namespace Android.StandIn
 			return (int) Math.Round (double.Parse (number, CultureInfo.InvariantCulture));
 		}
 
+		public int GetInteger (int id) => int.Parse (Value (id, "Integer").Value.Trim ());
 		public int GetColor (int id) => ParseColor (Value (id, "Color").Value.Trim ());
 
 		internal static int ParseColor (string value)

@@ -284,6 +284,72 @@ namespace Android.StandIn
 					End ();
 		}
 
+		// Services, broadcasts and notifications
+
+		static readonly Dictionary<Type, Service> services = new Dictionary<Type, Service> ();
+		static readonly List<(Context Context, BroadcastReceiver Receiver, IntentFilter Filter)> receivers = new List<(Context, BroadcastReceiver, IntentFilter)> ();
+		static readonly SortedDictionary<int, Notification> notifications = new SortedDictionary<int, Notification> ();
+
+		/// <summary>Starts one of the app's services (created once, on the main thread) with the intent.</summary>
+		internal static ComponentName StartService (Intent intent)
+		{
+			if (intent.ComponentType == null) {
+				OutsideIntents.Add (intent);
+				return null;
+			}
+			Post (() => {
+				if (!services.TryGetValue (intent.ComponentType, out var service)) {
+					service = services [intent.ComponentType] = (Service) Activator.CreateInstance (intent.ComponentType, true);
+					service.OnCreate ();
+				}
+				service.HostStart (intent);
+			});
+			return new ComponentName (Application?.PackageName, intent.ComponentType.FullName);
+		}
+
+		internal static Intent RegisterReceiver (Context context, BroadcastReceiver receiver, IntentFilter filter)
+		{
+			lock (gate)
+				receivers.Add ((context, receiver, filter));
+			return null;
+		}
+
+		/// <summary>Sends a broadcast, as the system does (e.g. a network change), to the receivers registered for it.</summary>
+		public static void SendBroadcast (Intent intent) => Post (() => {
+			List<(Context Context, BroadcastReceiver Receiver, IntentFilter Filter)> matching;
+			lock (gate)
+				matching = receivers.Where (r => r.Filter.Actions.Contains (intent.Action)).ToList ();
+			foreach (var entry in matching)
+				entry.Receiver.OnReceive (entry.Context, intent);
+		});
+
+		/// <summary>The notifications shown, by id.</summary>
+		public static IReadOnlyDictionary<int, Notification> Notifications { get { lock (gate) return new Dictionary<int, Notification> (notifications); } }
+
+		internal static void Notify (int id, Notification notification)
+		{
+			lock (gate)
+				notifications [id] = notification;
+		}
+
+		internal static void CancelNotification (int id)
+		{
+			lock (gate)
+				notifications.Remove (id);
+		}
+
+		/// <summary>A tap on a notification: its content intent is sent, and it goes if it cancels itself.</summary>
+		public static void TapNotification (int id) => Run (() => {
+			Notification notification;
+			lock (gate)
+				if (!notifications.TryGetValue (id, out notification))
+					throw new ArgumentException ("No notification " + id + ".");
+			if (notification.AutoCancel)
+				CancelNotification (id);
+			notification.ContentIntent?.Send ();
+			return true;
+		});
+
 		// Dialogs and toasts
 
 		internal static void ShowDialog (Dialog dialog)
@@ -336,6 +402,8 @@ namespace Android.StandIn
 					Print (dialog.HostContent (), 1, text);
 				}
 			lock (gate) {
+				foreach (var notification in notifications)
+					text.AppendLine ("notification " + notification.Key + ": \"" + notification.Value.Title + "\" \"" + notification.Value.Text + "\"");
 				foreach (var toast in pendingToasts)
 					text.AppendLine ("toast: \"" + toast + "\"");
 				pendingToasts.Clear ();
@@ -401,10 +469,12 @@ namespace Android.StandIn
 			if (position != null) {
 				if (view is AdapterView list)
 					list.HostItemClick (position.Value);
+				else if (view is AndroidX.ViewPager.Widget.ViewPager pager)
+					pager.HostSelect (position.Value);
 				else if (view is TabWidget tabs)
 					tabs.HostSelect (position.Value);
 				else
-					throw new ArgumentException ("\"" + target + "\" is neither a list nor tabs.");
+					throw new ArgumentException ("\"" + target + "\" is neither a list, a pager nor tabs.");
 				return true;
 			}
 			// The touch goes to the innermost view that takes clicks, or to the list row it lies in.
@@ -417,6 +487,23 @@ namespace Android.StandIn
 					list.HostItemClick (row);
 					return true;
 				}
+			}
+			return false;
+		});
+
+		/// <summary>Touches and holds a view (a long click), by id name or text; with a position, a list's row.</summary>
+		public static void Hold (string target, int? position = null) => Run (() => {
+			var view = Find (target);
+			if (position != null) {
+				if (!(view is AdapterView list))
+					throw new ArgumentException ("\"" + target + "\" is not a list.");
+				return list.HostItemLongClick (position.Value);
+			}
+			for (var v = view; v != null; v = v.Parent as View) {
+				if (v.HostLongClickable)
+					return v.PerformLongClick ();
+				if (v.Parent is AdapterView list && list.HostPosition (v) is int row && row >= 0)
+					return list.HostItemLongClick (row);
 			}
 			return false;
 		});
@@ -453,7 +540,8 @@ namespace Android.StandIn
 			return true;
 		});
 
-		/// <summary>Drives the app from text commands: tap ID [N], type ID TEXT, back, menu ID, look, quit.
+		/// <summary>Drives the app from text commands: tap ID [N], hold ID [N], type ID TEXT, back, menu ID,
+		/// notification N, look, quit.
 		/// After each command, once the app is idle, the open screen is written.</summary>
 		public static int Drive (TextReader input, TextWriter output)
 		{
@@ -471,6 +559,13 @@ namespace Android.StandIn
 						var target = Word (ref rest);
 						Tap (target, rest.Length > 0 ? int.Parse (rest) : (int?) null);
 						break;
+					case "hold":
+						var held = Word (ref rest);
+						Hold (held, rest.Length > 0 ? int.Parse (rest) : (int?) null);
+						break;
+					case "notification":
+						TapNotification (int.Parse (rest));
+						break;
 					case "type":
 						var field = Word (ref rest);
 						Type (field, rest);
@@ -486,7 +581,7 @@ namespace Android.StandIn
 					case "quit":
 						return 0;
 					default:
-						output.WriteLine ("commands: tap ID [N] | type ID TEXT | back | menu ID | look | quit");
+						output.WriteLine ("commands: tap ID [N] | hold ID [N] | type ID TEXT | back | menu ID | notification N | look | quit");
 						continue;
 					}
 				} catch (Exception e) when (e is ArgumentException || e is FormatException || e is InvalidOperationException) {

@@ -6,6 +6,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.App;
+using Zaltario.Fly.Client.AndroidGui;
 using Zaltario.Fly.Client.AndroidGui.Activities;
 using Zaltario.Fly.Client.UI;
 using Google.Android.Material.FloatingActionButton;

@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using AndroidX.Activity.Result.Contract;
+using MobileFramework.AndroidGUI;
+using MobileFramework.UI.PresentationModels;
+using Zaltario.Fly.Client.AndroidGui.Views;
+using Zaltario.Fly.Client.AndroidGui.Zxing;
+using Zaltario.Fly.Client.UI.PresentationModels;
+
+namespace Zaltario.Fly.Client.AndroidGui.Activities
+{
+    /// <summary>
+    /// Order entry for a table, a folio or a quick order: hosts OrderEntryView over PmOrderEntry, made
+    /// from the extras OrderManager writes. The screen closes when its model asks, and the floor plan
+    /// gets its result.
+    /// </summary>
+    [Activity(Theme = "@style/ZaltarioTheme", Label = "Zaltario Fly")]
+    public class OrderEntryActivity : PresentationModelActivityAppBase<PmOrderEntry>
+    {
+        private OrderEntryView _OrderEntryView;
+
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+
+            Pm.CloseRequested += Pm_CloseRequested;
+            _OrderEntryView = new OrderEntryView(this, null, Pm);
+            SetContentView(_OrderEntryView.View);
+        }
+
+        protected override PmOrderEntry CreatePresentationModelInstance(Bundle bundle)
+        {
+            // The launcher is the card payment's way back (IntesaPaymentManager hands it to the host).
+            var launcher = RegisterForActivityResult(new ActivityResultContracts.StartActivityForResult(),
+                new ActivityResultCallback(result => PmApplication.Default.PaymentManager.FinishPayment(result)));
+            return new PmOrderEntry(new ContextProxy(this, launcher), Extras(Intent));
+        }
+
+        private static Dictionary<string, string> Extras(Intent intent)
+        {
+            var extras = new Dictionary<string, string>();
+            if (intent?.Extras != null)
+                foreach (var key in intent.Extras.KeySet())
+                    extras[key] = intent.GetStringExtra(key);
+            return extras;
+        }
+
+        public PmOrderEntry GetPresentationModel()
+        {
+            return Pm;
+        }
+
+        protected override void OnStart()
+        {
+            base.OnStart();
+            Pm.Start();
+        }
+
+        protected override void OnStop()
+        {
+            base.OnStop();
+            Pm.Stop();
+        }
+
+        protected override void OnNewIntent(Intent intent)
+        {
+            base.OnNewIntent(intent);
+            _OrderEntryView.OnNewIntent(intent);
+        }
+
+        private void Pm_CloseRequested(object sender)
+        {
+            SetResult(Result.Ok);
+            Finish();
+        }
+
+        public override void OnBackPressed()
+        {
+            Pm.Close();
+        }
+
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            Pm.CloseRequested -= Pm_CloseRequested;
+            _OrderEntryView.Dispose();
+        }
+    }
+}

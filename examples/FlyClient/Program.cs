@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Android.StandIn;
+using Zaltario.Fly.Client.AndroidGui;
+using Zaltario.Fly.Client.AndroidGui.Activities;
+using Zaltario.Fly.Client.AndroidGui.Zxing;
+
+namespace FlyClient
+{
+    /// <summary>
+    /// Does what the device does for the Fly app: installs it on the Android stand-in (its
+    /// GfApplication, then its LauncherActivity), and hands the screen to a person on standard input
+    /// (tap ID [N], hold ID [N], type ID TEXT, back, menu ID, notification N, look, quit).
+    ///
+    ///   --server HOST:PORT  the venue's Fly server (default 127.0.0.1:5055, stubs/FlyServer), set in
+    ///                       the app's preferences (primaryServerName, primaryPort) as the venue's
+    ///                       device setup does
+    ///   --code CODE         the pairing code the venue shows (default 4321, the stand-in server's)
+    ///   --data DIR          the device's data folder for the app, kept between runs
+    ///   --log FILE          where the app's Android log goes
+    /// </summary>
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            string server = "127.0.0.1:5055", code = "4321", log = null;
+            string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "zaltario-android", "fly");
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                switch (args[i])
+                {
+                    case "--server": server = args[i + 1]; break;
+                    case "--code": code = args[i + 1]; break;
+                    case "--data": data = args[i + 1]; break;
+                    case "--log": log = args[i + 1]; break;
+                    default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
+                }
+            }
+            if (log != null)
+            {
+                Host.Log = new StreamWriter(log, true) { AutoFlush = true };
+            }
+            SetServer(data, server);
+            CaptureActivity.InFrontOfCamera = code;
+            Host.Start(typeof(GfApplication), typeof(LauncherActivity), data);
+            return Host.Drive(Console.In, Console.Out);
+        }
+
+        /// <summary>
+        /// Writes the server's address into the app's default shared preferences (Android's XML file),
+        /// keeping what else the app stored there.
+        /// </summary>
+        public static void SetServer(string data, string server)
+        {
+            int colon = server.LastIndexOf(':');
+            string path = Path.Combine(data, "shared_prefs", "zaltario.fly.client.androidgui_preferences.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            var document = File.Exists(path) ? XDocument.Load(path) : new XDocument(new XElement("map"));
+            document.Root.Elements().Where(e => (string)e.Attribute("name") is "primaryServerName" or "primaryPort").Remove();
+            document.Root.Add(new XElement("string", new XAttribute("name", "primaryServerName"), server.Substring(0, colon)),
+                new XElement("int", new XAttribute("name", "primaryPort"), new XAttribute("value", server.Substring(colon + 1))));
+            document.Save(path);
+        }
+    }
+}
