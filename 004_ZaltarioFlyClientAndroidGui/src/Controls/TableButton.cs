@@ -27,7 +27,20 @@ namespace Zaltario.Fly.Client.AndroidGui.Controls
         {
         }
 
-        public ButtonState State { get; set; }
+        /// <summary>
+        /// The state is also the button's description, as accessibility services read it out.
+        /// </summary>
+        public ButtonState State
+        {
+            get { return _State; }
+            set
+            {
+                _State = value;
+                ContentDescription = value.ToString();
+            }
+        }
+
+        private ButtonState _State;
 
         public bool CanEnter { get; set; } = true;
     }

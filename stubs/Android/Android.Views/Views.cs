@@ -77,6 +77,8 @@ namespace Android.Views
 		public int Width => LayoutParameters?.Width > 0 ? LayoutParameters.Width : 0;
 		public int Height => LayoutParameters?.Height > 0 ? LayoutParameters.Height : 0;
 		public bool HorizontalScrollBarEnabled { get; set; }
+		/// <summary>What the view says to accessibility services; the host's screen shows it too.</summary>
+		public string ContentDescription { get; set; }
 		public ScrollbarStyles ScrollBarStyle { get; set; }
 		public ViewTreeObserver ViewTreeObserver => viewTreeObserver ??= new ViewTreeObserver ();
 		ViewTreeObserver viewTreeObserver;

@@ -164,7 +164,11 @@ namespace Android.StandIn
 		/// <summary>Builds the views of a layout, as LayoutInflater.Inflate does.</summary>
 		public View Inflate (Context context, int layoutId, ViewGroup root, bool attachToRoot)
 		{
-			var view = Create (context, File (layoutId));
+			var element = File (layoutId);
+			var view = Create (context, element);
+			// A root given, attached or not, makes the layout's own root take its kind of parameters.
+			if (root != null)
+				view.LayoutParameters ??= LayoutParams (root, element);
 			if (root != null && attachToRoot) {
 				root.AddView (view);
 				return root;
@@ -189,9 +193,38 @@ namespace Android.StandIn
 			}
 			Apply (view, element);
 			if (view is ViewGroup group)
-				foreach (var child in element.Elements ())
-					group.AddView (Create (context, child));
+				foreach (var child in element.Elements ()) {
+					var made = Create (context, child);
+					made.LayoutParameters ??= LayoutParams (group, child);
+					group.AddView (made);
+				}
 			return view;
+		}
+
+		/// <summary>A child's layout parameters, of its parent's kind, from its layout_ attributes.</summary>
+		ViewGroup.LayoutParams LayoutParams (ViewGroup parent, XElement element)
+		{
+			int width = Dimension ((string) element.Attribute (AndroidNs + "layout_width"));
+			int height = Dimension ((string) element.Attribute (AndroidNs + "layout_height"));
+			if (parent is Android.Widget.LinearLayout)
+				return new Android.Widget.LinearLayout.LayoutParams (width, height,
+					float.TryParse ((string) element.Attribute (AndroidNs + "layout_weight"), NumberStyles.Float, CultureInfo.InvariantCulture, out var weight) ? weight : 0);
+			if (parent is Android.Widget.RelativeLayout)
+				return new Android.Widget.RelativeLayout.LayoutParams (width, height);
+			return new ViewGroup.MarginLayoutParams (width, height);
+		}
+
+		/// <summary>A size in pixels (one pixel a dp on this display), or MatchParent/WrapContent.</summary>
+		int Dimension (string value)
+		{
+			if (value == null || value == "wrap_content")
+				return ViewGroup.LayoutParams.WrapContent;
+			if (value == "match_parent" || value == "fill_parent")
+				return ViewGroup.LayoutParams.MatchParent;
+			if (value.StartsWith ("@", StringComparison.Ordinal))
+				return GetDimensionPixelSize (Reference (value));
+			var number = new string (value.TakeWhile (c => char.IsDigit (c) || c == '.' || c == '-').ToArray ());
+			return (int) float.Parse (number, CultureInfo.InvariantCulture);
 		}
 
 		void Apply (View view, XElement element)

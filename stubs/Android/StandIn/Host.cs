@@ -113,7 +113,7 @@ namespace Android.StandIn
 						throw new InvalidOperationException ("The app has ended.");
 			}
 			if (error != null)
-				throw error;
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (error).Throw ();
 			return result;
 		}
 
@@ -419,7 +419,7 @@ namespace Android.StandIn
 			if (view.Visibility != ViewStates.Visible)
 				return;
 			var name = Name (view);
-			var content = view.HostText;
+			var content = view.ContentDescription == null ? view.HostText : view.HostText + " (" + view.ContentDescription + ")";
 			// A bare image or bar says nothing to a person unless it can be touched.
 			if (content == null && !(view is ViewGroup) && !view.HostClickable)
 				name = null;

@@ -76,7 +76,7 @@ namespace Android.StandIn
 				new XDocument (new XElement ("map", values.OrderBy (v => v.Key).Select (v => v.Value is string text
 						? new XElement ("string", new XAttribute ("name", v.Key), text)
 						: new XElement (v.Value is bool ? "boolean" : v.Value is int ? "int" : v.Value is long ? "long" : "float",
-							new XAttribute ("name", v.Key), Convert.ToString (v.Value, CultureInfo.InvariantCulture).ToLowerInvariant ())))).Save (path);
+							new XAttribute ("name", v.Key), new XAttribute ("value", Convert.ToString (v.Value, CultureInfo.InvariantCulture).ToLowerInvariant ()))))).Save (path);
 			}
 			foreach (var key in changed)
 				foreach (var listener in listeners.ToList ())
