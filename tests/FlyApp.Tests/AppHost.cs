@@ -76,7 +76,7 @@ namespace FlyApp.Tests
         /// </summary>
         public string ToRegions()
         {
-            while (Top != "RegionsActivity")
+            for (int step = 0; step < 10 && Top != "RegionsActivity"; step++)
             {
                 if (Host.Screen().Contains("-- dialog"))
                     Host.Back();

@@ -1,12 +1,19 @@
+using System.Collections.Generic;
+using System.Linq;
 using Android.StandIn;
+using Xunit.Abstractions;
+using Xunit.Sdk;
 using Xunit;
+using Zaltario.Fly.Client.UI.PresentationModels;
 
 namespace FlyApp.Tests
 {
     /// <summary>
     /// Each screen's job as a waiter does it on the stand-in host, through the activities the app
-    /// starts, against the Fly server stand-in. Each test takes its own table.
+    /// starts, against the Fly server stand-in, in the order of their steps (a later step may use
+    /// the table an earlier one left).
     /// </summary>
+    [TestCaseOrderer("FlyApp.Tests.StepOrderer", "FlyApp.Tests")]
     public class ScreensTests : IClassFixture<AppHost>
     {
         private readonly AppHost _App;
@@ -17,7 +24,7 @@ namespace FlyApp.Tests
         }
 
         [Fact]
-        public void AWrongPinIsRefusedWithTheAppsMessage()
+        public void Step1_AWrongPinIsRefusedWithTheAppsMessage()
         {
             _App.ToRegions();
             Host.Menu("MnuLogout");
@@ -28,7 +35,7 @@ namespace FlyApp.Tests
         }
 
         [Fact]
-        public void TheIssueButtonPlacesTheOrderAndTheTableIsOccupied()
+        public void Step2_TheIssueButtonPlacesTheOrderAndTheTableIsOccupied()
         {
             _App.OpenTable("H1");
             Host.Tap("Espresso");
@@ -40,7 +47,7 @@ namespace FlyApp.Tests
         }
 
         [Fact]
-        public void TheEditDialogAddsAModifierToTheItem()
+        public void Step3_TheEditDialogAddsAModifierToTheItem()
         {
             _App.OpenTable("H2");
             Host.Tap("Cappuccino");
@@ -56,7 +63,7 @@ namespace FlyApp.Tests
         }
 
         [Fact]
-        public void ACashReceiptFreesTheTable()
+        public void Step4_ACashReceiptFreesTheTable()
         {
             _App.OpenTable("H3");
             Host.Tap("Espresso");
@@ -73,12 +80,80 @@ namespace FlyApp.Tests
         }
 
         [Fact]
-        public void TheCashRegisterScreenShowsTheDaysPayments()
+        public void Step7_TheCashRegisterScreenShowsTheDaysPayments()
         {
             _App.ToRegions();
             Host.Menu("MnuCashRegister");
             var screen = _App.Until("== CashRegisterStatusActivity");
             Assert.Contains("cash_reg_status_bills_total", screen);
+        }
+
+        [Fact]
+        public void Step6_ATablesChargesMoveToAnEmptyTable()
+        {
+            // H2 has no order (step 3 sent none), H3 is free again (step 4).
+            _App.OpenTable("H2");
+            Host.Tap("Espresso");
+            Host.Tap("BtnIssueOrder");
+            _App.Until("H2 (Occupied)");
+            Host.Hold("H2");
+            _App.Until("btnTransferCharges");
+            Host.Tap("btnTransferCharges");
+            _App.Until("Select the table to transfer the charges to.");
+            Host.Tap("button1");
+            Host.Tap("H3");
+            _App.Until("from table H2 to table H3?");
+            Host.Tap("button1");
+            _App.Until("H3 (Occupied)");
+            _App.Until("H2 (Free)");
+        }
+
+        [Fact]
+        public void Step5_AnItemOfAnEarlierOrderIsCancelledWithAReason()
+        {
+            // H1 has the order step 2 placed.
+            _App.ToRegions();
+            Host.Tap("H1");
+            _App.Until("OrdersIndicator: \"■□\"");
+            Host.Hold("currentorder_list", 0);
+            _App.Until("btn_cancel_item");
+            Host.Tap("btn_cancel_item");
+            _App.Until("listBoxCancelReasons");
+            Host.Tap("listBoxCancelReasons", 0);
+            _App.Until("toast: \"The item has been cancelled.\"");
+        }
+
+        [Fact]
+        public void Step8_APreferenceChangedOnItsScreenIsKeptForTheNextStart()
+        {
+            _App.ToRegions();
+            Host.Menu("MnuLogout");
+            _App.Until("BtnLogin");
+            Host.Tap("BtnOpenOptionsMenu");
+            Host.Tap("Preferences");
+            _App.Until("== GlobalPreferencesActivity");
+            Host.Tap("quickOrderIcon");
+            Host.Tap("Always visible");
+            Host.Back();
+            _App.Until("BtnLogin");
+            Assert.Equal(QuickOrderIconPosition.AlwaysVisible, PmPreferences.Default.QuickOrderIconPosition);
+            // What the next start reads: the app's shared preferences on disk.
+            var stored = System.IO.File.ReadAllText(System.IO.Path.Combine(_App.DataDirectory, "shared_prefs", "zaltario.fly.client.androidgui_preferences.xml"));
+            Assert.Contains("<string name=\"quickOrderIcon\">1</string>", stored);
+        }
+    }
+}
+
+namespace FlyApp.Tests
+{
+    /// <summary>
+    /// Runs a class's tests by name, so Step1 before Step2.
+    /// </summary>
+    public class StepOrderer : ITestCaseOrderer
+    {
+        public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : ITestCase
+        {
+            return testCases.OrderBy(testCase => testCase.TestMethod.Method.Name, System.StringComparer.Ordinal);
         }
     }
 }

@@ -34,9 +34,11 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
 
         protected override PmRegions CreatePresentationModelInstance(Bundle bundle)
         {
-            // The launcher is the card payment's way back (IntesaPaymentManager hands it to the host).
+            // The launcher is the card payment's way back (IntesaPaymentManager hands it to the host);
+            // the payment managers read the result as the framework's ActivityResult.
             var launcher = RegisterForActivityResult(new ActivityResultContracts.StartActivityForResult(),
-                new ActivityResultCallback(result => PmApplication.Default.PaymentManager.FinishPayment(result)));
+                new ActivityResultCallback(result => PmApplication.Default.PaymentManager.FinishPayment(
+                    result == null ? null : new Instrumentation.ActivityResult((Result)result.ResultCode, result.Data))));
             return new PmRegions(new ContextProxy(this, launcher), true);
         }
 

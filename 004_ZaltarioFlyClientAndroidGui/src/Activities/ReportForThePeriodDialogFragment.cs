@@ -20,14 +20,25 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
         PmTurnover _PmTurnover;
 
         /// <summary>
-        /// Needs the regions activity to show the date and time pickers; the constructor takes an
-        /// argument, so there is no default one.
+        /// Needs the regions activity to show the date and time pickers. Android re-creates a
+        /// fragment through its no-argument constructor; the activity then comes through OnAttach.
         /// </summary>
+        public ReportForThePeriodDialogFragment()
+            : this(null)
+        {
+        }
+
         public ReportForThePeriodDialogFragment(RegionsActivity regionsActivity)
         {
             _RegionActivity = regionsActivity;
             _PmTurnover = new PmTurnover();
         }
+        public override void OnAttach(Android.App.Activity activity)
+        {
+            base.OnAttach(activity);
+            _RegionActivity ??= activity as RegionsActivity;
+        }
+
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle savedInstanceState)
         {
             View view = inflater.Inflate(Resource.Layout.fragment_report_for_period, container, false);

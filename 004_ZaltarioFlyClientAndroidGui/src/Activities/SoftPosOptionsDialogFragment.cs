@@ -20,9 +20,14 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
         private RegionsActivity _RegistrationActivity;
         private PmTurnover _PmTurnover;
         /// <summary>
-        /// The activity comes through the constructor, not OnAttach, so a fragment recreated by the
-        /// system would lack it.
+        /// Android re-creates a fragment through its no-argument constructor; the activity then
+        /// comes through OnAttach.
         /// </summary>
+        public SoftPosOptionsDialogFragment()
+            : this(null)
+        {
+        }
+
         public SoftPosOptionsDialogFragment(RegionsActivity regionsActivity)
             : base()
         {
@@ -30,6 +35,12 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
             // A new PmTurnover is created for each dialog instance instead of being shared with
             // the activity.
             this._PmTurnover = new PmTurnover();
+        }
+
+        public override void OnAttach(Activity activity)
+        {
+            base.OnAttach(activity);
+            _RegistrationActivity ??= activity as RegionsActivity;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
