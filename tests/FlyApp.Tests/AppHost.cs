@@ -23,6 +23,11 @@ namespace FlyApp.Tests
         public readonly string DataDirectory = Path.Combine(Path.GetTempPath(), "FlyApp.Tests-" + Guid.NewGuid().ToString("N"));
         private readonly Process _Server;
 
+        /// <summary>
+        /// The receipt printer paired with the device (the Bluetooth stand-in keeps what it gets).
+        /// </summary>
+        public readonly Android.Bluetooth.BluetoothDevice Printer = Android.Bluetooth.BluetoothAdapter.DefaultAdapter.Pair("InnerPrinter", "00:11:22:33:44:55");
+
         public AppHost()
         {
             string dll = typeof(AppHost).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "FlyServerDll").Value;
@@ -38,6 +43,8 @@ namespace FlyApp.Tests
             Task.Run(() => _Server.StandardOutput.ReadToEnd());
 
             FlyClient.Program.SetServer(DataDirectory, "127.0.0.1:" + port);
+            // The printing service keeps its database in the app's ApplicationData, which must exist.
+            Directory.CreateDirectory(Path.Combine(DataDirectory, ".config"));
             CaptureActivity.InFrontOfCamera = "4321";
             Host.Start(typeof(GfApplication), typeof(LauncherActivity), DataDirectory);
             Until("btn_pairWithServer");

@@ -141,6 +141,28 @@ namespace FlyApp.Tests
             var stored = System.IO.File.ReadAllText(System.IO.Path.Combine(_App.DataDirectory, "shared_prefs", "zaltario.fly.client.androidgui_preferences.xml"));
             Assert.Contains("<string name=\"quickOrderIcon\">1</string>", stored);
         }
+
+        [Fact]
+        public void Step9_WithPrintingOnTheCashReceiptIsPrinted()
+        {
+            _App.ToRegions();
+            Host.Menu("MnuLogout");
+            _App.Until("BtnLogin");
+            Host.Tap("BtnOpenOptionsMenu");
+            Host.Tap("Preferences");
+            _App.Until("== GlobalPreferencesActivity");
+            Host.Tap("printOnZaltarioFly");
+            Host.Back();
+            _App.ToRegions();
+            // H3 has the charges step 6 moved there.
+            Host.Tap("H3");
+            _App.Until("OrdersIndicator: \"■□\"");
+            Host.Tap("BtnIssueReceipt");
+            _App.Until("txt_title: \"Cash\"");
+            Host.Tap("gridPaymentTypes", 0);
+            _App.Until("toast: \"The receipt has been issued.\"");
+            Assert.True(Host.WaitFor(() => _App.Printer.Received.Length > 0, 30000), "Nothing was printed.");
+        }
     }
 }
 
