@@ -23,7 +23,8 @@ namespace FlyUI.Tests
 
         public int Port { get; }
 
-        public FlyServerProcess()
+        /// <param name="settings">Pairs of text of the data file and what stands there instead.</param>
+        public FlyServerProcess(params string[] settings)
         {
             string dll = typeof(FlyServerProcess).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "FlyServerDll").Value;
             var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
@@ -31,6 +32,8 @@ namespace FlyUI.Tests
             // the next poll.
             string data = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "flyui-tests-" + Environment.ProcessId + ".json");
             System.IO.File.WriteAllText(data, System.IO.File.ReadAllText(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(dll), "flyserver.json")).Replace("\"KitchenSeconds\": 20", "\"KitchenSeconds\": 0"));
+            for (int i = 0; i + 1 < settings.Length; i += 2)
+                System.IO.File.WriteAllText(data, System.IO.File.ReadAllText(data).Replace(settings[i], settings[i + 1]));
             foreach (var argument in new[] { dll, "--port", "0", "--data", data })
                 start.ArgumentList.Add(argument);
             _Process = Process.Start(start);
@@ -105,6 +108,8 @@ namespace FlyUI.Tests
             PmPreferences.Default.AccountType = AccountType.Standard;
             PmPreferences.Default.PrimaryServer = "127.0.0.1";
             PmPreferences.Default.PrimaryPort = Server.Port;
+            // The host's store holds nothing beyond what the tests set.
+            PmPreferences.Default.LoadRequested += () => { };
             PmStorage.Initialize();
             PmStorage.Default.LoadClientCacheRequested += () => ClientCache.Initialize(null);
             PmStorage.Default.LoadConfigurationDataRequested += () => ClientConfiguration.Initialize(null);
@@ -115,7 +120,7 @@ namespace FlyUI.Tests
             PmStorage.Default.ClearClientCacheRequested += () => { };
             PmStorage.Default.ClearConfigurationDataRequested += () => { };
             PmStrings.Initialize();
-            PmStrings.Default.ResolveStringRequested += id => id.ToString();
+            PmStrings.Default.ResolveStringRequested += ResolveToName;
             ClientConfiguration.Initialize(null);
             NotificationServiceManager.Initialize();
             PmDatabase.Initialize(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "flyui-tests-" + Environment.ProcessId + ".db"));
@@ -137,6 +142,9 @@ namespace FlyUI.Tests
             Pair();
             LogIn("1111");
         }
+
+        /// <summary>The tests read the messages the app shows by their StringId names.</summary>
+        public static string ResolveToName(StringId id) => id.ToString();
 
         private void Screen(ActivityId id)
         {
@@ -186,16 +194,59 @@ namespace FlyUI.Tests
         /// A fresh stand-in with its own data only: the device pairs with it again and ana logs
         /// in, as after a server change in the preferences.
         /// </summary>
-        public void UseNewServer()
+        private readonly List<PmAsyncLoaderBase> _Refreshing = new List<PmAsyncLoaderBase>();
+
+        /// <summary>
+        /// Starts a page that refreshes itself (table map, folios) as its screen does; its
+        /// refreshing stops when the next test changes the server.
+        /// </summary>
+        public void Started(PmAsyncLoaderBase page)
         {
+            lock (_Refreshing)
+                _Refreshing.Add(page);
+            page.Start();
+        }
+
+        public void UseNewServer(params string[] settings)
+        {
+            lock (_Refreshing)
+            {
+                foreach (var page in _Refreshing)
+                    page.StopAutoUpdate(true);
+                _Refreshing.Clear();
+            }
             Server.Dispose();
-            Server = new FlyServerProcess();
+            Server = new FlyServerProcess(settings);
             PmPreferences.Default.PrimaryPort = Server.Port;
             PmPreferences.Default.AuthenticationToken = null;
             ServerProxy.Default.UpdateServerBasedOnNetworkState();
             ClearRecords();
             Pair();
             LogIn("1111");
+        }
+
+        /// <summary>
+        /// Switches printing on the device on, as the app's start does with the preference set
+        /// (005 keeps its database in ApplicationData, which must exist), with a printer paired (once: the service keeps its connection).
+        /// </summary>
+        public Android.Bluetooth.BluetoothDevice PrintOnDevice()
+        {
+            var applicationData = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "flyui-tests-print-" + Environment.ProcessId));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", applicationData.FullName);
+            PmPreferences.Default.PrintOnZaltarioFly = true;
+            if (!Zaltario.Fly.Client.PrintingService.PrintingServiceService.IsInitialized)
+            {
+                PmPrintingServiceLogger.Initialize("PrintingService", (tag, message, e) => { });
+                Zaltario.Fly.Client.PrintingService.PrintingServiceService.Initialize(PmPreferences.Default, PmPrintingServiceLogger.Default);
+            }
+            return _Printer ??= Android.Bluetooth.BluetoothAdapter.DefaultAdapter.Pair("InnerPrinter", "00:11:22:33:44:66");
+        }
+
+        private Android.Bluetooth.BluetoothDevice _Printer;
+
+        public void PrintOff()
+        {
+            PmPreferences.Default.PrintOnZaltarioFly = false;
         }
 
         public void Pair()

@@ -8,7 +8,8 @@ namespace FlyUI.Tests
 {
     /// <summary>
     /// The Fly app's jobs outside order entry, each from its presentation model through
-    /// ServerProxy and 007 to the Fly server stand-in (ana, PIN 1111; tables H1-H3 in the hall).
+    /// ServerProxy and 007 to a fresh Fly server stand-in (ana, PIN 1111; tables H1-H3 in the hall,
+    /// T1 and T2 on the terrace).
     /// </summary>
     [Collection("Fly app")]
     public class FlyJobsTests
@@ -18,6 +19,7 @@ namespace FlyUI.Tests
         public FlyJobsTests(FlyApp app)
         {
             _App = app;
+            _App.UseNewServer();
         }
 
         private static PmRegion.PmRegionTable Table(PmRegion region, long id)
@@ -48,7 +50,7 @@ namespace FlyUI.Tests
         {
             var regions = new PmRegions(new TestContext(), true);
             var hall = (PmRegion)regions.GetRegionAt(1);
-            hall.Start();
+            _App.Started(hall);
             FlyApp.WaitFor(() => hall.IsLoaded, "the table statuses");
             Assert.Equal(PmRegion.PmRegionTable.TableState.Free, Table(hall, 3).State);
 
@@ -98,7 +100,7 @@ namespace FlyUI.Tests
             orderEntry.IssueOrderClick();
             FlyApp.WaitFor(() => closed, "the folio order");
 
-            folios.Start();
+            _App.Started(folios);
             FlyApp.WaitFor(() => folios.Folios.OfType<PmFolios.PmFreeFolioItem>().Any(f => f.Name == "Birthday"), "the folio list");
         }
 
@@ -111,8 +113,8 @@ namespace FlyUI.Tests
             var hall = (PmRegion)regions.GetRegionAt(1);
             var terrace = (PmRegion)regions.GetRegionAt(2);
             hall.ShowTableActionsDialogRequested += () => { };
-            hall.Start();
-            terrace.Start();
+            _App.Started(hall);
+            _App.Started(terrace);
             FlyApp.WaitFor(() => hall.IsLoaded && terrace.IsLoaded, "the table statuses");
 
             Table(hall, 2).LongClick();
@@ -144,7 +146,7 @@ namespace FlyUI.Tests
                 FlyApp.WaitFor(() => { lock (notified) return notified.Any(n => n.TableCode == "T2"); }, "the order-ready notification");
 
                 var terrace = (PmRegion)regions.GetRegionAt(2);
-                terrace.Start();
+                _App.Started(terrace);
                 FlyApp.WaitFor(() => terrace.IsLoaded && Table(terrace, 5).OrderReady && Table(terrace, 5).IsNotifyingOrderReady, "the ready flags of T2");
 
                 long workOrderId;
@@ -157,7 +159,7 @@ namespace FlyUI.Tests
                 FlyApp.WaitFor(() =>
                 {
                     var fresh = (PmRegion)new PmRegions(new TestContext(), true).GetRegionAt(2);
-                    fresh.Start();
+                    _App.Started(fresh);
                     FlyApp.WaitFor(() => fresh.IsLoaded, "the table statuses");
                     return !Table(fresh, 5).OrderReady;
                 }, "T2's notification to be read");
@@ -184,7 +186,8 @@ namespace FlyUI.Tests
             preferences.PrimaryPort = deadPort;
             try
             {
-                ServerProxy.Default.UpdateServerBasedOnNetworkState();
+                // As the preferences screen does: the changed preferences are loaded again.
+                preferences.Load();
 
                 var report = new PmCashRegisterStatus(new TestContext());
                 report.Start();
@@ -195,8 +198,93 @@ namespace FlyUI.Tests
             {
                 preferences.PrimaryPort = _App.Server.Port;
                 preferences.SwitchOnDisconnect = false;
+                preferences.SecondaryServer = null;
                 preferences.ActiveServerType = StandardServerConnectionServerType.Primary;
-                ServerProxy.Default.UpdateServerBasedOnNetworkState();
+                preferences.Load();
+            }
+        }
+    
+
+        [Fact]
+        public void MessagesFollowTheLanguageOfThePreferences()
+        {
+            var language = PmPreferences.Default.Language;
+            PmStrings.Default.ResolveStringRequested -= FlyApp.ResolveToName;
+            try
+            {
+                PmPreferences.Default.Language = SupportedLanguage.Serbian;
+                Assert.Equal("Pogrešan PIN.", _App.LogIn("1112").LoginFailedText);
+
+                PmPreferences.Default.Language = SupportedLanguage.English;
+                Assert.Equal("Wrong PIN.", _App.LogIn("1113").LoginFailedText);
+                Assert.Equal("Version 1.0 must be updated to 1.1.", string.Format(PmStrings.Default[StringId.UpdateRequired], "1.0", "1.1"));
+            }
+            finally
+            {
+                PmPreferences.Default.Language = language;
+                PmStrings.Default.ResolveStringRequested += FlyApp.ResolveToName;
+                _App.LogIn("1111");
+            }
+        }
+    
+
+        [Fact]
+        public void NewerVersionIsDownloadedWhenTheWaiterAgrees()
+        {
+            var apk = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "flyui-tests-" + System.Environment.ProcessId + ".apk");
+            System.IO.File.WriteAllBytes(apk, new byte[] { 0x50, 0x4B, 3, 4, 42 });
+            _App.UseNewServer("\"LatestClientVersionCode\": 1040", "\"LatestClientVersionCode\": 1041", "\"UpdateFile\": \"\"", "\"UpdateFile\": \"" + apk + "\"");
+            var accountType = PmPreferences.Default.AccountType;
+            PmPreferences.Default.AccountType = AccountType.Piccolo;
+            try
+            {
+                byte[] update = null;
+                var login = new PmLogin(new TestContext());
+                login.UpdateRequested += data => update = data;
+                login.Start();
+                FlyApp.WaitFor(() => _App.WasShown("UpdateAvailable"), "the update offer");
+                _App.LastOk();
+                FlyApp.WaitFor(() => update != null, "the update");
+                Assert.Equal(System.IO.File.ReadAllBytes(apk), update);
+            }
+            finally
+            {
+                PmPreferences.Default.AccountType = accountType;
+            }
+        }
+
+        [Fact]
+        public void ChosenWorkstationReloadsTheConfiguration()
+        {
+            var regions = new PmRegions(new TestContext(), true);
+            bool changed = false;
+            regions.WorkStationChangedRequested += () => changed = true;
+
+            regions.WorkStationClicked(1);
+            FlyApp.WaitFor(() => changed, "the workstation change");
+            Assert.Equal(2, ClientCache.Default.CurrentRadnaStanicaId);
+        }
+    
+
+        [Fact]
+        public void SoftPosDailyReportOfTheKeptTransactionsIsPrinted()
+        {
+            var slip = new TransactionSlipData { Amount = 12.5, DateTime = System.DateTime.Now, Status = TransactionSlipStatus.Approved, MerchantName = "Demo restaurant", TerminalId = "T0000001", MerchantId = "M1", CardNumber = "**** 1234" };
+            PmDatabase.Default.Db.AddSoftPosTransactionData(PersistenceMapper.Map(slip));
+            var kept = new PmTurnover().GetTransactions().Last();
+            Assert.Equal(12.5, kept.Amount);
+            Assert.Equal("T0000001", kept.TerminalId);
+
+            var printer = _App.PrintOnDevice();
+            int printed = printer.Received.Length;
+            try
+            {
+                new PmTurnover().DailySoftPosReport();
+                FlyApp.WaitFor(() => printer.Received.Length > printed, "the report at the printer");
+            }
+            finally
+            {
+                _App.PrintOff();
             }
         }
     }

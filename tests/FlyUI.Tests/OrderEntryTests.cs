@@ -96,7 +96,7 @@ namespace FlyUI.Tests
             FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.OrderInfo == "Smith family", "the new folio header");
             Assert.True(orderEntry.Takeaway);
 
-            folios.Start();
+            _App.Started(folios);
             FlyApp.WaitFor(() => folios.Folios.OfType<PmFolios.PmFreeFolioItem>().Any(f => f.Name == "Smith family"), "the renamed folio in the list");
         }
 
@@ -110,9 +110,12 @@ namespace FlyUI.Tests
             orderEntry.IssueReceipt.TableBalanceClick();
             FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.HasTableBalanceBeenIssuedInActiveOrderGroup, "the interim bill");
             Assert.True(_App.WasShown("PrintingSuccessful"));
+            // A locked group's lines cannot be cancelled.
+            Assert.False(new PmOrderEntry.PmPreviousOrderActions(orderEntry, Line(orderEntry, 0, 0)).CanCancelItem);
 
             orderEntry.UnlockTableClick();
             FlyApp.WaitFor(() => orderEntry.IsLoaded && !orderEntry.HasTableBalanceBeenIssuedInActiveOrderGroup, "the unlock");
+            Assert.True(new PmOrderEntry.PmPreviousOrderActions(orderEntry, Line(orderEntry, 0, 0)).CanCancelItem);
         }
 
         [Fact]
@@ -231,6 +234,135 @@ namespace FlyUI.Tests
             orderEntry.IssueReceiptClick();
             Assert.True(_App.WasShown("OrderIsEmpty"));
             Assert.Same(before, orderEntry.IssueReceipt);
+        }
+    
+
+        [Fact]
+        public void PaidReceiptIsPrintedOnTheDevicePrinter()
+        {
+            var printer = _App.PrintOnDevice();
+            int printed = printer.Received.Length;
+            try
+            {
+                var orderEntry = OrderEntry.OpenTable(_App, 1);
+                bool closed = false;
+                orderEntry.CloseRequested += s => closed = true;
+                orderEntry.Orders.CurrentOrder.SellItem(4, 1);
+                orderEntry.IssueReceiptClick();
+                orderEntry.IssueReceipt.RequestClose += () => { };
+                orderEntry.IssueReceipt.ItemClick(orderEntry.IssueReceipt.GetAvailablePaymentTypes().FindIndex(p => p.Key == PaymentTypeEnum.Cash));
+                FlyApp.WaitFor(() => closed, "the receipt");
+
+                FlyApp.WaitFor(() => printer.Received.Length > printed, "the receipt at the printer");
+            }
+            finally
+            {
+                _App.PrintOff();
+            }
+        }
+    
+
+        private static double Taken(System.Func<Zaltario.Fly.Server.Interface.Responses.GetCashRegisterStatusResponse.UserCashOrderStatus, double> amount)
+        {
+            var report = new PmCashRegisterStatus(new TestContext());
+            report.Start();
+            FlyApp.WaitFor(() => report.IsLoaded, "the cash register report");
+            var ana = report.Users.SingleOrDefault(u => u.Status.UserId == 1);
+            return ana == null ? 0 : amount(ana.Status);
+        }
+
+        [Fact]
+        public void CombinedPaymentMustCoverTheOrderAndSplitsCashAndCard()
+        {
+            double cardBefore = Taken(s => s.Card), cashBefore = Taken(s => s.Cash);
+            var orderEntry = OrderEntry.OpenTable(_App, 2);
+            bool closed = false;
+            orderEntry.CloseRequested += s => closed = true;
+            orderEntry.ShowCombinedPaymentDialogRequested += () => { };
+            orderEntry.Orders.CurrentOrder.SellItem(4, 1);
+            orderEntry.IssueReceiptClick();
+            orderEntry.IssueReceipt.RequestClose += () => { };
+            orderEntry.IssueReceipt.ItemClick(orderEntry.IssueReceipt.GetAvailablePaymentTypes().FindIndex(p => p.Key == PaymentTypeEnum.Combined));
+            var payment = orderEntry.CombinedPayment;
+            payment.RequestClose += () => { };
+
+            payment.Cash = 10;
+            payment.OkClick();
+            Assert.True(_App.WasShown("PaymentAmountDoesNotCoverTheEntireOrder"));
+            Assert.False(closed);
+
+            payment.AddToCard();
+            payment.OkClick();
+            FlyApp.WaitFor(() => closed, "the combined receipt");
+            // The steak costs 22.00: 10.00 in cash, the other 12.00 on the card.
+            Assert.Equal(cardBefore + 12, Taken(s => s.Card), 2);
+            Assert.Equal(cashBefore + 10, Taken(s => s.Cash), 2);
+        }
+    
+
+        [Fact]
+        public void GroupDiscountOnEarlierOrdersIsSetOnTheServer()
+        {
+            OrderEntry.PlaceTableOrder(_App, 3, 4);
+            var orderEntry = OrderEntry.OpenTable(_App, 3);
+
+            orderEntry.Orders.ActiveOrderGroup.SetDiscountOnActiveOrderGroup(50);
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.Orders.ActiveOrderGroup.TotalText == "11", "the group discount");
+            Assert.True(orderEntry.HasManualDiscount);
+        }
+
+        [Fact]
+        public void DiscountOnAFolioLineIsSetOnTheServer()
+        {
+            var regions = new PmRegions(new TestContext(), true);
+            ((PmFolios)regions.GetRegionAt(0)).NewFolio("Jones", false);
+            var orderEntry = OrderEntry.Open(_App);
+            orderEntry.Orders.CurrentOrder.SellItem(3, 1);
+            orderEntry.IssueOrderLongClick();
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.Orders.OrderGroupCount == 1, "the folio order");
+
+            Line(orderEntry, 0, 0).SetDiscountOnPreviousOrderItem(50);
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && orderEntry.Orders.ActiveOrderGroup.TotalText == "2", "the folio line discount");
+        }
+    
+
+        [Fact]
+        public void GuestCountAndCourseGoWithTheOrder()
+        {
+            var orderEntry = OrderEntry.OpenTable(_App, 4);
+            orderEntry.ShowItemActionsDialogRequested += () => { };
+            orderEntry.ShowSelectGangDialogRequested += () => { };
+            orderEntry.SetNumberOfGuest(4);
+            orderEntry.Orders.CurrentOrder.SellItem(1, 1);
+
+            orderEntry.Orders.CurrentOrder.GetItemAt(0).LongClick();
+            orderEntry.ItemActions.RequestClose += () => { };
+            orderEntry.ItemActions.EditGang();
+            orderEntry.SelectGang.RequestClose += () => { };
+            orderEntry.SelectGang.OkClick(orderEntry.SelectGang.Gangs.FindIndex(g => g.Id == 3));
+            IssueAndStay(orderEntry, 1);
+
+            Assert.Equal(3, Line(orderEntry, 0, 0).GangId);
+            var reopened = OrderEntry.OpenTable(_App, 4);
+            Assert.Equal(4, reopened.NumberOfGuests);
+        }
+    
+
+        [Fact]
+        public void NewFolioIsPaidWithAReceipt()
+        {
+            var regions = new PmRegions(new TestContext(), true);
+            ((PmFolios)regions.GetRegionAt(0)).NewFolio("Brown", false);
+            var orderEntry = OrderEntry.Open(_App);
+            bool closed = false;
+            orderEntry.CloseRequested += s => closed = true;
+            orderEntry.Orders.CurrentOrder.SellItem(6, 2);
+
+            orderEntry.IssueReceiptClick();
+            orderEntry.IssueReceipt.RequestClose += () => { };
+            orderEntry.IssueReceipt.ItemClick(orderEntry.IssueReceipt.GetAvailablePaymentTypes().FindIndex(p => p.Key == PaymentTypeEnum.Cash));
+            FlyApp.WaitFor(() => closed, "the folio receipt");
+            Assert.True(_App.WasShown("ReceiptIssued"));
         }
     }
 }

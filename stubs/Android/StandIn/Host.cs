@@ -205,6 +205,13 @@ namespace Android.StandIn
 
 		static void Launch (Activity caller, Intent intent, int requestCode)
 		{
+			if (intent.ComponentType == null && Apps.Find (intent) is App app) {
+				// Another app's screen that an app stand-in answers: its result comes back to the caller.
+				var result = app (intent);
+				if (caller != null && requestCode >= 0)
+					caller.HostActivityResult (requestCode, result.ResultCode, result.ResultData);
+				return;
+			}
 			if (intent.ComponentType == null) {
 				// Another app's screen: nothing of it runs here.
 				OutsideIntents.Add (intent);
