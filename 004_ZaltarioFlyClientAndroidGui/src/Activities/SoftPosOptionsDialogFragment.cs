@@ -2,6 +2,7 @@ using Android.App;
 using Android.OS;
 using Android.Views;
 using AndroidX.Fragment.App;
+using DialogFragment = AndroidX.Fragment.App.DialogFragment;
 using Zaltario.Fly.Client.UI.PresentationModels;
 
 namespace Zaltario.Fly.Client.AndroidGui.Activities
@@ -19,9 +20,14 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
         private RegionsActivity _RegistrationActivity;
         private PmTurnover _PmTurnover;
         /// <summary>
-        /// The activity comes through the constructor, not OnAttach, so a fragment recreated by the
-        /// system would lack it.
+        /// Android re-creates a fragment through its no-argument constructor; the activity then
+        /// comes through OnAttach.
         /// </summary>
+        public SoftPosOptionsDialogFragment()
+            : this(null)
+        {
+        }
+
         public SoftPosOptionsDialogFragment(RegionsActivity regionsActivity)
             : base()
         {
@@ -29,6 +35,12 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
             // A new PmTurnover is created for each dialog instance instead of being shared with
             // the activity.
             this._PmTurnover = new PmTurnover();
+        }
+
+        public override void OnAttach(Activity activity)
+        {
+            base.OnAttach(activity);
+            _RegistrationActivity ??= activity as RegionsActivity;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -213,5 +213,10 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         PaymentTimeoutMessage,
         [StringValue(English = "The payment was interrupted.", Serbian = "Plaćanje je prekinuto.", Chinese = "付款被中断。", Macedonian = "Плаќањето е прекинато.", Albanian = "Pagesa u ndërpre.")]
         PaymentInterruptedByCallerMessage,
+        // logs
+        [StringValue(English = "Send the log to support", Serbian = "Pošalji log podršci", Chinese = "将日志发送给支持人员", Macedonian = "Испрати го логот до поддршка", Albanian = "Dërgo regjistrin te mbështetja")]
+        SendLogsToSupport,
+        [StringValue(English = "Send", Serbian = "Pošalji", Chinese = "发送", Macedonian = "Испрати", Albanian = "Dërgo")]
+        Send
     }
 }

@@ -17,14 +17,47 @@ namespace Android.OS
 
 		public static class VERSION
 		{
+<<<<<<< HEAD
 			/// <summary>The stand-in device's API level.</summary>
 			public static BuildVersionCodes SdkInt { get; set; } = BuildVersionCodes.P;
+=======
+			/// <summary>The stand-in device runs Android 13.</summary>
+			public static BuildVersionCodes SdkInt => BuildVersionCodes.Tiramisu;
+>>>>>>> flyapp
 		}
 	}
 
 	public enum BuildVersionCodes
 	{
+<<<<<<< HEAD
 		P = 28,
+=======
+		M = 23,
+		O = 26,
+		S = 31,
+		Tiramisu = 33,
+	}
+
+	[Flags]
+	public enum WakeLockFlags
+	{
+		Partial = 1,
+	}
+
+	/// <summary>Wake locks are held and released; nothing sleeps here.</summary>
+	[Register ("android/os/PowerManager", DoNotGenerateAcw = true)]
+	public sealed class PowerManager : Java.Lang.Object
+	{
+		public WakeLock NewWakeLock (WakeLockFlags levelAndFlags, string tag) => new WakeLock ();
+
+		[Register ("android/os/PowerManager$WakeLock", DoNotGenerateAcw = true)]
+		public sealed class WakeLock : Java.Lang.Object
+		{
+			public bool IsHeld { get; private set; }
+			public void Acquire () => IsHeld = true;
+			public void Release () => IsHeld = false;
+		}
+>>>>>>> flyapp
 	}
 
 	[Register ("android/os/Looper", DoNotGenerateAcw = true)]
