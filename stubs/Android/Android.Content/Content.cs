@@ -18,32 +18,26 @@ namespace Android.Content
 	public abstract class Context : Java.Lang.Object
 	{
 		public const string ConnectivityService = "connectivity";
-<<<<<<< HEAD
 		public const string ClipboardService = "clipboard";
-=======
 		public const string NotificationService = "notification";
 		public const string WifiService = "wifi";
 		public const string PowerService = "power";
 		public const string KeyguardService = "keyguard";
->>>>>>> flyapp
 
 		protected Context () {}
 		protected Context (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		public virtual Java.Lang.Object GetSystemService (string name)
 		{
-<<<<<<< HEAD
-			return name == ConnectivityService ? new ConnectivityManager () : name == ClipboardService ? ClipboardManager.Instance : null;
-=======
 			switch (name) {
 			case ConnectivityService: return new ConnectivityManager ();
+			case ClipboardService: return ClipboardManager.Instance;
 			case NotificationService: return new Android.App.NotificationManager ();
 			case WifiService: return new Android.Net.Wifi.WifiManager ();
 			case PowerService: return new PowerManager ();
 			case KeyguardService: return new KeyguardManager ();
 			default: return null;
 			}
->>>>>>> flyapp
 		}
 
 		public virtual Resources Resources => Resources.App;

@@ -12,21 +12,6 @@ namespace Android.Content.PM
 		Granted = 0,
 	}
 
-<<<<<<< HEAD
-	public enum LaunchMode
-	{
-		Multiple = 0,
-		SingleTop = 1,
-		SingleTask = 2,
-		SingleInstance = 3,
-	}
-
-	[Flags]
-	public enum ConfigChanges
-	{
-		Orientation = 0x80,
-		ScreenSize = 0x400,
-=======
 	public enum ScreenOrientation
 	{
 		Unspecified = -1,
@@ -41,7 +26,21 @@ namespace Android.Content.PM
 		ReverseLandscape = 8,
 		ReversePortrait = 9,
 		FullSensor = 10,
->>>>>>> flyapp
+	}
+
+	public enum LaunchMode
+	{
+		Multiple = 0,
+		SingleTop = 1,
+		SingleTask = 2,
+		SingleInstance = 3,
+	}
+
+	[Flags]
+	public enum ConfigChanges
+	{
+		Orientation = 0x80,
+		ScreenSize = 0x400,
 	}
 
 	[Flags]

@@ -17,23 +17,16 @@ namespace Android.OS
 
 		public static class VERSION
 		{
-<<<<<<< HEAD
-			/// <summary>The stand-in device's API level.</summary>
-			public static BuildVersionCodes SdkInt { get; set; } = BuildVersionCodes.P;
-=======
-			/// <summary>The stand-in device runs Android 13.</summary>
-			public static BuildVersionCodes SdkInt => BuildVersionCodes.Tiramisu;
->>>>>>> flyapp
+			/// <summary>The stand-in device's API level: Android 13 unless a host sets another.</summary>
+			public static BuildVersionCodes SdkInt { get; set; } = BuildVersionCodes.Tiramisu;
 		}
 	}
 
 	public enum BuildVersionCodes
 	{
-<<<<<<< HEAD
-		P = 28,
-=======
 		M = 23,
 		O = 26,
+		P = 28,
 		S = 31,
 		Tiramisu = 33,
 	}
@@ -57,7 +50,6 @@ namespace Android.OS
 			public void Acquire () => IsHeld = true;
 			public void Release () => IsHeld = false;
 		}
->>>>>>> flyapp
 	}
 
 	[Register ("android/os/Looper", DoNotGenerateAcw = true)]
