@@ -20,6 +20,9 @@ namespace FlyClient
     ///   --code CODE         the pairing code the venue shows (default 4321, the stand-in server's)
     ///   --data DIR          the device's data folder for the app, kept between runs
     ///   --log FILE          where the app's Android log goes
+    ///   --device MAKER/MODEL the device's Build.Manufacturer and Build.Model (default unknown/unknown),
+    ///                       which pick the card payment's manager: lephone/A930 the PAX terminal,
+    ///                       SUNMI/P2 the UniPos app, any other the SoftPOS app
     /// </summary>
     public static class Program
     {
@@ -35,6 +38,7 @@ namespace FlyClient
                     case "--code": code = args[i + 1]; break;
                     case "--data": data = args[i + 1]; break;
                     case "--log": log = args[i + 1]; break;
+                    case "--device": Android.OS.Build.Manufacturer = args[i + 1].Split('/')[0]; Android.OS.Build.Model = args[i + 1].Split('/').Last(); break;
                     default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
                 }
             }
@@ -44,6 +48,10 @@ namespace FlyClient
             }
             SetServer(data, server);
             CaptureActivity.InFrontOfCamera = code;
+            // The card terminals' stand-ins, as the device has them beside the app.
+            Stubs.Devices.PaxTerminal.Install();
+            Stubs.Devices.UniPosApp.Install();
+            Stubs.Devices.IntesaSoftPos.Install();
             Host.Start(typeof(GfApplication), typeof(LauncherActivity), data);
             return Host.Drive(Console.In, Console.Out);
         }

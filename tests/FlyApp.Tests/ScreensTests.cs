@@ -14,7 +14,7 @@ namespace FlyApp.Tests
     /// the table an earlier one left).
     /// </summary>
     [TestCaseOrderer("FlyApp.Tests.StepOrderer", "FlyApp.Tests")]
-    public class ScreensTests : IClassFixture<AppHost>
+    public partial class ScreensTests : IClassFixture<AppHost>
     {
         private readonly AppHost _App;
 

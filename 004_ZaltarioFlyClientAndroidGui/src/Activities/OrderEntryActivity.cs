@@ -40,6 +40,17 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
             return new PmOrderEntry(new ContextProxy(this, launcher), Extras(Intent));
         }
 
+        /// <summary>
+        /// The UniPos app, which UniPosHelper starts from this screen, answers here: its result goes to
+        /// the payment manager.
+        /// </summary>
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            if (requestCode == Com.X2dsoft.Uniposhelper.UniPosHelper.RequestCode)
+                PmApplication.Default.PaymentManager.FinishPayment(new Instrumentation.ActivityResult(resultCode, data));
+        }
+
         private static Dictionary<string, string> Extras(Intent intent)
         {
             var extras = new Dictionary<string, string>();

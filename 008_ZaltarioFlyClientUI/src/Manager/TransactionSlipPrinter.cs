@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.Json;
 using Zaltario.Fly.Client.PrintingService;
 using Zaltario.Fly.Client.UI.Manager;
+using Zaltario.Fly.Client.UI.PresentationModels;
 
 namespace Zaltario.Fly.Client.UI
 {
@@ -19,7 +20,8 @@ namespace Zaltario.Fly.Client.UI
 
         public static void PrintTransactionSlip(TransactionSlipData slip, TransactionSlipPurpose purpose)
         {
-            if (slip == null)
+            // As the receipts: printed on the device only while printing on the device is on.
+            if (slip == null || !PmPreferences.Default.PrintOnZaltarioFly)
                 return;
 
             var operations = new List<object>
@@ -45,7 +47,8 @@ namespace Zaltario.Fly.Client.UI
 
         public static void PrintDelay(int periodMillis)
         {
-            PrintingServiceService.Default.PrintDelay(periodMillis);
+            if (PmPreferences.Default.PrintOnZaltarioFly)
+                PrintingServiceService.Default.PrintDelay(periodMillis);
         }
 
         public static void PrintTransactionsReport(TransactionsReportData report)
