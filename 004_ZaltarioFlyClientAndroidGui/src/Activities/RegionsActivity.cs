@@ -68,13 +68,16 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
 
         /// <summary>
         /// Back from the order entry screen: the region takes clicks on its tables again, and its
-        /// polling shows the tables' new state.
+        /// polling shows the tables' new state. The UniPos app's answer to a typed amount goes to
+        /// the payment manager.
         /// </summary>
         protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
             if (requestCode == (int)RequestCode.OrderEntry && Pm.ActiveRegion is PmRegion region)
                 region.IsLoadingTable = false;
+            if (requestCode == Com.X2dsoft.Uniposhelper.UniPosHelper.RequestCode)
+                PmApplication.Default.PaymentManager.FinishPayment(new Instrumentation.ActivityResult(resultCode, data));
         }
 
         public override bool OnCreateOptionsMenu(IMenu menu)
