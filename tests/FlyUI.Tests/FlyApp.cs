@@ -257,8 +257,25 @@ namespace FlyUI.Tests
             WaitFor(() => !string.IsNullOrEmpty(PmPreferences.Default.AuthenticationToken) && WasOpened(ActivityId.Login), "pairing");
         }
 
+        private readonly List<PmRegions> _Regions = new List<PmRegions>();
+
+        /// <summary>
+        /// The floor plan, as the regions screen opens it; it is stopped at the next login, as
+        /// leaving the screen stops it in the app, so its refresh thread never runs logged out.
+        /// </summary>
+        public PmRegions Regions()
+        {
+            var regions = new PmRegions(new TestContext(), true);
+            _Regions.Add(regions);
+            return regions;
+        }
+
         public PmLogin LogIn(string pin)
         {
+            foreach (var regions in _Regions)
+                for (int i = 0; i < regions.RegionCount; i++)
+                    regions.GetRegionAt(i).Dispose();
+            _Regions.Clear();
             var login = new PmLogin(new TestContext());
             login.Start();
             WaitFor(() => login.IsLoaded, "the version check");

@@ -48,7 +48,7 @@ namespace FlyUI.Tests
         [Fact]
         public void RegionShowsATableOccupiedAfterAnOrderWasPlacedOnIt()
         {
-            var regions = new PmRegions(new TestContext(), true);
+            var regions = _App.Regions();
             var hall = (PmRegion)regions.GetRegionAt(1);
             _App.Started(hall);
             FlyApp.WaitFor(() => hall.IsLoaded, "the table statuses");
@@ -90,7 +90,7 @@ namespace FlyUI.Tests
         [Fact]
         public void FolioListShowsANewFolioAfterItsFirstOrder()
         {
-            var regions = new PmRegions(new TestContext(), true);
+            var regions = _App.Regions();
             var folios = (PmFolios)regions.GetRegionAt(0);
             folios.NewFolio("Birthday", false);
             var orderEntry = OrderEntry.Open(_App);
@@ -109,7 +109,7 @@ namespace FlyUI.Tests
         {
             OrderEntry.PlaceTableOrder(_App, 2, 4);
 
-            var regions = new PmRegions(new TestContext(), true);
+            var regions = _App.Regions();
             var hall = (PmRegion)regions.GetRegionAt(1);
             var terrace = (PmRegion)regions.GetRegionAt(2);
             hall.ShowTableActionsDialogRequested += () => { };
@@ -138,7 +138,7 @@ namespace FlyUI.Tests
             var notified = new System.Collections.Generic.List<NotificationsEventArgs>();
             PmApplication.CreateNotificationEventHandler onNotification = (NotificationsEventArgs e, out int id) => { lock (notified) notified.Add(e); id = notified.Count; };
             PmApplication.Default.CreateNotification += onNotification;
-            var regions = new PmRegions(new TestContext(), true);
+            var regions = _App.Regions();
             try
             {
                 OrderEntry.PlaceTableOrder(_App, 5, 6);
@@ -158,7 +158,7 @@ namespace FlyUI.Tests
                 // Read on the server: a fresh table map no longer shows T2's order as ready.
                 FlyApp.WaitFor(() =>
                 {
-                    var fresh = (PmRegion)new PmRegions(new TestContext(), true).GetRegionAt(2);
+                    var fresh = (PmRegion)_App.Regions().GetRegionAt(2);
                     _App.Started(fresh);
                     FlyApp.WaitFor(() => fresh.IsLoaded, "the table statuses");
                     return !Table(fresh, 5).OrderReady;
@@ -256,7 +256,7 @@ namespace FlyUI.Tests
         [Fact]
         public void ChosenWorkstationReloadsTheConfiguration()
         {
-            var regions = new PmRegions(new TestContext(), true);
+            var regions = _App.Regions();
             bool changed = false;
             regions.WorkStationChangedRequested += () => changed = true;
 

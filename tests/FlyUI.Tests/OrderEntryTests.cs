@@ -84,7 +84,7 @@ namespace FlyUI.Tests
         [Fact]
         public void FolioHeaderIsChangedOnTheServer()
         {
-            var regions = new PmRegions(new TestContext(), true);
+            var regions = _App.Regions();
             var folios = (PmFolios)regions.GetRegionAt(0);
             folios.NewFolio("Smith", false);
             var orderEntry = OrderEntry.Open(_App);
@@ -314,7 +314,7 @@ namespace FlyUI.Tests
         [Fact]
         public void DiscountOnAFolioLineIsSetOnTheServer()
         {
-            var regions = new PmRegions(new TestContext(), true);
+            var regions = _App.Regions();
             ((PmFolios)regions.GetRegionAt(0)).NewFolio("Jones", false);
             var orderEntry = OrderEntry.Open(_App);
             orderEntry.Orders.CurrentOrder.SellItem(3, 1);
@@ -351,7 +351,7 @@ namespace FlyUI.Tests
         [Fact]
         public void NewFolioIsPaidWithAReceipt()
         {
-            var regions = new PmRegions(new TestContext(), true);
+            var regions = _App.Regions();
             ((PmFolios)regions.GetRegionAt(0)).NewFolio("Brown", false);
             var orderEntry = OrderEntry.Open(_App);
             bool closed = false;
