@@ -80,12 +80,40 @@ namespace FlyApp.Tests
         }
 
         [Fact]
-        public void Step7_TheCashRegisterScreenShowsTheDaysPayments()
+        public void Step4b_AnInterimBillLocksTheTableUntilItIsUnlocked()
+        {
+            // H1 has the order step 2 placed.
+            _App.ToRegions();
+            Host.Tap("H1");
+            _App.Until("OrdersIndicator: \"■□\"");
+            Host.Tap("BtnIssueReceipt");
+            _App.Until("btnTableBalance");
+            Host.Tap("btnTableBalance");
+            _App.Until("toast: \"Printed.\"");
+            _App.Until("btnUnlock");
+            Host.Back();
+            _App.Until("H1 (Balance)");
+            Host.Tap("H1");
+            _App.Until("btnUnlock");
+            Host.Tap("btnUnlock");
+            Assert.True(Host.WaitFor(() => !Host.Screen().Contains("btnUnlock")), "The table stayed locked.");
+            Host.Back();
+            _App.Until("H1 (Occupied)");
+        }
+
+        [Fact]
+        public void Step7_TheCashRegisterScreenCountsTheWaitersCashReceipt()
         {
             _App.ToRegions();
             Host.Menu("MnuCashRegister");
-            var screen = _App.Until("== CashRegisterStatusActivity");
-            Assert.Contains("cash_reg_status_bills_total", screen);
+            _App.Until("== CashRegisterStatusActivity");
+            // The first waiter with takings is shown; ana's are step 4's espresso, paid cash.
+            Host.Tap("btn_cash_register_current_user");
+            _App.Until("txtName: \"ana\"");
+            Host.Tap("ana");
+            var screen = _App.Until("btn_cash_register_current_user: \"ana\"");
+            Assert.Contains("cash_reg_status_bills_cash: \"1,80\"", screen);
+            Assert.Contains("cash_reg_status_total: \"1,80\"", screen);
         }
 
         [Fact]
