@@ -110,6 +110,16 @@ namespace Printing.Tests
 
             Assert.Equal(new[] { "     BILL    ", " ------------", " Tea     1,50" }, lines);
         }
+
+        [Fact]
+        public void ADoubleWidthCellTakesTwiceItsLengthOnlyWherePrintedDoubleWidth()
+        {
+            using var host = new PrintingServiceHost();
+            var document = new TextDocument("waiter", "double width");
+            document.Operations.Add(new PrintLineOperation(document.AddLineFormat(@"{\sw\a1}{\p*\Al}"), "2x", "Cappuccino grande veliki"));
+
+            Assert.Equal(new[] { "2xCappuccino grande veli" }, host.Service.PrintTextDocumentToString(document, 24));
+        }
     }
 
     public class PrinterQueueTests

@@ -15,12 +15,14 @@ namespace PrintingService.Drivers.Documents
         ///     Get cell font width scaling factor based on font style
         /// </summary>
         /// <param name="fontStyle">font style</param>
+        /// <param name="doubleWidthSupported">double width support</param>
         /// <returns>cell font width scaling factor (integer)</returns>
-        private static int GetFontStyleWidth(TextDocumentCellFontStyle fontStyle)
+        private static int GetFontStyleWidth(TextDocumentCellFontStyle fontStyle, bool doubleWidthSupported)
         {
-            // Double width doubles the columns a character takes, whether or not the printer
-            // supports it; the wrapper's version of this check also needs printer support.
-            if ((fontStyle & TextDocumentCellFontStyle.DoubleWidth) == TextDocumentCellFontStyle.DoubleWidth)
+            // Double width doubles the columns a character takes only where the printer
+            // supports it, as in the wrapper.
+            if ((fontStyle & TextDocumentCellFontStyle.DoubleWidth) == TextDocumentCellFontStyle.DoubleWidth &&
+                doubleWidthSupported)
             {
                 return 2;
             }
@@ -57,7 +59,7 @@ namespace PrintingService.Drivers.Documents
                 // factor, e.g. 5 chars double width = 10 columns. Content must not be null here.
                 if (cellFormat.AutoWidth && !cellFormat.WrapText)
                 {
-                    cellWidths[cellIndex] = GetFontStyleWidth(cellFormat.FontStyle) *
+                    cellWidths[cellIndex] = GetFontStyleWidth(cellFormat.FontStyle, doubleWidthSupported) *
                                             cellContents[cellIndex].Length;
 
                     restLineWidth = restLineWidth - cellWidths[cellIndex];
