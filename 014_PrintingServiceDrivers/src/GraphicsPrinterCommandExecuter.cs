@@ -491,16 +491,13 @@ namespace PrintingService.Drivers
         }
 
         /// <summary>
-        /// A zero height prints nothing; a zero width is replaced by the pixel width and then
-        /// converted again as if it were millimetres.
+        /// A zero height prints nothing; a zero width is the paper's full width, as in PrintRectangle.
         /// </summary>
         public void PrintBarcode(string text, int widthMm, int heightMm, BarcodeFormat format)
         {
-            if (widthMm == 0)
-                widthMm = _WidthInPixels;
             if (heightMm == 0)
                 return;
-            var widthPx = MmToPixels(widthMm);
+            var widthPx = widthMm == 0 ? _WidthInPixels : MmToPixels(widthMm);
             if (Math.Abs(widthPx - _WidthInPixels) < 2)
             {
                 widthPx = _WidthInPixels;
@@ -508,7 +505,7 @@ namespace PrintingService.Drivers
 
             // Height keeps the requested aspect ratio against the snapped width, e.g. 10 mm by 50
             // mm at 400 px gives 80 px.
-            var heightPx = (int)Math.Round(((decimal)heightMm / widthMm) * widthPx);
+            var heightPx = widthMm == 0 ? MmToPixels(heightMm) : (int)Math.Round(((decimal)heightMm / widthMm) * widthPx);
             var bitmatrix = new ZXing.MultiFormatWriter().encode(text, (ZXing.BarcodeFormat)format, widthPx, heightPx);
 
             byte[] buffer = new byte[widthPx * heightPx];

@@ -42,5 +42,21 @@ namespace Printing.Tests
             Assert.DoesNotContain(true, bars.Skip(88 + 399));
             Assert.False(raster[barcodeTop + 80].SequenceEqual(bars));
         }
+
+        [Fact]
+        public void ABarcodeOfWidthZeroTakesThePapersWidth()
+        {
+            using var host = new PrintingServiceHost();
+            host.Service.AddPrinter(PrintingServiceHost.GraphicsPrinter("Bar", "bar"));
+            var document = new TextDocument("waiter", "barcode");
+            document.Operations.Add(new PrintBarcodeOperation("123456", 0, 10, BarcodeFormat.CODE_128));
+
+            var raster = EscPos.Raster(host.Print("Bar", document), out _);
+            var bars = raster.First(row => row.Any(dark => dark)).ToList();
+
+            // 88 modules with the quiet zones, 6 px each on 576 px: the bars from x = 84 to 491.
+            Assert.Equal(84, bars.IndexOf(true));
+            Assert.Equal(491, bars.LastIndexOf(true));
+        }
     }
 }
