@@ -88,13 +88,14 @@ namespace PrintingService.Drivers
       var cellWidths = TextDocumentCellWidthsCalculator.CalcCellWidths(lineFormat, cellContents, LineWidth, IsDoubleWidthSupported);
       var layout = TextDocumentLineWrapper.WrapLine(lineFormat, IsDoubleWidthSupported, cellContents, cellWidths);
 
-      PrintIndent();
       for (int i = 0; i < layout.Count; i++)
       {
         // Wrapped lines are still counted while skipped. This lets a reprint resume after the
         // lines already printed, since LinesPrinted keeps growing across calls.
         if (LinesPrinted >= skipLinesCount)
         {
+          // Each printed row is indented, continuation rows too; skipped rows write nothing.
+          PrintIndent();
           for (int j = 0; j < lineFormat.Cells.Count; j++)
           {
             var cellFormat = lineFormat.Cells[j];

@@ -79,11 +79,11 @@ namespace PrintingService.Drivers
 
             var wrappedLines = TextDocumentLineWrapper.WrapLine(lineFormat, false, cellContents, cellWidths);
 
-            // The indent goes only before the first wrapped row; later rows are not indented.
-            PrintIndent();
-
             for (int iLine = 0; iLine < wrappedLines.Count; iLine++)
             {
+                // Every wrapped row is indented, so continuation rows line up under the first.
+                PrintIndent();
+
                 for (int iCell = 0; iCell < lineFormat.Cells.Count; iCell++)
                 {
                     char paddingChar = lineFormat.Cells[iCell].CharForFillingCellTrailingSpaces;

@@ -120,6 +120,26 @@ namespace Printing.Tests
 
             Assert.Equal(new[] { "2xCappuccino grande veli" }, host.Service.PrintTextDocumentToString(document, 24));
         }
+
+        [Fact]
+        public void WrappedRowsKeepTheIndentAlsoWhenAJobResumes()
+        {
+            using var host = new PrintingServiceHost();
+            host.Ports["bar"].FailingWrite = 3;
+            var printer = PrintingServiceHost.TextPrinter("Bar", "bar", columns: 24);
+            ((EpsonTMT88CompatiblePrinterSettings)printer.Settings).Indent = 2;
+            host.Service.AddPrinter(printer);
+            var document = new TextDocument("waiter", "indent");
+            int format = document.AddLineFormat(@"{\Al\e8\w1}");
+            for (int i = 1; i <= 4; i++)
+                document.Operations.Add(new PrintLineOperation(format, "line " + i + " wraps"));
+
+            var lines = EscPos.Lines(host.Print("Bar", document)).ToList();
+            var retry = lines.Skip(lines.LastIndexOf("  ************************")).Where(l => l.Contains("line") || l.Contains("wraps"));
+
+            Assert.Equal(new[] { "  line 3  ", "  wraps   ", "  line 4  ", "  wraps   " }, retry);
+            Assert.Equal(new[] { "  line 1  ", "  wraps   " }, host.Service.PrintTextDocumentToString(document, 24, 2).Take(2));
+        }
     }
 
     public class PrinterQueueTests
