@@ -84,7 +84,8 @@ CREATE TABLE IF NOT EXISTS PrinterCommandQueue (
         }
 
         /// <summary>
-        /// Names match without regard to case, as the service's printer keys do.
+        /// Names match without regard to case, as the service's printer keys do (NOCASE folds
+        /// with ToUpperInvariant: see Open).
         /// </summary>
         public Printer GetPrinterByName(string printerName)
         {
@@ -299,6 +300,8 @@ CREATE TABLE IF NOT EXISTS PrinterCommandQueue (
         {
             var connection = new SqliteConnection(_ConnectionString);
             connection.Open();
+            // SQLite's own NOCASE folds only ASCII; names fold as the service's keys do, "Š" too.
+            connection.CreateCollation("NOCASE", (x, y) => string.CompareOrdinal(x.ToUpperInvariant(), y.ToUpperInvariant()));
             return connection;
         }
 

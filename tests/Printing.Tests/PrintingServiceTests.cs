@@ -295,5 +295,18 @@ namespace Printing.Tests
             Assert.Equal(48, settings.ColumnNumber);
             Assert.Equal("bar", settings.PortSettings.FilePort.FileName);
         }
+
+        [Fact]
+        public void StoredPrintersAreFoundByNameAsTheServiceFindsThem()
+        {
+            using var host = new PrintingServiceHost();
+            host.Service.AddPrinter(PrintingServiceHost.TextPrinter("Šank Bašta", "bar"));
+
+            Assert.NotNull(host.Service.GetPrinterByName("šank bašta"));
+            host.Service.SetAsDefault("šank bašta");
+            Assert.Equal("Šank Bašta", host.Service.GetDefaultPrinter().Name);
+            host.Service.DeletePrinter("šank bašta");
+            Assert.Empty(host.Service.GetPrinters());
+        }
     }
 }
