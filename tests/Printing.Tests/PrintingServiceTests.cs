@@ -110,6 +110,36 @@ namespace Printing.Tests
 
             Assert.Equal(new[] { "     BILL    ", " ------------", " Tea     1,50" }, lines);
         }
+
+        [Fact]
+        public void ADoubleWidthCellTakesTwiceItsLengthOnlyWherePrintedDoubleWidth()
+        {
+            using var host = new PrintingServiceHost();
+            var document = new TextDocument("waiter", "double width");
+            document.Operations.Add(new PrintLineOperation(document.AddLineFormat(@"{\sw\a1}{\p*\Al}"), "2x", "Cappuccino grande veliki"));
+
+            Assert.Equal(new[] { "2xCappuccino grande veli" }, host.Service.PrintTextDocumentToString(document, 24));
+        }
+
+        [Fact]
+        public void WrappedRowsKeepTheIndentAlsoWhenAJobResumes()
+        {
+            using var host = new PrintingServiceHost();
+            host.Ports["bar"].FailingWrite = 3;
+            var printer = PrintingServiceHost.TextPrinter("Bar", "bar", columns: 24);
+            ((EpsonTMT88CompatiblePrinterSettings)printer.Settings).Indent = 2;
+            host.Service.AddPrinter(printer);
+            var document = new TextDocument("waiter", "indent");
+            int format = document.AddLineFormat(@"{\Al\e8\w1}");
+            for (int i = 1; i <= 4; i++)
+                document.Operations.Add(new PrintLineOperation(format, "line " + i + " wraps"));
+
+            var lines = EscPos.Lines(host.Print("Bar", document)).ToList();
+            var retry = lines.Skip(lines.LastIndexOf("  ************************")).Where(l => l.Contains("line") || l.Contains("wraps"));
+
+            Assert.Equal(new[] { "  line 3  ", "  wraps   ", "  line 4  ", "  wraps   " }, retry);
+            Assert.Equal(new[] { "  line 1  ", "  wraps   " }, host.Service.PrintTextDocumentToString(document, 24, 2).Take(2));
+        }
     }
 
     public class PrinterQueueTests
@@ -264,6 +294,19 @@ namespace Printing.Tests
             var settings = Assert.IsType<EpsonTMT88CompatiblePrinterSettings>(reloaded.Service.GetDefaultPrinter().Settings);
             Assert.Equal(48, settings.ColumnNumber);
             Assert.Equal("bar", settings.PortSettings.FilePort.FileName);
+        }
+
+        [Fact]
+        public void StoredPrintersAreFoundByNameAsTheServiceFindsThem()
+        {
+            using var host = new PrintingServiceHost();
+            host.Service.AddPrinter(PrintingServiceHost.TextPrinter("Šank Bašta", "bar"));
+
+            Assert.NotNull(host.Service.GetPrinterByName("šank bašta"));
+            host.Service.SetAsDefault("šank bašta");
+            Assert.Equal("Šank Bašta", host.Service.GetDefaultPrinter().Name);
+            host.Service.DeletePrinter("šank bašta");
+            Assert.Empty(host.Service.GetPrinters());
         }
     }
 }
