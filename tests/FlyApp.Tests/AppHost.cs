@@ -43,8 +43,6 @@ namespace FlyApp.Tests
             Task.Run(() => _Server.StandardOutput.ReadToEnd());
 
             FlyClient.Program.SetServer(DataDirectory, "127.0.0.1:" + port);
-            // The printing service keeps its database in the app's ApplicationData, which must exist.
-            Directory.CreateDirectory(Path.Combine(DataDirectory, ".config"));
             CaptureActivity.InFrontOfCamera = "4321";
             Host.Start(typeof(GfApplication), typeof(LauncherActivity), DataDirectory);
             Until("btn_pairWithServer");

@@ -59,6 +59,12 @@ namespace Android.StandIn
 			// from $HOME/Documents) is in its data folder, as an app's files are on a device.
 			Directory.CreateDirectory (Path.Combine (DataDirectory, "Documents"));
 			System.Environment.SetEnvironmentVariable ("HOME", DataDirectory);
+			// As Android's .NET runtime does at an app's start: its XDG folders are made in HOME and named
+			// in the environment, so ApplicationData (.config) and LocalApplicationData (.local/share) exist.
+			foreach (var (name, folder) in new [] { ("XDG_DATA_HOME", ".local/share"), ("XDG_CONFIG_HOME", ".config") }) {
+				Directory.CreateDirectory (Path.Combine (DataDirectory, folder));
+				System.Environment.SetEnvironmentVariable (name, Path.Combine (DataDirectory, folder));
+			}
 			AppResources.Load (launcher.Assembly);
 			// Started again (a test's restart), the app runs anew.
 			Ended = false;
@@ -476,6 +482,14 @@ namespace Android.StandIn
 		/// <summary>Touches a view, by id name or by its text; with a position, a list's row or a tab.</summary>
 		public static void Tap (string target, int? position = null) => Run (() => {
 			var view = Find (target);
+			if (position != null && view is GridView grid) {
+				// A tap on a grid's cell touches what lies there: the cell's own button if it has one.
+				var cells = grid.HostLayout ();
+				if (position < 0 || position >= cells.Count)
+					throw new ArgumentException ("No row " + position + ".");
+				view = Visible (cells [position.Value]).LastOrDefault (v => v.HostClickable) ?? cells [position.Value];
+				position = null;
+			}
 			if (position != null) {
 				if (view is AdapterView list)
 					list.HostItemClick (position.Value);
