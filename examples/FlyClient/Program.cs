@@ -20,6 +20,8 @@ namespace FlyClient
     ///   --code CODE         the pairing code the venue shows (default 4321, the stand-in server's)
     ///   --data DIR          the device's data folder for the app, kept between runs
     ///   --log FILE          where the app's Android log goes
+    ///   --printer NAME      pairs a Bluetooth device of that name, as examples/FlyPrint does; at the end
+    ///                       what it received is written to DIR/printer.bin, its raster to DIR/printer.pbm
     ///   --device MAKER/MODEL the device's Build.Manufacturer and Build.Model (default unknown/unknown),
     ///                       which pick the card payment's manager: lephone/A930 the PAX terminal,
     ///                       SUNMI/P2 the UniPos app, any other the SoftPOS app
@@ -28,7 +30,7 @@ namespace FlyClient
     {
         public static int Main(string[] args)
         {
-            string server = "127.0.0.1:5055", code = "4321", log = null;
+            string server = "127.0.0.1:5055", code = "4321", log = null, printerName = null;
             string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "zaltario-android", "fly");
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
@@ -38,6 +40,7 @@ namespace FlyClient
                     case "--code": code = args[i + 1]; break;
                     case "--data": data = args[i + 1]; break;
                     case "--log": log = args[i + 1]; break;
+                    case "--printer": printerName = args[i + 1]; break;
                     case "--device": Android.OS.Build.Manufacturer = args[i + 1].Split('/')[0]; Android.OS.Build.Model = args[i + 1].Split('/').Last(); break;
                     default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
                 }
@@ -52,8 +55,25 @@ namespace FlyClient
             Stubs.Devices.PaxTerminal.Install();
             Stubs.Devices.UniPosApp.Install();
             Stubs.Devices.IntesaSoftPos.Install();
+            // The person has paired the printer in the system's Bluetooth settings.
+            var printer = printerName == null ? null : Android.Bluetooth.BluetoothAdapter.DefaultAdapter.Pair(printerName, "00:11:22:33:44:55");
             Host.Start(typeof(GfApplication), typeof(LauncherActivity), data);
-            return Host.Drive(Console.In, Console.Out);
+            int status = Host.Drive(Console.In, Console.Out);
+            if (printer != null)
+            {
+                // What it received, and its raster as a picture, as examples/FlyPrint writes them.
+                byte[] received = printer.Received;
+                string output = Path.GetFullPath(Path.Combine(data, "printer.bin"));
+                Console.WriteLine($"{received.Length} bytes reached the Bluetooth printer \"{printerName}\"" + (received.Length > 0 ? ", written to " + output : "."));
+                if (received.Length > 0)
+                {
+                    File.WriteAllBytes(output, received);
+                    RasterPicture.Write(received, Path.ChangeExtension(output, ".pbm"));
+                }
+            }
+            // The device ends the app's process, and its threads with it.
+            Environment.Exit(status);
+            return status;
         }
 
         /// <summary>
