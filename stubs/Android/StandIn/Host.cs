@@ -479,7 +479,7 @@ namespace Android.StandIn
 				?? throw new ArgumentException ("No view \"" + target + "\" on the screen.");
 		}
 
-		/// <summary>Touches a view, by id name or by its text; with a position, a list's row or a tab.</summary>
+		/// <summary>Touches a view, by id name or by its text; with a position, a list's row, a grid's cell or a tab.</summary>
 		public static void Tap (string target, int? position = null) => Run (() => {
 			var view = Find (target);
 			if (position != null && view is GridView grid) {
