@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using Android.StandIn;
@@ -125,6 +126,27 @@ namespace AnalyticsApp.Tests
             // What the next start reads.
             Assert.Contains("<string name=\"language\">0</string>", File.ReadAllText(Directory.GetFiles(Path.Combine(_App.DataDirectory, "shared_prefs")).Single()));
             Assert.Contains("<primaryServer>127.0.0.1</primaryServer>", File.ReadAllText(Path.Combine(_App.DataDirectory, "Documents", "AnalyticsAccounts.xml")));
+        }
+
+        [Fact]
+        public void SwitchingAccountsLoadsTheOtherVenuesFiguresAtTheFirstTry()
+        {
+            // A second venue (its own server, latest workday 03/14), paired by its typed code from the drawer.
+            var data = Path.Combine(_App.DataDirectory, "venue2.json");
+            File.WriteAllText(data, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "receipts.json")).Replace("2024-03-15T00:00:00", "2024-03-13T00:00:00"));
+            using var venue2 = Zaltario.Analytics.Stubs.Server.Program.Build(new[] { "--port", "0", "--data", data });
+            venue2.StartAsync().Wait();
+            Host.Menu("home");
+            Host.Tap("fabAddAccount");
+            _App.Until("== PairingActivity");
+            Host.Menu("itemEnterCode");
+            Host.Type("edit", "GA;" + new Uri(venue2.Urls.Single()).Authority + ";4711");
+            Host.Tap("button1");
+            _App.Until("txtWorkingDay2: \"03/14/2024\"");
+
+            Host.Menu("home");
+            Host.Tap("listViewAccounts", 0);
+            _App.Until("txtWorkingDay2: \"03/15/2024\"");
         }
 
         [Fact]

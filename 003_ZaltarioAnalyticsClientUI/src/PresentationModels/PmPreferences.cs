@@ -114,15 +114,15 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
 
 			_CurrentAccount = Accounts[accountIndex];
 
-			// Listeners are told before the server address changes, so a handler that reads
-			// CurrentAccount sees the new account while the proxy still points at the old server.
-			if (CurrentAccountChanged != null)
-				CurrentAccountChanged.Invoke();
-
 			// Only the primary server and port are pushed here, and nothing is pushed if
 			// ServerProxy has not been initialized yet.
 			if (ServerProxy.IsInitialized)
 				ServerProxy.Default.SetServerAddress(_CurrentAccount.PrimaryServer, _CurrentAccount.PrimaryPort);
+
+			// Listeners are told after the server address changes, so a handler that reloads
+			// reaches the new account's server.
+			if (CurrentAccountChanged != null)
+				CurrentAccountChanged.Invoke();
 		}
 
 		/// <summary>
