@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using Xunit;
 using Zaltario.Analytics.Client.UI;
 using Zaltario.Analytics.Client.UI.AnalyticsWS;
@@ -72,6 +74,33 @@ namespace Analytics.Tests
                 ServerProxy.Default.Url = url;
                 PmApplication.Default.ShowYesNoCancelDialogRequested -= handler;
             }
+        }
+
+        [Fact]
+        public void ARequestThatFailsWhileTheScreenIsStoppedReachesItsErrorHandlingOnStart()
+        {
+            var tabs = new PmTotalByPaymentTypeTabs(_Host, false, false);
+            var url = ServerProxy.Default.Url;
+            var server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            ServerProxy.Default.Url = "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/";
+            try
+            {
+                tabs.Start();
+                tabs.RangeType = TimeRangeType.Year;
+                var connection = server.AcceptTcpClient();
+                // The user leaves the screen, then the request fails.
+                tabs.Stop();
+                connection.Close();
+                AnalyticsHost.WaitFor(() => !tabs.PmYear.IsLoadingInForeground);
+            }
+            finally
+            {
+                server.Stop();
+                ServerProxy.Default.Url = url;
+            }
+            tabs.Start();
+            Assert.Equal(PmTotalByPaymentType.DataLoadState.LoadError, tabs.PmYear.LoadState);
         }
 
         [Fact]

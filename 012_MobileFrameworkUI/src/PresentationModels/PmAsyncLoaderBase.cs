@@ -423,7 +423,7 @@ namespace MobileFramework.UI.PresentationModels
                 _IsLoadingInForeground = false;
 
                 // While stopped, only the latest result is kept, as a deferred action. An error
-                // result is also passed to Loaded, not to OnError.
+                // result goes, on start, to OnError (or the default handler), as when running.
                 if (State == PresentationModelState.Stopped)
                 {
                     PmLogger.Default.Log(TAG, "DataLoaded; State is Stopped. Saving pending Loaded action");
@@ -431,6 +431,17 @@ namespace MobileFramework.UI.PresentationModels
                     _PendingLoadedHandlerAction = () =>
                     {
                         PmLogger.Default.Log(TAG, "DataLoaded; Calling pending Loaded handler");
+
+                        if (result.Error != null)
+                        {
+                            if (result.Request.OnError != null)
+                                result.Request.OnError(result.IsCommunicationError, result.Error);
+                            else
+                                OnUnhandledLoadError(result.Request, result.IsCommunicationError, result.Error);
+
+                            LoadState = DataLoadState.LoadError;
+                            return;
+                        }
 
                         //
                         //	Execute the request's Loaded callback.
