@@ -43,6 +43,9 @@ namespace FlyApp.Tests
             Task.Run(() => _Server.StandardOutput.ReadToEnd());
 
             FlyClient.Program.SetServer(DataDirectory, "127.0.0.1:" + port);
+            // The device is set up in English (a fresh install starts in Serbian, the app's default).
+            string preferences = Path.Combine(DataDirectory, "shared_prefs", "zaltario.fly.client.androidgui_preferences.xml");
+            File.WriteAllText(preferences, File.ReadAllText(preferences).Replace("</map>", "<string name=\"language\">0</string></map>"));
             // The printing service keeps its database in the app's ApplicationData, which must exist.
             Directory.CreateDirectory(Path.Combine(DataDirectory, ".config"));
             CaptureActivity.InFrontOfCamera = "4321";

@@ -39,7 +39,7 @@ namespace FlyApp.Tests
         {
             _App.OpenTable("H1");
             Host.Tap("Espresso");
-            _App.Until("currentorder_txtTotal: \"1,8\"");
+            _App.Until("currentorder_txtTotal: \"1.8\"");
             Host.Tap("BtnIssueOrder");
             var screen = _App.Until("toast: \"The order has been sent.\"");
             Assert.Equal("RegionsActivity", _App.Top);
@@ -58,8 +58,8 @@ namespace FlyApp.Tests
             Host.Tap("lstEditItemModifiers", 1);
             Host.Tap("btnEditItemOk");
             Host.Back();
-            var screen = _App.Until("currentorderitem_modifiers: \"Oat milk (+ 0,4) \"");
-            Assert.Contains("currentorder_txtTotal: \"2,9\"", screen);
+            var screen = _App.Until("currentorderitem_modifiers: \"Oat milk (+ 0.4) \"");
+            Assert.Contains("currentorder_txtTotal: \"2.9\"", screen);
         }
 
         [Fact]
@@ -112,8 +112,8 @@ namespace FlyApp.Tests
             _App.Until("txtName: \"ana\"");
             Host.Tap("ana");
             var screen = _App.Until("btn_cash_register_current_user: \"ana\"");
-            Assert.Contains("cash_reg_status_bills_cash: \"1,80\"", screen);
-            Assert.Contains("cash_reg_status_total: \"1,80\"", screen);
+            Assert.Contains("cash_reg_status_bills_cash: \"1.80\"", screen);
+            Assert.Contains("cash_reg_status_total: \"1.80\"", screen);
         }
 
         [Fact]

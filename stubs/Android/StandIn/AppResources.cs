@@ -1,6 +1,7 @@
 // Stand-in for Android's resource system and layout inflation: an app's resources are the ids of its
 // Resource.designer.cs and the XML files of its Resources/ folder (and AndroidManifest.xml), which the
-// app's project embeds in its assembly as "Resources/<folder>/<file>". No rendering: a layout becomes a
+// app's project embeds in its assembly as "Resources/<folder>/<file>"; a value comes from the values-<language>
+// folder of the configured locale where it has one, else from values/. No rendering: a layout becomes a
 // tree of view objects, with the attributes the stand-in views keep (id, text, tag, visibility...).
 using System;
 using System.Collections.Generic;
@@ -32,6 +33,8 @@ namespace Android.StandIn
 		readonly Dictionary<int, (string Kind, string Name)> names = new Dictionary<int, (string, string)> ();
 		readonly Dictionary<string, XElement> files = new Dictionary<string, XElement> (StringComparer.OrdinalIgnoreCase);
 		readonly Dictionary<(string, string), XElement> values = new Dictionary<(string, string), XElement> ();
+		// The values of each values folder by its qualifier: "" values/ (the values above), "sr" values-sr, "sr-rRS" values-sr-rRS.
+		readonly Dictionary<string, Dictionary<(string, string), XElement>> qualified = new Dictionary<string, Dictionary<(string, string), XElement>> ();
 		static readonly Dictionary<string, Type> viewTypes = new Dictionary<string, Type> ();
 
 		public static AppResources Current { get; private set; }
@@ -57,10 +60,12 @@ namespace Android.StandIn
 				var path = name.Replace ('\\', '/');
 				if (path == "AndroidManifest.xml")
 					Manifest = root;
-				else if (path.StartsWith ("Resources/values/", StringComparison.Ordinal)) {
+				else if (path.StartsWith ("Resources/values/", StringComparison.Ordinal) || path.StartsWith ("Resources/values-", StringComparison.Ordinal)) {
+					var qualifier = path.Split ('/') [1].Substring ("values".Length).TrimStart ('-');
+					qualified.TryAdd (qualifier, qualifier.Length == 0 ? values : new Dictionary<(string, string), XElement> ());
 					foreach (var element in root.Elements ())
 						if (kinds.TryGetValue (element.Name.LocalName, out var kind))
-							values [(kind, (string) element.Attribute ("name"))] = element;
+							qualified [qualifier] [(kind, (string) element.Attribute ("name"))] = element;
 				} else if (path.StartsWith ("Resources/", StringComparison.Ordinal))
 					files [Path.ChangeExtension (path.Substring ("Resources/".Length), null)] = root;
 			}
@@ -108,10 +113,14 @@ namespace Android.StandIn
 			return ids.TryGetValue ((kinds [kind], parts [1]), out var id) ? id : throw new Resources.NotFoundException (reference);
 		}
 
+		/// <summary>A value from the folder of the configured locale (values-sr-rRS, then values-sr), else from values/, as Android picks it.</summary>
 		XElement Value (int id, string kind)
 		{
-			if (names.TryGetValue (id, out var name) && name.Kind == kind && values.TryGetValue (name, out var element))
-				return element;
+			var locale = Resources.App.Configuration.Locale;
+			if (names.TryGetValue (id, out var name) && name.Kind == kind)
+				foreach (var folder in new [] { locale.Language + "-r" + locale.Country, locale.Language, "" }.Select (qualified.GetValueOrDefault))
+					if (folder != null && folder.TryGetValue (name, out var element))
+						return element;
 			throw new Resources.NotFoundException ("Resource ID #0x" + id.ToString ("x"));
 		}
 

@@ -1,0 +1,27 @@
+using Android.StandIn;
+using Xunit;
+
+namespace FlyApp.Tests
+{
+    public partial class ScreensTests
+    {
+        [Fact]
+        public void StepL_SerbianChosenInThePreferencesShowsTheLoginScreensMessageInSerbian()
+        {
+            _App.ToRegions();
+            Host.Menu("MnuLogout");
+            foreach (var (language, message) in new[] { ("Serbian", "Pogrešan PIN"), ("English", "Wrong PIN") })
+            {
+                _App.Until("BtnLogin");
+                Host.Tap("BtnOpenOptionsMenu");
+                Host.Tap("Preferences");
+                _App.Until("== GlobalPreferencesActivity");
+                Host.Tap("language");
+                Host.Tap(language);
+                Host.Back();
+                _App.EnterPin("9");
+                _App.Until("TxtLoginFailed: \"" + message + "\"");
+            }
+        }
+    }
+}
