@@ -36,6 +36,9 @@ namespace AnalyticsApp.Tests
             // The device's formats (dates as 03/15/2024), whatever this machine's are.
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
             CaptureActivity.InFrontOfCamera = "GA;127.0.0.1:" + port + ";4711";
+            // The device is set up in English (a fresh install starts in Serbian, the app's default).
+            Directory.CreateDirectory(Path.Combine(DataDirectory, "shared_prefs"));
+            File.WriteAllText(Path.Combine(DataDirectory, "shared_prefs", "zaltario.analytics.client.androidgui_preferences.xml"), "<map><string name=\"language\">0</string></map>");
             Host.Start(typeof(GaApplication), typeof(LauncherActivity), DataDirectory);
             Until("btn_pairWithServer");
             Host.Tap("btn_pairWithServer");

@@ -115,16 +115,29 @@ namespace AnalyticsApp.Tests
             Assert.Equal(PmPreferences.Default.Accounts.Count - 1, current);
 
             Host.Menu("menuPreferences");
-            _App.Until("language: \"Language: Serbian\"");
-            Host.Tap("language");
-            Host.Tap("English");
-            _App.Until("language: \"Language: English\"");
+            _App.Until("switchOnDisconnect: \"[ ]");
+            Host.Tap("switchOnDisconnect");
+            _App.Until("switchOnDisconnect: \"[x]");
             Host.Back();
-            Assert.Equal(SupportedLanguage.English, PmPreferences.Default.Language);
+            Assert.True(PmPreferences.Default.SwitchOnDisconnect);
             Assert.Equal(current, PmPreferences.Default.Accounts.IndexOf(PmPreferences.Default.CurrentAccount));
             // What the next start reads.
-            Assert.Contains("<string name=\"language\">0</string>", File.ReadAllText(Directory.GetFiles(Path.Combine(_App.DataDirectory, "shared_prefs")).Single()));
+            Assert.Contains("<boolean name=\"switchOnDisconnect\" value=\"true\" />", File.ReadAllText(Directory.GetFiles(Path.Combine(_App.DataDirectory, "shared_prefs")).Single()));
             Assert.Contains("<primaryServer>127.0.0.1</primaryServer>", File.ReadAllText(Path.Combine(_App.DataDirectory, "Documents", "AnalyticsAccounts.xml")));
+        }
+
+        [Fact]
+        public void SerbianChosenInThePreferencesShowsTheMainScreenInSerbian()
+        {
+            foreach (var (language, text) in new[] { ("Serbian", "Promet po konobarima"), ("English", "Total by waiters") })
+            {
+                Host.Menu("menuPreferences");
+                _App.Until("== GlobalPreferencesActivity");
+                Host.Tap("language");
+                Host.Tap(language);
+                Host.Back();
+                _App.Until("gridbtnText: \"" + text + "\"");
+            }
         }
 
         [Fact]
