@@ -266,6 +266,51 @@ namespace FlyUI.Tests
         }
     
 
+        private static void KeepSlip(double amount, System.DateTime time, TransactionSlipStatus status)
+        {
+            PmDatabase.Default.Db.AddSoftPosTransactionData(PersistenceMapper.Map(new TransactionSlipData { Amount = amount, DateTime = time, Status = status, MerchantName = "Demo restaurant", TerminalId = "T0000001", MerchantId = "M1" }));
+        }
+
+        /// <summary>The SoftPOS report as the printing service took it: the last one printed.</summary>
+        private string PrintReport(System.Action report)
+        {
+            _App.PrintOnDevice();
+            try
+            {
+                report();
+            }
+            finally
+            {
+                _App.PrintOff();
+            }
+            using var connection = new Microsoft.Data.Sqlite.SqliteConnection("Data Source=" + System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "PrintingService.db"));
+            connection.Open();
+            var command = connection.CreateCommand();
+            command.CommandText = "SELECT Object FROM PrinterCommand WHERE Description = 'Transactions report' ORDER BY Id DESC LIMIT 1";
+            return (string)command.ExecuteScalar();
+        }
+
+        [Fact]
+        public void SoftPosPeriodReportListsThePeriodsTransactions()
+        {
+            var yesterday = System.DateTime.Today.AddDays(-1);
+            KeepSlip(7.07, yesterday.AddHours(12), TransactionSlipStatus.Approved);
+            KeepSlip(3.03, System.DateTime.Now, TransactionSlipStatus.Approved);
+
+            var report = PrintReport(() => new PmTurnover().PeriodSoftPosReport(yesterday, yesterday));
+            Assert.Contains("7.07", report);
+            Assert.DoesNotContain("3.03", report);
+        }
+
+        [Fact]
+        public void SoftPosReportTotalsTheReversedTransactions()
+        {
+            KeepSlip(6.06, System.DateTime.Now, TransactionSlipStatus.Reversed);
+
+            var report = PrintReport(() => new PmTurnover().DailySoftPosReport());
+            Assert.Contains("[\"Reversed\",\"6.06\"]", report);
+        }
+
         [Fact]
         public void SoftPosDailyReportOfTheKeptTransactionsIsPrinted()
         {

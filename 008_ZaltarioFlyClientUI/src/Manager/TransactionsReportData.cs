@@ -69,21 +69,22 @@ namespace Zaltario.Fly.Client.UI.Manager
             TransactionSlips = transactionSlips;
             TotalApproved = 0;
             TotalDenied = 0;
-            // TotalCanceled is never raised here; it always stays zero. A null slip list leaves
-            // all three totals at zero.
+            // A null slip list leaves all three totals at zero.
             TotalCanceled = 0;
 
             if (transactionSlips != null)
             {
-                // Only Approved and Denied exist in TransactionSlipStatus, so every slip adds to
-                // exactly one total. Example: approved 10.5 and 4, denied 3, gives TotalApproved
-                // 14.5 and TotalDenied 3.
+                // Every slip adds to exactly one total: approved, denied, or cancelled (reversed).
+                // Example: approved 10.5 and 4, denied 3, reversed 2, gives TotalApproved 14.5,
+                // TotalDenied 3 and TotalCanceled 2.
                 foreach (TransactionSlipData transactionSlip in transactionSlips)
                 {
                     if (transactionSlip.Status == TransactionSlipStatus.Approved)
                         TotalApproved += transactionSlip.Amount;
                     if (transactionSlip.Status == TransactionSlipStatus.Denied)
                         TotalDenied += transactionSlip.Amount;
+                    if (transactionSlip.Status == TransactionSlipStatus.Reversed)
+                        TotalCanceled += transactionSlip.Amount;
                 }
             }
         }

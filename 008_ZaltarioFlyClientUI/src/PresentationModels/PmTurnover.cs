@@ -18,9 +18,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 			string terminalId;
 			string merchantId;
 			IEnumerable<TransactionSlipData> slips;
-			// Merchant and terminal details come from today's transactions, even for a period
-			// report; with no transactions today they stay empty strings.
-			GetTransactionData(out merchantName, out terminalId, out merchantId, out slips);
+			// Merchant and terminal details come from the report's transactions; with none they
+			// stay empty strings.
+			GetTransactionData(DateTime.Today, DateTime.Today, out merchantName, out terminalId, out merchantId, out slips);
 
 			TransactionSlipPrinter.PrintTransactionsReport(new TransactionsReportData(merchantName, DateTime.Today, terminalId, merchantId, slips));
         }
@@ -31,10 +31,8 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 			string terminalId;
 			string merchantId;
 			IEnumerable<TransactionSlipData> slips;
-			GetTransactionData(out merchantName, out terminalId, out merchantId, out slips);
+			GetTransactionData(dateFrom, dateTo, out merchantName, out terminalId, out merchantId, out slips);
 
-			// Only the header fields come from the daily query; the slips passed here are today's,
-			// not those between dateFrom and dateTo.
 			TransactionSlipPrinter.PrintTransactionsReport(new TransactionsReportData(merchantName, dateFrom, dateTo, terminalId, merchantId, slips));
 		}
 
@@ -47,12 +45,12 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 			return periodTransactionsData.Select(s => PersistenceMapper.Parse(s));
 		}
 
-		static void GetTransactionData(out string merchantName, out string terminalId, out string merchantId, out IEnumerable<TransactionSlipData> slips)
+		static void GetTransactionData(DateTime dateFrom, DateTime dateTo, out string merchantName, out string terminalId, out string merchantId, out IEnumerable<TransactionSlipData> slips)
 		{
 			merchantName = string.Empty;
 			terminalId = string.Empty;
 			merchantId = string.Empty;
-			var data = PmDatabase.Default.Db.GetDailySoftPosTransactionData(DateTime.Today, isClosed: true);
+			var data = PmDatabase.Default.Db.GetPeriodSoftPosTransactionData(dateFrom, dateTo, isClosed: true);
 			// The query is deferred, so FirstOrDefault parses only the first slip here and the
 			// printer enumerates the whole set again.
 			slips = data.Select(s => PersistenceMapper.Parse(s));
