@@ -215,6 +215,49 @@ namespace FlyUI.Tests
         }
 
         [Fact]
+        public void NoteWithoutModifiersIsShownOnTheCurrentOrdersLine()
+        {
+            var orderEntry = OrderEntry.OpenTable(_App, 1);
+            orderEntry.ShowEditOrderItemDialogRequested += () => { };
+            orderEntry.Orders.CurrentOrder.EditBeforeSelling(1);
+            orderEntry.EditOrderItem.RequestClose += () => { };
+            orderEntry.EditOrderItem.PreparationNote = "No sugar";
+            orderEntry.EditOrderItem.OkClick();
+            var item = orderEntry.Orders.CurrentOrder.GetItemAt(0);
+            Assert.Equal("No sugar", item.Modifiers.ViewHolderSelectedModifiersText(item));
+        }
+
+        [Fact]
+        public void RepeatedOrderLeavesOutItsCancelledItem()
+        {
+            var orderEntry = OrderEntry.OpenTable(_App, 2);
+            orderEntry.ShowSelectCancellationReasonDialogRequested += () => { };
+            orderEntry.Orders.CurrentOrder.SellItem(1, 1);
+            orderEntry.Orders.CurrentOrder.SellItem(3, 1);
+            IssueAndStay(orderEntry, 1);
+            Cancel(orderEntry, Line(orderEntry, 0, 0), wholeOrder: false);
+            FlyApp.WaitFor(() => orderEntry.IsLoaded && Line(orderEntry, 0, 0).Cancelled, "the espresso to be cancelled");
+
+            var actions = new PmOrderEntry.PmPreviousOrderActions(orderEntry, Line(orderEntry, 0, 1));
+            actions.RequestClose += () => { };
+            actions.RepeatOrder();
+            Assert.Equal(new long[] { 3 }, Enumerable.Range(0, orderEntry.Orders.CurrentOrder.ItemCount).Select(i => orderEntry.Orders.CurrentOrder.GetItemAt(i).ItemId));
+        }
+
+        [Fact]
+        public void TotalOfPricesWithoutTaxKeepsItsTaxAfterADiscountChange()
+        {
+            _App.UseNewServer("\"PricesAreWithTax\": true", "\"PricesAreWithTax\": false");
+            var orderEntry = OrderEntry.OpenTable(_App, 1);
+            orderEntry.Orders.CurrentOrder.SellItem(3, 1);
+            Assert.Equal(4.8m, orderEntry.Orders.CurrentOrder.Total);
+
+            orderEntry.Orders.ActiveOrderGroup.SetDiscountOnActiveOrderGroup(10);
+            // The beer's 4.00 less 10 %, with its 20 % tax.
+            Assert.Equal(4.32m, orderEntry.Orders.CurrentOrder.Total);
+        }
+
+        [Fact]
         public void NextGangIsGivenToTheLinesWithoutOne()
         {
             var orderEntry = OrderEntry.OpenTable(_App, 4);

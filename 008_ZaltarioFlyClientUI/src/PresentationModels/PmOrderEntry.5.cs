@@ -399,12 +399,13 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 
             public void RepeatOrder()
             {
-                // Every item of the parent order is sold again in index order, including items
-                // that were cancelled.
+                // Every item of the parent order that was not cancelled is sold again in index
+                // order.
                 for (int i = 0; i < _Item.Parent.ItemCount; i++)
                 {
                     var itemToRepeat = _Item.Parent.GetItemAt(i);
-                    ParentOrderEntry.Orders.CurrentOrder.SellPreviousOrderItem(itemToRepeat);
+                    if (!itemToRepeat.Cancelled)
+                        ParentOrderEntry.Orders.CurrentOrder.SellPreviousOrderItem(itemToRepeat);
                 }
                 RequestClose();
             }
@@ -1007,9 +1008,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 // priced 0, 2 and 1 appear in the order 2, 1, 0. Entries with equal prices keep
                 // the order in which they were added.
                 var modifiersText = string.Join(", ", sortedModifiers.OrderByDescending(e => e.Item1).Select(e => e.Item2));
-                // The preparation note goes on a new line, but only when the modifier text is
-                // longer than one character.
-                return string.Join(string.Empty, modifiersText, (!string.IsNullOrEmpty(item.PreparationNote) && modifiersText.Length > 1) ? System.Environment.NewLine + item.PreparationNote : string.Empty);
+                // The preparation note follows, on a new line when there is modifier text before
+                // it (as on an earlier order's line).
+                return string.Join(string.Empty, modifiersText, !string.IsNullOrEmpty(item.PreparationNote) ? (modifiersText.Length > 1 ? System.Environment.NewLine : string.Empty) + item.PreparationNote : string.Empty);
             }
         }
 

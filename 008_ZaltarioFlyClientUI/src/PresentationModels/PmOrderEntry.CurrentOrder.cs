@@ -444,8 +444,8 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 
 
                 /// <summary>
-                /// Totals every line again from the start; unlike CalculateTotal, this path adds
-                /// service charge but no tax.
+                /// Totals every line again from the start, each with its service charge and tax as
+                /// CalculateTotal adds them.
                 /// </summary>
                 private void RefreshItems(bool fromActiveGroupProp = false)
                 {
@@ -454,17 +454,9 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     {
                         PmItem item = GetItemAt(i);
                         SetDiscountForItem(item, fromActiveGroupProp);
-                        itemTotalPriceWithoutServiceCharge += item.TotalDiscountPriceWithModifiersPrice;
+                        itemTotalPriceWithoutServiceCharge += GetItemPrice(item);
                         ItemChanged?.Invoke(this, item);
                     }
-
-                    decimal itemServiceCharge = new decimal();
-                    if (Zaltario.Fly.Client.ServerWrapper.Cache.ClientConfiguration.Default.Configuration.
-                        ServiceChargeActive)
-                    {
-                        itemServiceCharge = itemTotalPriceWithoutServiceCharge * ((decimal)Zaltario.Fly.Client.ServerWrapper.Cache.ClientConfiguration.Default.Configuration.ServiceChargePercent / 100m);
-                    }
-                    itemTotalPriceWithoutServiceCharge += itemServiceCharge;
 
                     Total = Utils.GetRoundedDecimal(itemTotalPriceWithoutServiceCharge);
                 }
