@@ -62,8 +62,8 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
             };
 
             DateTime now = DateTime.Now;
-            // Before 07:00 the period starts at 07:00 the day before; otherwise it starts at
-            // midnight today. At 05:30 on the 10th it begins at 07:00 on the 9th.
+            // The business day starts at 07:00: before 07:00 the period starts at 07:00 the day
+            // before, otherwise at 07:00 today. At 05:30 on the 10th it begins at 07:00 on the 9th.
             if (DateTime.Now.Hour < 7)
             {
                 DateTime dateTime = now.Date.AddDays(-1).AddHours(7);
@@ -71,7 +71,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
             }
             else
             {
-                DateTime dateTime = new DateTime(now.Year, now.Month, now.Day, 0, 0, 0);
+                DateTime dateTime = new DateTime(now.Year, now.Month, now.Day, 7, 0, 0);
                 SetDefaultDate(dateTime);
             }
             return view;

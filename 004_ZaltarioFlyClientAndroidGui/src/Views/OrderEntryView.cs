@@ -432,9 +432,9 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
         {
             EditNumberDialogFragment dlg = new EditNumberDialogFragment();
             dlg.SetStyle((int)DialogFragmentStyle.NoTitle, 0);
-            // The starting value is the active group's discount and not the item's own. The OK
-            // handler assumes a value was entered, because it unwraps Value with !.
-            dlg.Value = (double)_Pm.Orders.ActiveOrderGroup.Discount;
+            // The starting value is the item's own discount. The OK handler assumes a value was
+            // entered, because it unwraps Value with !.
+            dlg.Value = (double)item.GetDiscount();
             dlg.DialogTitle = _ParentActivity.ApplicationContext.GetString(Resource.String.discount);
             dlg.OkClicked += (object? sender, EventArgs e) =>
             {

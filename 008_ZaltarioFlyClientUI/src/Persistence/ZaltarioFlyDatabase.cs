@@ -55,8 +55,8 @@ namespace Zaltario.Fly.Client.Persistence.SQLite
         }
 
         /// <summary>
-        /// Transactions from the start of dateFrom; a closed period also holds the whole of dateTo,
-        /// an open one ends where dateTo begins.
+        /// Transactions from dateFrom, its time of day included; a closed period also holds the
+        /// whole of dateTo, an open one ends where dateTo begins.
         /// </summary>
         public IEnumerable<SoftposTransactionData> GetPeriodSoftPosTransactionData(DateTime dateFrom, DateTime dateTo, bool isClosed)
         {
@@ -67,7 +67,7 @@ namespace Zaltario.Fly.Client.Persistence.SQLite
             using (var command = connection.CreateCommand())
             {
                 command.CommandText = "SELECT " + string.Join(", ", Columns) + " FROM SoftposTransactionData WHERE DateTime >= @from AND DateTime < @to ORDER BY DateTime, Id";
-                command.Parameters.AddWithValue("@from", dateFrom.Date.ToString("s", CultureInfo.InvariantCulture));
+                command.Parameters.AddWithValue("@from", dateFrom.ToString("s", CultureInfo.InvariantCulture));
                 command.Parameters.AddWithValue("@to", end.ToString("s", CultureInfo.InvariantCulture));
 
                 using (var reader = command.ExecuteReader())
