@@ -119,8 +119,9 @@ namespace Zaltario.Live.Client.XamarinForms.UI
                     Items.Add(item);
 
                     lasttotal = item.Amount > lasttotal ? item.Amount : lasttotal;
-                    // Every item's amount is summed, whatever its Void flag.
-                    total += item.Amount;
+                    // Only receipts that aren't void count towards the total.
+                    if (!item.Void)
+                        total += item.Amount;
                 }
                 Total = total;
 

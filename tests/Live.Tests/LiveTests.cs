@@ -120,6 +120,8 @@ namespace Live.Tests
             Assert.Equal(new[] { "R-1003", "B-2002", "R-1001" },
                 panel.PmReceipts.ReceiptListItems.Where(i => i.ItemType == PmReceiptListItemType.Regular).Select(i => i.ReceiptNo));
             Assert.True(panel.PmReceipts.ReceiptListItems[0].Void);
+            // The void R-1003 (9.50) is left out of the total.
+            Assert.Equal(19.50m, panel.PmReceipts.Total);
         }
 
         [Fact]
