@@ -404,13 +404,14 @@ namespace Zaltario.Live.Client.XamarinForms.UI
 			}
 			set
 			{
-				// A new establishment clears the chosen point of sale through the field, so no
-				// PosId change is notified, and then the workday is recomputed from the latest
-				// one.
+				// New data (a refresh) keeps the chosen point of sale while it still holds it;
+				// otherwise the choice is cleared through PosId, so the change is told. Then the
+				// workday is recomputed.
 				if (_EstablishmentData != value)
 				{
 					_EstablishmentData = value;
-					_PosId = null;
+					if (value == null || Array.Find(value.PointsOfSale, p => p.Id == _PosId) == null)
+						PosId = null;
 					UpdateWorkday();
 					NotifyPropertyChanged("EstablishmentData");
 				}

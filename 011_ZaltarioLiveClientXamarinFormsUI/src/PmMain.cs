@@ -261,6 +261,10 @@ namespace Zaltario.Live.Client.XamarinForms.UI
             if (e.PropertyName == "PosId")
                 NotifyPropertyChanged("PosId");
 
+            // A choice cleared by new establishment data names all points of sale again.
+            if (e.PropertyName == "PosId" && PmApplication.Default.PosId == null)
+                PosName = PmStrings.Default[StringId.AllPointsOfSale];
+
             if (e.PropertyName == "EstablishmentData")
             {
                 NotifyPropertyChanged("IsPosNameVisible");

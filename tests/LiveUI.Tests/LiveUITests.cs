@@ -190,6 +190,13 @@ namespace LiveUI.Tests
             Assert.True(HeadlessForms.WaitFor(() => PmApplication.Default.PosId == 2));
             Assert.Equal("Bar", Find<Button>("BtnChosePos", main).Text);
 
+            // A refresh keeps the point of sale the page names.
+            var data = PmApplication.Default.EstablishmentData;
+            HeadlessForms.Invoke(() => ((IMenuItemController)main.ToolbarItems.Single(t => t.IconImageSource is FileImageSource f && f.File == "ic_refresh.png")).Activate());
+            Assert.True(HeadlessForms.WaitFor(() => PmApplication.Default.EstablishmentData != data && PmApplication.Default.EstablishmentData != null));
+            Assert.Equal(2, PmApplication.Default.PosId);
+            Assert.Equal("Bar", Find<Button>("BtnChosePos", main).Text);
+
             Tap("BtnChosePos");
             Dialog().Answer("All points of sale");
             Assert.True(HeadlessForms.WaitFor(() => PmApplication.Default.PosId == null));
