@@ -21,8 +21,8 @@ namespace Zaltario.Live.Client {
 			_Pm = pm;
 			BindingContext = _Pm;		
 			InitializeComponent ();
-            // On resume the clipboard may hold a new code, so it is checked again. Because this
-            // goes through CalcPasteCodeEnabled, a valid code there starts pairing with no tap.
+            // On resume the clipboard may hold a new code, so whether it can be pasted is checked
+            // again.
             MessagingCenter.Subscribe<App>(this, "OnResume", (sender) =>
             {
                 CalcPasteCodeEnabled();
@@ -89,9 +89,9 @@ namespace Zaltario.Live.Client {
         }
 
         /// <summary>
-        /// If the clipboard holds text that CheckClipboard accepts, as shown by PasteCodeVisible,
-        /// pairing starts at once. Opening or resuming the page can therefore pair with no user
-        /// action.
+        /// Shows the paste button (PasteCodeVisible) while the clipboard holds text that
+        /// CheckClipboard accepts. Pairing starts only from the user: paste, then the code prompt,
+        /// which starts with the pasted code.
         /// </summary>
         void CalcPasteCodeEnabled()
         {
@@ -99,11 +99,6 @@ namespace Zaltario.Live.Client {
 			{			
                 String text = DependencyService.Get<IClipboard>().GetTextFromClipBoard();
                 _Pm.CheckClipboard(text);
-                if (_Pm.PasteCodeVisible)
-                {
-                    _Pm.PairingCode = text;
-                    _Pm.ExecutePairing();
-                }
 			}
 			catch
 			{

@@ -114,12 +114,17 @@ namespace LiveApp.Tests
         }
 
         [Fact]
-        public void A_code_copied_in_another_app_pairs_when_the_app_comes_back()
+        public void A_code_copied_in_another_app_is_offered_for_pasting_and_pairs_through_the_code_prompt()
         {
             StartAtPairing();
             Assert.DoesNotContain("BtnPasteCode", FormsHost.Screen());
             Assert.Null(FormsHost.Execute("clip " + Code(_Port)));
-            Assert.Contains("1. Payment types", Screen("MainMenuListView [list, 8 rows]"));
+            // Coming back offers the code; the device stays unpaired until the user pairs.
+            Assert.StartsWith("== PairingPage", Screen("BtnPasteCode"));
+            Assert.True(string.IsNullOrEmpty(PmPreferences.Default.AuthenticationToken));
+            Do("tap BtnPasteCode", Code(_Port));
+            Do("tap BtnEnterCode", "[dialog] Pairing code [" + Code(_Port) + "]");
+            Assert.Contains("1. Payment types", Do("tap Pair", "MainMenuListView [list, 8 rows]"));
         }
 
         [Fact]
