@@ -71,7 +71,7 @@ namespace FormsPlatform
                 MessagingCenter.Subscribe<Page, ActionSheetArguments>(_Dialogs, Page.ActionSheetSignalName, (page, a) =>
                     Open(new Dialog(a.Title, null, new[] { a.Cancel, a.Destruction }.Concat(a.Buttons).Where(b => b != null).ToArray(), (button, text) => a.SetResult(button))));
                 MessagingCenter.Subscribe<Page, PromptArguments>(_Dialogs, Page.PromptSignalName, (page, a) =>
-                    Open(new Dialog(a.Title, a.Message, new[] { a.Accept, a.Cancel }, (button, text) => a.SetResult(button == a.Accept ? text : null)) { InitialText = a.InitialValue }));
+                    Open(new Dialog(a.Title, a.Message, new[] { a.Accept, a.Cancel }, (button, text) => a.SetResult(button == a.Accept ? text ?? a.InitialValue ?? "" : null)) { InitialText = a.InitialValue }));
             });
         }
 
@@ -317,7 +317,10 @@ namespace FormsPlatform
         /// <summary>The text a prompt starts with; null for the other dialogs.</summary>
         public string InitialText { get; internal set; }
 
-        /// <summary>Presses the button; a prompt's text goes with it.</summary>
+        /// <summary>
+        /// Presses the button; a prompt's text goes with it. As in Forms, a prompt's OK with no
+        /// text typed answers the text it started with, else the empty string; Cancel answers null.
+        /// </summary>
         public void Answer(string button, string text = null)
         {
             HeadlessForms.Close(this);
