@@ -48,5 +48,17 @@ namespace Zaltario.Live.Client {
             _Pm.SwitchOnDisconnect = SwitchOnDisconectCell.On;
         }
 
+        /// <summary>
+        /// The server and port entries write their models' values through their bindings; leaving
+        /// the page stores them with the other preferences, and loading them back tells the
+        /// application, which uses them for the next connection.
+        /// </summary>
+        protected override void OnDisappearing()
+        {
+            _Pm.Save();
+            _Pm.Load();
+            base.OnDisappearing();
+        }
+
 	}
 }

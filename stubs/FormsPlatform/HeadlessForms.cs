@@ -171,22 +171,29 @@ namespace FormsPlatform
         public static void Attach(Application app)
         {
             app.DescendantAdded += (sender, e) => Enable(e.Element);
-            app.PropertyChanged += (sender, e) => { if (e.PropertyName == "MainPage") { Enable(app.MainPage); Refresh(); } };
+            app.PropertyChanged += (sender, e) => { if (e.PropertyName == "MainPage") { Enable(app.MainPage); Watch(app.MainPage); Refresh(); } };
             app.ModalPushed += (sender, e) => { Enable(e.Modal); Refresh(); };
             app.ModalPopped += (sender, e) => Refresh();
-            app.DescendantAdded += (sender, e) =>
-            {
-                if (e.Element is NavigationPage navigation)
-                {
-                    navigation.Pushed += (s, a) => Refresh();
-                    navigation.Popped += (s, a) => Refresh();
-                    navigation.PoppedToRoot += (s, a) => Refresh();
-                }
-                if (e.Element is MultiPage<Page> tabs)
-                    tabs.CurrentPageChanged += (s, a) => Refresh();
-            };
+            app.DescendantAdded += (sender, e) => Watch(e.Element);
             Enable(app.MainPage);
+            Watch(app.MainPage);
             Refresh();
+        }
+
+        /// <summary>
+        /// Follows the pages a navigation or tabbed page brings to the front; the main page is no
+        /// descendant the application announces, so it is watched as it is set.
+        /// </summary>
+        private static void Watch(Element element)
+        {
+            if (element is NavigationPage navigation)
+            {
+                navigation.Pushed += (s, a) => Refresh();
+                navigation.Popped += (s, a) => Refresh();
+                navigation.PoppedToRoot += (s, a) => Refresh();
+            }
+            if (element is MultiPage<Page> tabs)
+                tabs.CurrentPageChanged += (s, a) => Refresh();
         }
 
         private static void Enable(Element element)

@@ -236,6 +236,22 @@ namespace LiveUI.Tests
             Assert.StartsWith("Payment types", Rows(Find<ListView>("MainMenuListView", Front<MainPage>()))[0]);
         }
 
+        [Fact]
+        public void Server_settings_edited_on_the_settings_page_are_kept_after_a_restart()
+        {
+            OpenSettings();
+            var settings = Front<PreferencesPage>();
+            HeadlessForms.Invoke(() => Find<EntryCell>("SecondaryServerCell", settings).Text = "127.0.0.1");
+            HeadlessForms.Invoke(() => Find<EntryCell>("SecondaryPortCell", settings).Text = _F.Port.ToString());
+            BackToMain();
+
+            StartApp();
+            OpenSettings();
+            settings = Front<PreferencesPage>();
+            Assert.Equal("127.0.0.1", HeadlessForms.Invoke(() => Find<EntryCell>("SecondaryServerCell", settings).Text));
+            Assert.Equal(_F.Port.ToString(), HeadlessForms.Invoke(() => Find<EntryCell>("SecondaryPortCell", settings).Text));
+        }
+
         /// <summary>The settings entry of the main page's options sheet.</summary>
         private static void OpenSettings()
         {
