@@ -71,7 +71,7 @@ namespace FormsPlatform
                 MessagingCenter.Subscribe<Page, ActionSheetArguments>(_Dialogs, Page.ActionSheetSignalName, (page, a) =>
                     Open(new Dialog(a.Title, null, new[] { a.Cancel, a.Destruction }.Concat(a.Buttons).Where(b => b != null).ToArray(), (button, text) => a.SetResult(button))));
                 MessagingCenter.Subscribe<Page, PromptArguments>(_Dialogs, Page.PromptSignalName, (page, a) =>
-                    Open(new Dialog(a.Title, a.Message, new[] { a.Accept, a.Cancel }, (button, text) => a.SetResult(button == a.Accept ? text : null)) { InitialText = a.InitialValue }));
+                    Open(new Dialog(a.Title, a.Message, new[] { a.Accept, a.Cancel }, (button, text) => a.SetResult(button == a.Accept ? text ?? a.InitialValue ?? "" : null)) { InitialText = a.InitialValue }));
             });
         }
 
@@ -171,22 +171,29 @@ namespace FormsPlatform
         public static void Attach(Application app)
         {
             app.DescendantAdded += (sender, e) => Enable(e.Element);
-            app.PropertyChanged += (sender, e) => { if (e.PropertyName == "MainPage") { Enable(app.MainPage); Refresh(); } };
+            app.PropertyChanged += (sender, e) => { if (e.PropertyName == "MainPage") { Enable(app.MainPage); Watch(app.MainPage); Refresh(); } };
             app.ModalPushed += (sender, e) => { Enable(e.Modal); Refresh(); };
             app.ModalPopped += (sender, e) => Refresh();
-            app.DescendantAdded += (sender, e) =>
-            {
-                if (e.Element is NavigationPage navigation)
-                {
-                    navigation.Pushed += (s, a) => Refresh();
-                    navigation.Popped += (s, a) => Refresh();
-                    navigation.PoppedToRoot += (s, a) => Refresh();
-                }
-                if (e.Element is MultiPage<Page> tabs)
-                    tabs.CurrentPageChanged += (s, a) => Refresh();
-            };
+            app.DescendantAdded += (sender, e) => Watch(e.Element);
             Enable(app.MainPage);
+            Watch(app.MainPage);
             Refresh();
+        }
+
+        /// <summary>
+        /// Follows the pages a navigation or tabbed page brings to the front; the main page is no
+        /// descendant the application announces, so it is watched as it is set.
+        /// </summary>
+        private static void Watch(Element element)
+        {
+            if (element is NavigationPage navigation)
+            {
+                navigation.Pushed += (s, a) => Refresh();
+                navigation.Popped += (s, a) => Refresh();
+                navigation.PoppedToRoot += (s, a) => Refresh();
+            }
+            if (element is MultiPage<Page> tabs)
+                tabs.CurrentPageChanged += (s, a) => Refresh();
         }
 
         private static void Enable(Element element)
@@ -317,7 +324,10 @@ namespace FormsPlatform
         /// <summary>The text a prompt starts with; null for the other dialogs.</summary>
         public string InitialText { get; internal set; }
 
-        /// <summary>Presses the button; a prompt's text goes with it.</summary>
+        /// <summary>
+        /// Presses the button; a prompt's text goes with it. As in Forms, a prompt's OK with no
+        /// text typed answers the text it started with, else the empty string; Cancel answers null.
+        /// </summary>
         public void Answer(string button, string text = null)
         {
             HeadlessForms.Close(this);

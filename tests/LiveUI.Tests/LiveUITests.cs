@@ -190,6 +190,13 @@ namespace LiveUI.Tests
             Assert.True(HeadlessForms.WaitFor(() => PmApplication.Default.PosId == 2));
             Assert.Equal("Bar", Find<Button>("BtnChosePos", main).Text);
 
+            // A refresh keeps the point of sale the page names.
+            var data = PmApplication.Default.EstablishmentData;
+            HeadlessForms.Invoke(() => ((IMenuItemController)main.ToolbarItems.Single(t => t.IconImageSource is FileImageSource f && f.File == "ic_refresh.png")).Activate());
+            Assert.True(HeadlessForms.WaitFor(() => PmApplication.Default.EstablishmentData != data && PmApplication.Default.EstablishmentData != null));
+            Assert.Equal(2, PmApplication.Default.PosId);
+            Assert.Equal("Bar", Find<Button>("BtnChosePos", main).Text);
+
             Tap("BtnChosePos");
             Dialog().Answer("All points of sale");
             Assert.True(HeadlessForms.WaitFor(() => PmApplication.Default.PosId == null));
@@ -227,6 +234,22 @@ namespace LiveUI.Tests
             HeadlessForms.Invoke(() => Find<Picker>("LanguagePicker", settings).SelectedIndex = 0);
             BackToMain();
             Assert.StartsWith("Payment types", Rows(Find<ListView>("MainMenuListView", Front<MainPage>()))[0]);
+        }
+
+        [Fact]
+        public void Server_settings_edited_on_the_settings_page_are_kept_after_a_restart()
+        {
+            OpenSettings();
+            var settings = Front<PreferencesPage>();
+            HeadlessForms.Invoke(() => Find<EntryCell>("SecondaryServerCell", settings).Text = "127.0.0.1");
+            HeadlessForms.Invoke(() => Find<EntryCell>("SecondaryPortCell", settings).Text = _F.Port.ToString());
+            BackToMain();
+
+            StartApp();
+            OpenSettings();
+            settings = Front<PreferencesPage>();
+            Assert.Equal("127.0.0.1", HeadlessForms.Invoke(() => Find<EntryCell>("SecondaryServerCell", settings).Text));
+            Assert.Equal(_F.Port.ToString(), HeadlessForms.Invoke(() => Find<EntryCell>("SecondaryPortCell", settings).Text));
         }
 
         /// <summary>The settings entry of the main page's options sheet.</summary>
