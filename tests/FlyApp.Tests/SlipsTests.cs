@@ -26,7 +26,7 @@ namespace FlyApp.Tests
             Host.Type("txtNumber", "10");
             Host.Tap("btnOk");
             // The espresso's 1.80 less 10 %.
-            _App.Until("1,62");
+            _App.Until("1.62");
             Host.Hold("currentorder_list", 0);
             Host.Tap("btn_discount_item");
             _App.Until("txtNumber: \"10\"");
