@@ -32,11 +32,6 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
             this.SetContentView(viewTitle.View);
         }
 
-        private void pm_CloseRequested(object sender)
-        {
-            this.Finish();
-        }
-
         protected override void OnStart()
         {
             base.OnStart();
@@ -62,7 +57,6 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
         {
             // Closing happens only through CloseRequested, including after a back press.
             PmItemGroupsTurnoverTabs pm = new PmItemGroupsTurnoverTabs(new ContextProxy(this), false, false);
-            pm.CloseRequested += new PmContextAwareBase.CloseRequestedEventHandler(pm_CloseRequested);
             return pm;
         }
     }

@@ -30,17 +30,11 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
             TitleView viewTitle = new TitleView(this, null, viewContent.View, true, false, Resource.String.Chart2);
             this.SetContentView(viewTitle.View);
         }
-
-        private void pm_CloseRequested(object sender)
-        {
-            this.Finish();
-        }
         
         protected override PmItemsSales CreatePresentationModelInstance(Bundle bundle)
         {
             // The starting range is fixed to today.
             PmItemsSales pm = new PmItemsSales(new ContextProxy(this), UI.TimeRangeHelper.Today, true, null); 
-            pm.CloseRequested += new PmContextAwareBase.CloseRequestedEventHandler(pm_CloseRequested);
             return pm;
         }
     }

@@ -34,11 +34,6 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
             this.SetContentView(viewTitle.View);
         }
 
-        private void pm_CloseRequested(object sender)
-        {
-            this.Finish();
-        }
-
         protected override void OnStart()
         {
             base.OnStart();
@@ -66,7 +61,6 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
                 new ContextProxy(this),false,false,
                 CHECK_ITEM_GROUP_ID?itemGroupId:(long?)null,
                 Intent.GetStringExtra(PmItemsSalesTabs.ITEM_GROUP_NAME_PARAM_NAME));
-            pm.CloseRequested += new PmContextAwareBase.CloseRequestedEventHandler(pm_CloseRequested);
             return pm;
         }
     }

@@ -70,8 +70,6 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
             }
 
             var pm = new PmPairing(new ContextProxy(this), fromMain);
-            // Once paired the model asks to close; this screen then ends.
-            pm.CloseRequested += sender => Finish();
             return pm;
         }
 

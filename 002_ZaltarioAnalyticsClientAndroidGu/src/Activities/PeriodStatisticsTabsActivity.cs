@@ -26,14 +26,6 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
             this.SetContentView(viewTitle.View);
         }
 
-        /// <summary>
-        /// Raised by the presentation model when it asks the screen to close.
-        /// </summary>
-        private void pm_CloseRequested(object sender)
-        {
-            this.Finish();
-        }
-
         protected override void OnStart()
         {
             base.OnStart();
@@ -51,9 +43,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
 
         protected override PmPeriodStatisticsTabs CreatePresentationModelInstance(Bundle bundle)
         {
-            // Subscribing here ties the close request to this activity instance.
             PmPeriodStatisticsTabs pm = new PmPeriodStatisticsTabs(new ContextProxy(this), false, false);
-            pm.CloseRequested += new PmContextAwareBase.CloseRequestedEventHandler(pm_CloseRequested);
             return pm;
         }
     }

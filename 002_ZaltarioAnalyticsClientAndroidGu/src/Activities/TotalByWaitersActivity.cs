@@ -38,11 +38,6 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
             SetContentView(titleView.View);
         }
 
-        private void pm_CloseRequested(object sender)
-        {
-            Finish();
-        }
-
         protected override void OnStart()
         {
             base.OnStart();
@@ -61,7 +56,6 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
         {
             // Always starts from today's range rather than from values in the intent.
             var pm = new PmTotalByWaiters(new ContextProxy(this), TimeRangeHelper.Today, true);
-            pm.CloseRequested += new PmContextAwareBase.CloseRequestedEventHandler(pm_CloseRequested);
 
             return pm;
         }

@@ -31,11 +31,6 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
             this.SetContentView(viewTitle.View);
         }
 
-        private void pm_CloseRequested(object sender)
-        {
-            this.Finish();
-        }
-
         protected override void OnStart()
         {
             base.OnStart();
@@ -52,9 +47,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
 
         protected override PmTotalByWaitersTabs CreatePresentationModelInstance(Bundle bundle)
         {
-            // The close request from the model finishes this activity.
             PmTotalByWaitersTabs pm = new PmTotalByWaitersTabs(new ContextProxy(this), false, false);
-            pm.CloseRequested += new PmContextAwareBase.CloseRequestedEventHandler(pm_CloseRequested);
             return pm;
         }
     }

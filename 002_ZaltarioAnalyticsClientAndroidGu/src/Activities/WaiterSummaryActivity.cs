@@ -44,11 +44,6 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
             SetContentView(titleView.View);
         }
 
-        private void pm_CloseRequested(object sender)
-        {
-            Finish();
-        }
-
         protected override void OnStart()
         {
             base.OnStart();
@@ -80,8 +75,6 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
             if (waiterId == -1) throw new Exception("Unknown waiter");
 
             var pm = new PmWaiterSummary(new ContextProxy(this), waiterId, waiterName, timeRange, true);
-            // Closing from the presentation model finishes the activity.
-            pm.CloseRequested += new PmContextAwareBase.CloseRequestedEventHandler(pm_CloseRequested);
 
             return pm;
         }

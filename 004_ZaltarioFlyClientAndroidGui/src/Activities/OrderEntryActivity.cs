@@ -25,7 +25,6 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
         {
             base.OnCreate(bundle);
 
-            Pm.CloseRequested += Pm_CloseRequested;
             _OrderEntryView = new OrderEntryView(this, null, Pm);
             SetContentView(_OrderEntryView.View);
         }
@@ -83,10 +82,17 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
             _OrderEntryView.OnNewIntent(intent);
         }
 
-        private void Pm_CloseRequested(object sender)
+        /// <summary>
+        /// The floor plan gets the table's result (RegionsActivity hands it to the table's region).
+        /// </summary>
+        protected override void OnCloseRequested()
         {
-            SetResult(Result.Ok);
-            Finish();
+            SetResult(Result.Ok, new Intent()
+                .PutExtra("tableId", Pm.TableId)
+                .PutExtra("totalAmount", (double)Pm.TableAmount)
+                .PutExtra("tableBalanceChanged", Pm.TableBalanceChanged)
+                .PutExtra("tableBalanceIssued", Pm.TableBalanceIssued));
+            base.OnCloseRequested();
         }
 
         public override void OnBackPressed()
@@ -97,7 +103,6 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
         protected override void OnDestroy()
         {
             base.OnDestroy();
-            Pm.CloseRequested -= Pm_CloseRequested;
             _OrderEntryView.Dispose();
         }
     }

@@ -5,8 +5,8 @@ using static Zaltario.Fly.Client.UI.PresentationModels.PmOrderEntry;
 namespace Zaltario.Fly.Client.AndroidGui.Activities
 {
     /// <summary>
-    /// Advanced menu for the order entry, sharing the OrderEntryActions model with the main actions
-    /// dialog.
+    /// Advanced menu for the order entry (resize, join order groups), sharing the OrderEntryActions
+    /// model with the main actions dialog.
     /// </summary>
     public class OrderEntryAdvancedDialogFragment : DialogFragment
     {
@@ -14,6 +14,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
         PmOrderEntryActions _Pm;
 
         View _BtnResize;
+        View _BtnJoinGroups;
 
         public OrderEntryAdvancedDialogFragment()
             : base()
@@ -27,6 +28,10 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
 
             _BtnResize = view.FindViewById<View>(Resource.Id.btnResize);
             _BtnResize.Click += _BtnResize_Click;
+            // Joining order groups needs two of them.
+            _BtnJoinGroups = view.FindViewById<View>(Resource.Id.btnJoinGroups);
+            _BtnJoinGroups.Click += _BtnJoinGroups_Click;
+            _BtnJoinGroups.Visibility = _Pm.ParentOrderEntry.IsGroupingVisible ? ViewStates.Visible : ViewStates.Gone;
 
             // RequestClose is never unsubscribed here, so the handler stays on the shared model
             // after the dialog is gone.
@@ -39,6 +44,12 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
         {
             // Resize starts on the parent order entry before this dialog is dismissed.
             _Pm.ParentOrderEntry.StartResize();
+            Dismiss();
+        }
+
+        void _BtnJoinGroups_Click(object sender, System.EventArgs e)
+        {
+            _Pm.ParentOrderEntry.ShowGrouping();
             Dismiss();
         }
 

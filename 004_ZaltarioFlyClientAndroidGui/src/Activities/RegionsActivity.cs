@@ -13,8 +13,9 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
 {
     /// <summary>
     /// The floor plan: hosts RegionsView over PmRegions (regions, folios). Its options menu refreshes
-    /// the active region, opens the cash register, the card terminal options and the workstations
-    /// (one item each), and logs out. The order entry screen's result comes back here.
+    /// the active region, opens a quick order (unless its icon is always visible), the cash
+    /// register, the card terminal options and the workstations (one item each), and logs out. The
+    /// order entry screen's result comes back here.
     /// </summary>
     [Activity(Theme = "@style/ZaltarioTheme", Label = "Zaltario Fly")]
     public class RegionsActivity : PresentationModelActivityAppBase<PmRegions>
@@ -67,15 +68,20 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
         }
 
         /// <summary>
-        /// Back from the order entry screen: the region takes clicks on its tables again, and its
-        /// polling shows the tables' new state. The UniPos app's answer to a typed amount goes to
-        /// the payment manager.
+        /// Back from the order entry screen: the region takes clicks on its tables again, and the
+        /// table's amount, waiter and state come from the screen's result (its polling shows the
+        /// other tables' new state). The UniPos app's answer to a typed amount goes to the payment
+        /// manager.
         /// </summary>
         protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
             if (requestCode == (int)RequestCode.OrderEntry && Pm.ActiveRegion is PmRegion region)
-                region.IsLoadingTable = false;
+            {
+                data = data ?? new Intent();
+                region.OrderEntryResultReceived(data.GetLongExtra("tableId", -1), (decimal)data.GetDoubleExtra("totalAmount", 0),
+                    data.GetBooleanExtra("tableBalanceChanged", false), data.GetBooleanExtra("tableBalanceIssued", false));
+            }
             if (requestCode == Com.X2dsoft.Uniposhelper.UniPosHelper.RequestCode)
                 PmApplication.Default.PaymentManager.FinishPayment(new Instrumentation.ActivityResult(resultCode, data));
         }
@@ -83,6 +89,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
             MenuInflater.Inflate(Resource.Menu.regions_menu, menu);
+            menu.FindItem(Resource.Id.MnuQuickOrder).SetVisible(PmPreferences.Default.QuickOrderIconPosition == QuickOrderIconPosition.Menu);
             for (int i = 0; i < Pm.WorkStations.Count; i++)
                 menu.Add(0, WorkStationItemIdBase + i, 0, Pm.WorkStations[i].Name);
             return true;
@@ -94,6 +101,9 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
             {
                 case Resource.Id.MnuRefresh:
                     (Pm.ActiveRegion as PmRegion)?.RefreshFromMenuTap();
+                    return true;
+                case Resource.Id.MnuQuickOrder:
+                    Pm.QuickOrderClick();
                     return true;
                 case Resource.Id.MnuCashRegister:
                     Pm.ShowCashRegisterStatus();

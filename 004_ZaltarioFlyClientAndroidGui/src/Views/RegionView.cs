@@ -393,6 +393,8 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
                 }
 
                 _Button.Text = _Pm.Name;
+                _WaiterLabel.Text = _Pm.WaiterNameText;
+                _AmountLabel.Text = _Pm.TableAmountText;
 
                 // Any other kind leaves whatever background the button already has.
                 if (_Pm.Kind == PmRegion.PmRegionTable.TableKind.Round)

@@ -443,8 +443,8 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                _Parent.SetActiveOrderGuest( guestId, guestType );
             }
 
-            // The dialog closes through the action supplied by the caller. The simple constructor
-            // passes none, so it relies on RequestClose.
+            // The dialog closes, then the caller's action (if any) goes on.
+            RequestClose?.Invoke();
             _ActionForOkCloseDialog?.Invoke();
          }
       }

@@ -117,6 +117,8 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     {
                         if (!finishedWithWarning)
                         {
+                            // The remaining orders give the floor plan the table's amount.
+                            ReloadPreviousOrders(result.RemainingOrders, clearCurrentOrder: true);
                             Close();
 
                             return;

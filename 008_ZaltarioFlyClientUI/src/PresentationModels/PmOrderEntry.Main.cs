@@ -113,6 +113,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             request.OnLoaded = result =>
             {
                 ReloadPreviousOrders(result.Groups, clearCurrentOrder: false);
+                TableBalanceChanged = false;
                 if (Orders.OrderGroupCount == 0 && ShouldShowNumberOfGuestsAtOpening)
                     ShowNumberOfGuestsDialogRequested?.Invoke();
             };
@@ -149,6 +150,8 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 Orders.AddOrderGroup(group);
             }
 
+            TableAmount = Orders.OrderGroups.Sum(g => g.PreviousOrdersTotal);
+            TableBalanceChanged = true;
             FinishReload(activeNumber);
         }
 
@@ -295,6 +298,8 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 
                 if (closeWhenFinished)
                 {
+                    TableAmount += Orders.CurrentOrder.Total;
+                    TableBalanceChanged = true;
                     Close();
                     return;
                 }
@@ -628,6 +633,18 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
         public void ShowAlertForPriceMustBeGreaterThenZero()
         {
             PmApplication.Default.ShowAlert(ContextProxy.Context, PmStrings.Default[StringId.Error], PmStrings.Default[StringId.CannotSetItemPriceZero]);
+        }
+
+        /// <summary>
+        /// The table's result, which the floor plan takes when the screen closes
+        /// (PmRegion.OrderEntryResultReceived): its amount after the server's last answer, whether
+        /// an answer changed it, and whether an interim bill is out.
+        /// </summary>
+        public decimal TableAmount { get; private set; }
+        public bool TableBalanceChanged { get; private set; }
+        public bool TableBalanceIssued
+        {
+            get { return Orders.OrderGroups.Any(g => g.HasTableBalanceBeenIssued); }
         }
 
         public void Close()

@@ -10,6 +10,7 @@ namespace MobileFramework.UI.PresentationModels
     public class PmLogger
     {
         private string _ApplicationPrefix;
+        private readonly StringBuilder _Lines = new StringBuilder();
         private static PmLogger _Default;
         private static string TAG = typeof(PmLogger).Name;
         public delegate void LogRequestedEventHandler(string tag, string message, Exception e);
@@ -75,7 +76,8 @@ namespace MobileFramework.UI.PresentationModels
         }
 
         /// <summary>
-        /// Hands a log report (the user's note, then the properties) to the host to send.
+        /// Hands a log report (the user's note, the properties, then the app's log) to the host to
+        /// send.
         /// </summary>
         public void SendLogEmail(string to, string subject, string note, Dictionary<string, string> properties)
         {
@@ -83,6 +85,8 @@ namespace MobileFramework.UI.PresentationModels
             foreach (var property in properties)
                 body.Append(property.Key).Append(": ").AppendLine(property.Value);
             Log(TAG, "Sending the log to " + to + ": " + subject);
+            lock (_Lines)
+                body.AppendLine().Append(_Lines);
             SendLogEmailRequested?.Invoke(to, subject, body.ToString());
         }
 
@@ -93,7 +97,14 @@ namespace MobileFramework.UI.PresentationModels
 
         public void Log(string tag, string message, Exception e)
         {
-            // Tags are prefixed, so "App" and "Foo" give "App/Foo".
+            // Tags are prefixed, so "App" and "Foo" give "App/Foo". The app's log keeps about the last
+            // megabyte of lines for a report.
+            lock (_Lines)
+            {
+                if (_Lines.Length > 1 << 20)
+                    _Lines.Remove(0, _Lines.Length / 2);
+                _Lines.AppendFormat("{0:u} {1}/{2}: {3}{4}\n", DateTime.UtcNow, _ApplicationPrefix, tag, message, e == null ? "" : "\n" + e);
+            }
             LogRequested(string.Format("{0}/{1}", _ApplicationPrefix, tag), message, e);
         }
     }

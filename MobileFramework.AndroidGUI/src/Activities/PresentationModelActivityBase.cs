@@ -9,8 +9,9 @@ namespace MobileFramework.AndroidGUI.Activities
 {
     /// <summary>
     /// An activity over one presentation model: the model is made in OnCreate, before the derived
-    /// activity's own OnCreate code runs after base.OnCreate; results of activities started for a
-    /// result go to the model, and the model is disposed with the activity.
+    /// activity's own OnCreate code runs after base.OnCreate; the activity finishes when the model
+    /// asks to close; results of activities started for a result go to the model, and the model is
+    /// disposed with the activity.
     /// </summary>
     public abstract class PresentationModelActivityBase<T> : ActivityBase where T : PmContextAwareBase
     {
@@ -22,6 +23,15 @@ namespace MobileFramework.AndroidGUI.Activities
         {
             base.OnCreate(bundle);
             Pm = CreatePresentationModelInstance(bundle);
+            Pm.CloseRequested += sender => OnCloseRequested();
+        }
+
+        /// <summary>
+        /// The model asks to close: the activity finishes (an activity with a result sets it first).
+        /// </summary>
+        protected virtual void OnCloseRequested()
+        {
+            Finish();
         }
 
         /// <summary>
