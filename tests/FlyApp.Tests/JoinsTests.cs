@@ -41,7 +41,7 @@ namespace FlyApp.Tests
             try
             {
                 Host.Menu("MnuCashRegister");
-                _App.Until("button1: \"Try again\"");
+                _App.Until("button2: \"Cancel\"");
                 Host.Tap("button2");
                 Assert.True(Host.WaitFor(() => Host.Top is RegionsActivity), "The cash register screen stayed open.");
             }
