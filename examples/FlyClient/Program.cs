@@ -6,6 +6,7 @@ using Android.StandIn;
 using Zaltario.Fly.Client.AndroidGui;
 using Zaltario.Fly.Client.AndroidGui.Activities;
 using Zaltario.Fly.Client.AndroidGui.Zxing;
+using Zaltario.Fly.Client.UI.PresentationModels;
 
 namespace FlyClient
 {
@@ -17,6 +18,10 @@ namespace FlyClient
     ///   --server HOST:PORT  the venue's Fly server (default 127.0.0.1:5055, stubs/FlyServer), set in
     ///                       the app's preferences (primaryServerName, primaryPort) as the venue's
     ///                       device setup does
+    ///   --secondary HOST:PORT the venue's second server (secondaryServerName, secondaryPort), which the
+    ///                       app fails over to with "Switch server on disconnect" ticked
+    ///   --account KIND      the venue's account type (serverKind): Standard (default), Orderman or
+    ///                       Piccolo; a newer version is offered for download to Piccolo, announced to Orderman
     ///   --code CODE         the pairing code the venue shows (default 4321, the stand-in server's)
     ///   --data DIR          the device's data folder for the app, kept between runs
     ///   --log FILE          where the app's Android log goes
@@ -28,13 +33,15 @@ namespace FlyClient
     {
         public static int Main(string[] args)
         {
-            string server = "127.0.0.1:5055", code = "4321", log = null;
+            string server = "127.0.0.1:5055", code = "4321", log = null, secondary = null, account = null;
             string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "zaltario-android", "fly");
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
                 {
                     case "--server": server = args[i + 1]; break;
+                    case "--secondary": secondary = args[i + 1]; break;
+                    case "--account": account = args[i + 1]; break;
                     case "--code": code = args[i + 1]; break;
                     case "--data": data = args[i + 1]; break;
                     case "--log": log = args[i + 1]; break;
@@ -47,6 +54,10 @@ namespace FlyClient
                 Host.Log = new StreamWriter(log, true) { AutoFlush = true };
             }
             SetServer(data, server);
+            if (secondary != null)
+                SetServer(data, secondary, "secondary");
+            if (account != null)
+                SetPreferences(data, new XElement("int", new XAttribute("name", "serverKind"), new XAttribute("value", (int)Enum.Parse<AccountType>(account, true))));
             CaptureActivity.InFrontOfCamera = code;
             // The card terminals' stand-ins, as the device has them beside the app.
             Stubs.Devices.PaxTerminal.Install();
@@ -57,18 +68,26 @@ namespace FlyClient
         }
 
         /// <summary>
-        /// Writes the server's address into the app's default shared preferences (Android's XML file),
-        /// keeping what else the app stored there.
+        /// Writes a server's address (kind primary or secondary) into the app's default shared preferences.
         /// </summary>
-        public static void SetServer(string data, string server)
+        public static void SetServer(string data, string server, string kind = "primary")
         {
             int colon = server.LastIndexOf(':');
+            SetPreferences(data, new XElement("string", new XAttribute("name", kind + "ServerName"), server.Substring(0, colon)),
+                new XElement("int", new XAttribute("name", kind + "Port"), new XAttribute("value", server.Substring(colon + 1))));
+        }
+
+        /// <summary>
+        /// Writes preferences (Android's XML elements) into the app's default shared preferences,
+        /// keeping what else the app stored there.
+        /// </summary>
+        public static void SetPreferences(string data, params XElement[] preferences)
+        {
             string path = Path.Combine(data, "shared_prefs", "zaltario.fly.client.androidgui_preferences.xml");
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             var document = File.Exists(path) ? XDocument.Load(path) : new XDocument(new XElement("map"));
-            document.Root.Elements().Where(e => (string)e.Attribute("name") is "primaryServerName" or "primaryPort").Remove();
-            document.Root.Add(new XElement("string", new XAttribute("name", "primaryServerName"), server.Substring(0, colon)),
-                new XElement("int", new XAttribute("name", "primaryPort"), new XAttribute("value", server.Substring(colon + 1))));
+            document.Root.Elements().Where(e => preferences.Any(p => (string)p.Attribute("name") == (string)e.Attribute("name"))).Remove();
+            document.Root.Add(preferences);
             document.Save(path);
         }
     }

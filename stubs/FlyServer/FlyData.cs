@@ -79,12 +79,16 @@ namespace FlyServer
 		public List<PriceListRule> PriceListRules { get; set; } = new List<PriceListRule>();
 		/// <summary>The cash register: payments already taken this shift.</summary>
 		public List<FlyPayment> Payments { get; set; } = new List<FlyPayment>();
+		/// <summary>The venue's paired devices (id and token a line), beside the data file, so every server started on it knows them.</summary>
+		[JsonIgnore]
+		public string PairingsFile { get; set; }
 
 		public static FlyData Load(string path)
 		{
 			var options = new JsonSerializerOptions { IncludeFields = true, ReadCommentHandling = JsonCommentHandling.Skip };
 			options.Converters.Add(new JsonStringEnumConverter());
 			var data = JsonSerializer.Deserialize<FlyData>(File.ReadAllText(path), options);
+			data.PairingsFile = Path.GetFullPath(path) + ".pairings";
 			if (!string.IsNullOrEmpty(data.Settings.UpdateFile))
 				data.Settings.UpdateFile = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(path)), data.Settings.UpdateFile);
 			return data;

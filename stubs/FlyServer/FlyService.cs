@@ -37,7 +37,6 @@ namespace FlyServer
 		private readonly ConfigurationData _Config;
 		private readonly object _Lock = new object();
 		private readonly Dictionary<Guid, byte[]> _Replies = new Dictionary<Guid, byte[]>();
-		private readonly Dictionary<string, string> _DeviceTokens = new Dictionary<string, string>();
 		private readonly Dictionary<long, List<GroupOrders>> _Tables = new Dictionary<long, List<GroupOrders>>();
 		private readonly List<FolioOrders> _Folios = new List<FolioOrders>();
 		private readonly HashSet<long> _TakeawayFolios = new HashSet<long>();
@@ -98,8 +97,9 @@ namespace FlyServer
 				return Pair(pairing);
 
 			var protectedRequest = (ProtectedRequest)request;
-			bool paired = protectedRequest.DeviceId != null && _DeviceTokens.TryGetValue(protectedRequest.DeviceId, out var token)
-				&& token == protectedRequest.AuthenticationToken;
+			// The token a device got last, from any server of the venue, is the one that counts.
+			bool paired = protectedRequest.DeviceId != null && System.IO.File.Exists(_Data.PairingsFile)
+				&& System.IO.File.ReadLines(_Data.PairingsFile).LastOrDefault(l => l.StartsWith(protectedRequest.DeviceId + "\t", StringComparison.Ordinal)) == protectedRequest.DeviceId + "\t" + protectedRequest.AuthenticationToken;
 			switch (request)
 			{
 				case CheckVersionRequest r: return CheckVersion(r);
@@ -181,7 +181,7 @@ namespace FlyServer
 
 			var deviceId = r.RequestString.Substring(0, r.RequestString.Length - code.Length);
 			var token = Guid.NewGuid().ToString("N");
-			_DeviceTokens[deviceId] = token;
+			System.IO.File.AppendAllText(_Data.PairingsFile, deviceId + "\t" + token + Environment.NewLine);
 			Console.WriteLine("Paired device {0} ({1}, {2})", deviceId, r.DeviceName, r.DeviceType);
 			return new GetAuthenticationDataResponse { AccountName = _Data.Settings.AccountName, AuthenticationToken = token };
 		}
@@ -1076,12 +1076,13 @@ namespace FlyServer
 			foreach (var folio in _Folios.Where(f => f.IdKorisnikaKreiranja == user.Id ? user.Privileges.CanSeeOwnFolios : user.Privileges.CanSeeOthersFolios))
 			{
 				double balance = Total(folio.Orders);
+				long subOrderingType = _TakeawayFolios.Contains(folio.IdZaduzenja) ? 4 : 0; // 4: takeaway
 				if (folio.IdKomitenta <= 0 && folio.IdReprezenta <= 0 && folio.IdClana <= 0)
-					response.FreeFolioStatuses.Add(new FreeFolioStatus { Id = folio.IdZaduzenja, UserId = folio.IdKorisnikaKreiranja, UserName = folio.UsernameKorisnikaKreiranja, Balance = balance, Time = folio.VremeKreiranja, Name = folio.NazivGosta });
+					response.FreeFolioStatuses.Add(new FreeFolioStatus { Id = folio.IdZaduzenja, UserId = folio.IdKorisnikaKreiranja, UserName = folio.UsernameKorisnikaKreiranja, Balance = balance, Time = folio.VremeKreiranja, Name = folio.NazivGosta, SubOrderingType = subOrderingType });
 				else
 					response.ClientFolioStatuses.Add(new ClientFolioStatus
 					{
-						Id = folio.IdZaduzenja, UserId = folio.IdKorisnikaKreiranja, UserName = folio.UsernameKorisnikaKreiranja, Balance = balance, Time = folio.VremeKreiranja,
+						Id = folio.IdZaduzenja, UserId = folio.IdKorisnikaKreiranja, UserName = folio.UsernameKorisnikaKreiranja, Balance = balance, Time = folio.VremeKreiranja, SubOrderingType = subOrderingType,
 						ClientId = folio.IdKomitenta > 0 ? folio.IdKomitenta : (long?)null, RepresentId = folio.IdReprezenta > 0 ? folio.IdReprezenta : (long?)null, VipGuestId = folio.IdClana > 0 ? folio.IdClana : (long?)null,
 					});
 			}

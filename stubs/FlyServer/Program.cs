@@ -1,7 +1,8 @@
 // Stand-in for the Fly POS server (not in the repo): a small working replacement that speaks 006's
 // TCP protocol on 127.0.0.1. Every answer is computed from flyserver.json and what clients sent.
-// Usage: dotnet run --project stubs/FlyServer [-- --port N] [--data file] [--min-client-version N]
-// Port 0 picks a free port; the first line printed names the port it listens on.
+// Usage: dotnet run --project stubs/FlyServer [-- --port N] [--data file] [--min-client-version N] [--update file]
+// Port 0 picks a free port; the first line printed names the port it listens on. A minimum above the
+// data's latest client version raises the latest to it; --update is the APK sent on GetUpdate.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,7 +31,16 @@ namespace FlyServer
 			if (options.TryGetValue("--port", out var port))
 				settings.Port = int.Parse(port);
 			if (options.TryGetValue("--min-client-version", out var minimumClientVersion))
+			{
 				settings.MinimumClientVersion = int.Parse(minimumClientVersion);
+				if (settings.MinimumClientVersion > settings.LatestClientVersionCode)
+				{
+					settings.LatestClientVersionCode = settings.MinimumClientVersion;
+					settings.LatestClientVersionName = string.Format("{0}.{1}.{2}", settings.MinimumClientVersion / 1000, settings.MinimumClientVersion / 100 % 10, settings.MinimumClientVersion % 100);
+				}
+			}
+			if (options.TryGetValue("--update", out var update))
+				settings.UpdateFile = Path.GetFullPath(update);
 			var serializer = new RequestResponseSerializer(true, settings.ServerVersion, settings.MinimumClientVersion);
 			var service = new FlyService(data);
 			var listener = new TcpListener(IPAddress.Loopback, settings.Port);
