@@ -33,14 +33,7 @@ namespace FlyApp.Tests
             string dll = typeof(AppHost).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "FlyServerDll").Value;
             string data = DataDirectory + "-server.json";
             File.WriteAllText(data, File.ReadAllText(Path.Combine(Path.GetDirectoryName(dll), "flyserver.json")).Replace("\"KitchenSeconds\": 20", "\"KitchenSeconds\": 3600"));
-            var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
-            foreach (var argument in new[] { dll, "--port", "0", "--data", data })
-                start.ArgumentList.Add(argument);
-            _Server = Process.Start(start);
-            var firstLine = Task.Run(() => _Server.StandardOutput.ReadLine());
-            Assert.True(firstLine.Wait(TimeSpan.FromSeconds(30)) && firstLine.Result != null, "The Fly server stand-in did not start.");
-            string port = firstLine.Result.Substring(firstLine.Result.LastIndexOf(':') + 1);
-            Task.Run(() => _Server.StandardOutput.ReadToEnd());
+            _Server = StartServer(out string port);
 
             FlyClient.Program.SetServer(DataDirectory, "127.0.0.1:" + port);
             // The printing service keeps its database in the app's ApplicationData, which must exist.
@@ -52,6 +45,24 @@ namespace FlyApp.Tests
             Until("== CaptureActivity");
             Host.Tap("button1");
             Until("BtnLogin");
+        }
+
+        /// <summary>
+        /// Starts a Fly server stand-in on a free port and the fixture's data file (another server of
+        /// the venue: it knows the devices paired with the first), with further options.
+        /// </summary>
+        public Process StartServer(out string port, params string[] options)
+        {
+            string dll = typeof(AppHost).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "FlyServerDll").Value;
+            var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
+            foreach (var argument in new[] { dll, "--port", "0", "--data", DataDirectory + "-server.json" }.Concat(options))
+                start.ArgumentList.Add(argument);
+            var server = Process.Start(start);
+            var firstLine = Task.Run(() => server.StandardOutput.ReadLine());
+            Assert.True(firstLine.Wait(TimeSpan.FromSeconds(30)) && firstLine.Result != null, "The Fly server stand-in did not start.");
+            port = firstLine.Result.Substring(firstLine.Result.LastIndexOf(':') + 1);
+            Task.Run(() => server.StandardOutput.ReadToEnd());
+            return server;
         }
 
         /// <summary>
@@ -121,6 +132,7 @@ namespace FlyApp.Tests
             {
                 Directory.Delete(DataDirectory, true);
                 File.Delete(DataDirectory + "-server.json");
+                File.Delete(DataDirectory + "-server.json.pairings");
             }
             catch (IOException)
             {
