@@ -37,8 +37,7 @@ namespace FlyApp.Tests
 
             FlyClient.Program.SetServer(DataDirectory, "127.0.0.1:" + port);
             // The device is set up in English (a fresh install starts in Serbian, the app's default).
-            string preferences = Path.Combine(DataDirectory, "shared_prefs", "zaltario.fly.client.androidgui_preferences.xml");
-            File.WriteAllText(preferences, File.ReadAllText(preferences).Replace("</map>", "<string name=\"language\">0</string></map>"));
+            FlyClient.Program.SetPreferences(DataDirectory, new System.Xml.Linq.XElement("string", new System.Xml.Linq.XAttribute("name", "language"), "0"));
             CaptureActivity.InFrontOfCamera = "4321";
             Host.Start(typeof(GfApplication), typeof(LauncherActivity), DataDirectory);
             Until("btn_pairWithServer");
@@ -95,7 +94,7 @@ namespace FlyApp.Tests
         /// </summary>
         public string ToRegions()
         {
-            for (int step = 0; step < 10 && Top != "RegionsActivity"; step++)
+            for (int step = 0; step < 10 && (Top != "RegionsActivity" || Host.Screen().Contains("-- dialog")); step++)
             {
                 if (Host.Screen().Contains("-- dialog"))
                     Host.Back();

@@ -57,7 +57,7 @@ namespace FlyApp.Tests
             _App.OpenTable("H3");
             Host.Tap("Espresso");
             Host.Tap("BtnIssueOrder");
-            var screen = _App.Until("AmountLabel: \"1,80\"");
+            var screen = _App.Until("AmountLabel: \"1.80\"");
             Assert.Contains("WaiterLabel: \"ana\"", screen);
             Host.Hold("H3");
             _App.Until("btnTransferCharges");
@@ -66,7 +66,7 @@ namespace FlyApp.Tests
             Host.Tap("H3");
             _App.Until("toast: \"The table must be empty.\"");
             Host.Tap("H2");
-            _App.Until("Transfer 1,80 from table H3 to table H2?");
+            _App.Until("Transfer 1.80 from table H3 to table H2?");
             Host.Tap("button2");
         }
 

@@ -8,33 +8,30 @@ namespace FlyApp.Tests
 {
     /// <summary>
     /// Slips of 004's screens that gave a waiter a wrong result (after the numbered steps and the
-    /// card payments: StepS sorts after them).
+    /// card payments: StepR sorts after them, before the server steps).
     /// </summary>
     public partial class ScreensTests
     {
         [Fact]
-        public void StepS1_AnEarlierItemsDiscountDialogStartsFromTheItemsOwnDiscount()
+        public void StepR1_AnEarlierItemsDiscountDialogStartsFromTheItemsOwnDiscount()
         {
-            _App.OpenTable("H3");
-            Host.Tap("Espresso");
-            Host.Tap("BtnIssueOrder");
-            _App.Until("H3 (Occupied)");
+            // H3 holds the earlier order of step J2; its client gives the group a 10 % discount.
+            _App.ToRegions();
             Host.Tap("H3");
             _App.Until("OrdersIndicator: \"■□\"");
             Host.Hold("currentorder_list", 0);
             Host.Tap("btn_discount_item");
-            Host.Type("txtNumber", "10");
+            Host.Type("txtNumber", "20");
             Host.Tap("btnOk");
-            // The espresso's 1.80 less 10 %.
-            _App.Until("1.62");
+            _App.Until("currentorderitem_discount: \"-20%\"");
             Host.Hold("currentorder_list", 0);
             Host.Tap("btn_discount_item");
-            _App.Until("txtNumber: \"10\"");
+            _App.Until("txtNumber: \"20\"");
             Host.Back();
         }
 
         [Fact]
-        public void StepS2_AfterSevenThePeriodReportStartsAtSevenToday()
+        public void StepR2_AfterSevenThePeriodReportStartsAtSevenToday()
         {
             // The device's clock at noon, whatever the hour here: its time zone is so chosen.
             int offset = (48 - DateTime.UtcNow.Hour) % 24 - 12;
