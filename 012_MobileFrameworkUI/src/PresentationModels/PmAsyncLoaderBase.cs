@@ -432,66 +432,53 @@ namespace MobileFramework.UI.PresentationModels
                     {
                         PmLogger.Default.Log(TAG, "DataLoaded; Calling pending Loaded handler");
 
-                        if (result.Error != null)
-                        {
-                            if (result.Request.OnError != null)
-                                result.Request.OnError(result.IsCommunicationError, result.Error);
-                            else
-                                OnUnhandledLoadError(result.Request, result.IsCommunicationError, result.Error);
-
-                            LoadState = DataLoadState.LoadError;
-                            return;
-                        }
-
-                        //
-                        //	Execute the request's Loaded callback.
-                        //
-                        result.Request.Loaded(result.Value);
-
-                        LoadState = DataLoadState.Loaded;
+                        HandleResult(result);
                     };
                 }
                 else
                 {
-                    if (result.Error != null)
-                    {
-                        PmLogger.Default.Log(TAG, string.Format("DataLoaded; Execution returned an error; isCommunicationError = {0}, error = {1}", result.IsCommunicationError, result.Error));
-
-                        // The callbacks and the LoadState change run on the UI thread. The Loaded
-                        // and Error handlers are called from there.
-                        InvokeOnUIThread(() =>
-                        {
-                            if (result.Request.OnError != null)
-                            {
-                                PmLogger.Default.Log(TAG, "DataLoaded; Error handler was specified, calling handler");
-
-                                result.Request.OnError(result.IsCommunicationError, result.Error);
-                            }
-                            else
-                            {
-                                PmLogger.Default.Log(TAG, "DataLoaded; Error handler was not specified, calling default handler");
-
-                                OnUnhandledLoadError(result.Request, result.IsCommunicationError, result.Error);
-                            }
-
-                            LoadState = DataLoadState.LoadError;
-                        });
-                    }
-                    else
-                    {
-                        InvokeOnUIThread(() =>
-                        {
-                            PmLogger.Default.Log(TAG, "DataLoaded; Request processed successfully, calling Loaded handler");
-
-                            //
-                            //	Execute the request's Loaded callback.
-                            //
-                            result.Request.Loaded(result.Value);
-
-                            LoadState = DataLoadState.Loaded;
-                        });
-                    }
+                    // The callbacks and the LoadState change run on the UI thread. The Loaded
+                    // and Error handlers are called from there.
+                    InvokeOnUIThread(() => HandleResult(result));
                 }
+            }
+        }
+
+        /// <summary>
+        /// Hands a result to its request: an error to OnError (or the default handler), a value to
+        /// Loaded, and sets LoadState accordingly.
+        /// </summary>
+        private void HandleResult<V>(Result<V> result)
+        {
+            if (result.Error != null)
+            {
+                PmLogger.Default.Log(TAG, string.Format("DataLoaded; Execution returned an error; isCommunicationError = {0}, error = {1}", result.IsCommunicationError, result.Error));
+
+                if (result.Request.OnError != null)
+                {
+                    PmLogger.Default.Log(TAG, "DataLoaded; Error handler was specified, calling handler");
+
+                    result.Request.OnError(result.IsCommunicationError, result.Error);
+                }
+                else
+                {
+                    PmLogger.Default.Log(TAG, "DataLoaded; Error handler was not specified, calling default handler");
+
+                    OnUnhandledLoadError(result.Request, result.IsCommunicationError, result.Error);
+                }
+
+                LoadState = DataLoadState.LoadError;
+            }
+            else
+            {
+                PmLogger.Default.Log(TAG, "DataLoaded; Request processed successfully, calling Loaded handler");
+
+                //
+                //	Execute the request's Loaded callback.
+                //
+                result.Request.Loaded(result.Value);
+
+                LoadState = DataLoadState.Loaded;
             }
         }
 
