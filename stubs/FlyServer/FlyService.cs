@@ -751,7 +751,7 @@ namespace FlyServer
 					response.ReceiptJson = Document(user, "Receipt, " + folio.NazivGosta, folio.Orders.SelectMany(o => o.Items), Tuple.Create(total, r.PaymentSpec));
 			}
 			if (r.ReturnOrdersAfterIssueReceipt)
-				response.RemainingOrders = _Folios.Where(f => f.IdKorisnikaKreiranja == user.Id).ToList();
+				response.RemainingOrders = _Folios.Where(f => f == folio).ToList();
 			return response;
 		}
 
@@ -1149,7 +1149,8 @@ namespace FlyServer
 
 		/// <summary>
 		/// A ticket or receipt for the app to print, as the printing service's text document: a
-		/// centred title, then one line a row with the text left and the amount right.
+		/// centred title, then one line a row with the text left and the amount right, the text taking
+		/// the room the amount leaves.
 		/// </summary>
 		private string Document(FlyUser user, string title, IEnumerable<Line> lines, Tuple<double, PaymentSpec> payment)
 		{
@@ -1165,7 +1166,7 @@ namespace FlyServer
 				operations.Add(Row(1, _Config.PaymentTypes?.FirstOrDefault(t => t.PaymentType == payment.Item2.PaymentType)?.Label ?? payment.Item2.PaymentType.ToString(), Amount(payment.Item2.CashAmount > 0 ? payment.Item2.CashAmount : payment.Item1)));
 			}
 			operations.Add(Row(1, user.FullName ?? user.UserName, DateTime.Now.ToString("dd.MM.yyyy HH:mm")));
-			return JsonSerializer.Serialize(new { User = user.UserName, Description = title, LineFormats = new[] { @"{\Ac\sb}", @"{\Al}{\Ar}" }, Operations = operations });
+			return JsonSerializer.Serialize(new { User = user.UserName, Description = title, LineFormats = new[] { @"{\Ac\sb}", @"{\Al}{\Ar\a1}" }, Operations = operations });
 		}
 
 		#endregion
