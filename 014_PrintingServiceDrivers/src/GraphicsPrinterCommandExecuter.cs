@@ -287,15 +287,16 @@ namespace PrintingService.Drivers
                         if (lines[line][cellIndex].LeftSpaces > 0)
                         {
                             // Padding keeps the cell look but drops fill and borders, so borders
-                            // wrap only the text and fill does not shade the padding.
-                            _CellFontStyle = (cellFormat.FontStyle & ~TextDocumentCellFontStyle.FillCell) & ~(TextDocumentCellFontStyle.BorderBottom | TextDocumentCellFontStyle.BorderTop | TextDocumentCellFontStyle.BorderLeft | TextDocumentCellFontStyle.BorderRight);
+                            // wrap only the text and fill does not shade the padding; it drops
+                            // double width too, as the wrapper counts the spaces in columns.
+                            _CellFontStyle = (cellFormat.FontStyle & ~TextDocumentCellFontStyle.FillCell & ~TextDocumentCellFontStyle.DoubleWidth) & ~(TextDocumentCellFontStyle.BorderBottom | TextDocumentCellFontStyle.BorderTop | TextDocumentCellFontStyle.BorderLeft | TextDocumentCellFontStyle.BorderRight);
                             WriteText(new string(filler, lines[line][cellIndex].LeftSpaces));
                         }
                         _CellFontStyle = cellFormat.FontStyle;
                         WriteText(cellText);
                         if (lines[line][cellIndex].RightSpaces > 0)
                         {
-                            _CellFontStyle = (cellFormat.FontStyle & ~TextDocumentCellFontStyle.FillCell) & ~(TextDocumentCellFontStyle.BorderBottom | TextDocumentCellFontStyle.BorderTop | TextDocumentCellFontStyle.BorderLeft | TextDocumentCellFontStyle.BorderRight);
+                            _CellFontStyle = (cellFormat.FontStyle & ~TextDocumentCellFontStyle.FillCell & ~TextDocumentCellFontStyle.DoubleWidth) & ~(TextDocumentCellFontStyle.BorderBottom | TextDocumentCellFontStyle.BorderTop | TextDocumentCellFontStyle.BorderLeft | TextDocumentCellFontStyle.BorderRight);
                             WriteText(new string(filler, lines[line][cellIndex].RightSpaces));
                         }
                     }

@@ -43,8 +43,8 @@ namespace PrintingService.Drivers.Documents
             // get cell width coefficient
             var fontCoeff = GetFontStyleWidth(cellFormat.FontStyle, doubleWidthSupported);
 
-            // calculate cell width without scaling factor
-            cellWidth = cellWidth / fontCoeff;
+            // count the content in columns, the unit of the cell width and of the spaces
+            contentLength = contentLength * fontCoeff;
 
             // calculate spaces
             if (cellFormat.TextAlignment == TextDocumentCellAlignment.Left)
