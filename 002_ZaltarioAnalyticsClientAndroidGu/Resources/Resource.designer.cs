@@ -246,6 +246,10 @@ namespace Zaltario.Analytics.Client.AndroidGui
 			public const int YouCanChangeLanguageInPreferences = 2131296296;
 			public const int YouCanSpecifyTheDescriptionOfTheProblem = 2131296305;
 			public const int app_name = 2131296256;
+			public const int menu_enter_code = 2131296309;
+			public const int menu_preferences = 2131296306;
+			public const int menu_remove_account = 2131296307;
+			public const int menu_send_log = 2131296308;
 			public const int period_statistics_day = 2131296266;
 			public const int period_statistics_month = 2131296267;
 			public const int period_statistics_week = 2131296268;

@@ -14,7 +14,7 @@ namespace FlyApp.Tests
             {
                 _App.Until("BtnLogin");
                 Host.Tap("BtnOpenOptionsMenu");
-                Host.Tap("Preferences");
+                Host.Tap("list", 0); // Preferences, in the language chosen before
                 _App.Until("== GlobalPreferencesActivity");
                 Host.Tap("language");
                 Host.Tap(language);
