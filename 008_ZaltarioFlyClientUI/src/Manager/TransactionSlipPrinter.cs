@@ -15,7 +15,7 @@ namespace Zaltario.Fly.Client.UI
     internal static class TransactionSlipPrinter
     {
         private const string Title = "{\\Ac\\sb}";
-        private const string LabelValue = "{\\Al\\p*}{\\Ar\\p*}";
+        private const string LabelValue = "{\\Al\\p*\\w1}{\\Ar\\a1}";
         private const string Centered = "{\\Ac}";
 
         public static void PrintTransactionSlip(TransactionSlipData slip, TransactionSlipPurpose purpose)

@@ -51,16 +51,16 @@ namespace Zaltario.Fly.Client.Persistence.SQLite
 
         public IEnumerable<SoftposTransactionData> GetDailySoftPosTransactionData(DateTime day, bool isClosed)
         {
-            return GetPeriodSoftPosTransactionData(day, day, isClosed);
+            return GetPeriodSoftPosTransactionData(day, isClosed ? day.Date.AddDays(1) : day, isClosed);
         }
 
         /// <summary>
-        /// Transactions from dateFrom, its time of day included; a closed period also holds the
-        /// whole of dateTo, an open one ends where dateTo begins.
+        /// Transactions from dateFrom, its time of day included; a closed period ends at dateTo, its
+        /// time of day as well, an open one ends where dateTo begins.
         /// </summary>
         public IEnumerable<SoftposTransactionData> GetPeriodSoftPosTransactionData(DateTime dateFrom, DateTime dateTo, bool isClosed)
         {
-            var end = isClosed ? dateTo.Date.AddDays(1) : dateTo.Date;
+            var end = isClosed ? dateTo : dateTo.Date;
             var list = new List<SoftposTransactionData>();
 
             using (var connection = Open())
