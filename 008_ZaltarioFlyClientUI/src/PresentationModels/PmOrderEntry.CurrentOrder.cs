@@ -301,7 +301,15 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 /// </summary>
                 static decimal GetItemPrice(PmItem item)
                 {
-                    var price = item.TotalDiscountPriceWithModifiersPrice;
+                    return GetItemPrice(item.TotalDiscountPriceWithModifiersPrice, item.TaxPercent);
+                }
+
+                /// <summary>
+                /// The same for a line's price and its item's tax rate; an earlier order's line is
+                /// totalled with it too.
+                /// </summary>
+                internal static decimal GetItemPrice(decimal price, decimal taxPercent)
+                {
                     var itemBasePrice = price;
                     var itemServiceCharge = decimal.Zero;
                     if (Zaltario.Fly.Client.ServerWrapper.Cache.ClientConfiguration.Default.Configuration.
@@ -321,11 +329,11 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     {
                         // Tax is rounded separately here; with prices that already include tax, no
                         // tax is added at all.
-                        itemPriceWithTax = price + itemServiceCharge + Utils.GetRoundedDecimal((price + itemServiceCharge) * (item.TaxPercent / 100));
+                        itemPriceWithTax = price + itemServiceCharge + Utils.GetRoundedDecimal((price + itemServiceCharge) * (taxPercent / 100));
                     }
                     else
                     {
-                        itemPriceWithTax = Utils.GetRoundedDecimal((price + itemServiceCharge) * (1 + (item.TaxPercent / 100)));
+                        itemPriceWithTax = Utils.GetRoundedDecimal((price + itemServiceCharge) * (1 + (taxPercent / 100)));
                     }
 
                     return itemPriceWithTax;

@@ -196,7 +196,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     pmOrder.AddItem(pmItem);
 
                     if (!item.Cancelled)
-                        total += pmItem.UnitTotalDiscountPrice * pmItem.Quantity;
+                        total += PmOrders.PmCurrentOrder.GetItemPrice(pmItem.UnitTotalDiscountPrice * pmItem.Quantity, (decimal)(artikl?.TaxPercent ?? 0));
                 }
 
                 pmOrder.Total = Utils.GetRoundedDecimal(total);
