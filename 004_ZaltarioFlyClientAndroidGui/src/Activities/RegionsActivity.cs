@@ -71,7 +71,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
         /// Back from the order entry screen: the region takes clicks on its tables again, and the
         /// table's amount, waiter and state come from the screen's result (its polling shows the
         /// other tables' new state). The UniPos app's answer to a typed amount goes to the payment
-        /// manager.
+        /// manager. The login screen closed without a login (logged out) closes the floor plan too.
         /// </summary>
         protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
@@ -84,6 +84,8 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
             }
             if (requestCode == Com.X2dsoft.Uniposhelper.UniPosHelper.RequestCode)
                 PmApplication.Default.PaymentManager.FinishPayment(new Instrumentation.ActivityResult(resultCode, data));
+            if (requestCode == (int)RequestCode.Login)
+                Finish();
         }
 
         public override bool OnCreateOptionsMenu(IMenu menu)

@@ -435,12 +435,17 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
          public void AddGuest( long guestId, GuestType guestType )
          {
             // A guest picked from the payment dialog becomes a paying guest. Otherwise the guest
-            // is set on the active order.
+            // is set on the active order: a table's group the server holds gets it from the
+            // server, a new group on the device, and it goes with the issued order.
             if ( _FromPaymentDialog ) {
                _Parent.InternalAddPayingGuest( guestId, guestType );
             }
-            else {
+            else if ( _Parent.OrderEntryMode == EntryMode.TableOrder && !_Parent.Orders.ActiveOrderGroup.IsNewGroup ) {
                _Parent.SetActiveOrderGuest( guestId, guestType );
+            }
+            else {
+               _Parent.InternalSetActiveOrderGuest( guestId, guestType );
+               _Parent.ApplyGroupDiscount();
             }
 
             // The dialog closes, then the caller's action (if any) goes on.

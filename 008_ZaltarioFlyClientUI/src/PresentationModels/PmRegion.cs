@@ -306,6 +306,13 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             if (!_TablesDict.TryGetValue(tableId, out pmTable))
                 return;
 
+            // Asked before the state changes: WaiterName returns empty for Free and Unknown tables,
+            // so a table becoming occupied here takes the logged-in user's name.
+            if (string.IsNullOrWhiteSpace(pmTable.WaiterName))
+            {
+                pmTable.WaiterName = PmApplication.Default.LoggedInUser.UserName;
+            }
+
             // Balance issued is applied after balance changed, so it wins when both are set; a
             // zero total after a change means the table is free.
             if (tableBalanceChanged)
@@ -318,12 +325,6 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             }
 
             pmTable.TableAmount = totalAmount;
-            // WaiterName returns empty for Free and Unknown tables, so a table becoming occupied
-            // here takes the logged-in user's name.
-            if (string.IsNullOrWhiteSpace(pmTable.WaiterName))
-            {
-                pmTable.WaiterName = PmApplication.Default.LoggedInUser.UserName;
-            }
 
             pmTable.IsLoadingTable = false;
         }

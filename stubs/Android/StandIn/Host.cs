@@ -234,10 +234,15 @@ namespace Android.StandIn
 			if (previous != null && previous.Resumed)
 				previous.HostPause ();
 			if (open != null) {
-				// The open one comes to the front with the new intent.
+				// The open one comes to the front with the new intent; started for a result, its
+				// result goes to this caller.
 				lock (gate) {
 					activities.Remove (open);
 					activities.Add (open);
+				}
+				if (requestCode >= 0) {
+					open.Caller = caller;
+					open.RequestCode = requestCode;
 				}
 				open.HostNewIntent (intent);
 				if (!open.Started)
