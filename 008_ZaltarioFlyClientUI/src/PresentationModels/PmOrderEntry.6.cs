@@ -435,8 +435,8 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
          public void AddGuest( long guestId, GuestType guestType )
          {
             // A guest picked from the payment dialog becomes a paying guest. Otherwise the guest
-            // is set on the active order: a table's group the server holds gets it from the
-            // server, a new group on the device, and it goes with the issued order.
+            // is set on the active order: through the server on a table's group it holds, else
+            // (a new group) on the device, and it goes with the issued order.
             if ( _FromPaymentDialog ) {
                _Parent.InternalAddPayingGuest( guestId, guestType );
             }
