@@ -89,8 +89,8 @@ namespace FlyApp.Tests
         }
 
         /// <summary>
-        /// The floor plan, logged in as ana: dialogs and screens a test left open are closed first
-        /// (an open order is closed without sending it).
+        /// The floor plan's hall, logged in as ana: dialogs and screens a test left open are closed
+        /// first (an open order is closed without sending it).
         /// </summary>
         public string ToRegions()
         {
@@ -107,6 +107,9 @@ namespace FlyApp.Tests
                     Host.Back();
                 Host.WaitIdle();
             }
+            // The hall is the floor plan's second page; a test may have left another page showing.
+            for (int attempt = 0; attempt < 10 && !Host.WaitFor(() => Host.Screen().Contains("H1 ("), 2000); attempt++)
+                Host.Tap("RegionsView", 1);
             return Until("H1 (");
         }
 

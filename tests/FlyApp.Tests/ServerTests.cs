@@ -108,9 +108,11 @@ namespace FlyApp.Tests
             }
             finally
             {
-                Preferences(p => { p.ActiveServerType = StandardServerConnectionServerType.Primary; p.PrimaryPort = primaryPort; p.SwitchOnDisconnect = false; p.SecondaryServer = null; });
+                // Stopped first, so no late connection to it saves the secondary as active again.
                 secondary.Kill(true);
+                secondary.WaitForExit();
                 secondary.Dispose();
+                Preferences(p => { p.ActiveServerType = StandardServerConnectionServerType.Primary; p.PrimaryPort = primaryPort; p.SwitchOnDisconnect = false; p.SecondaryServer = null; });
             }
         }
     }
