@@ -107,9 +107,11 @@ namespace FlyApp.Tests
                     Host.Back();
                 Host.WaitIdle();
             }
-            // The hall is the floor plan's second page; a test may have left another page showing.
+            // The hall is the floor plan's second page; a test may have left another page showing
+            // (the pages may still be loading: a refused swipe is tried again).
             for (int attempt = 0; attempt < 10 && !Host.WaitFor(() => Host.Screen().Contains("H1 ("), 2000); attempt++)
-                Host.Tap("RegionsView", 1);
+                if (Host.Screen().Contains("FoliosList") || Host.Screen().Contains("T1 ("))
+                    try { Host.Tap("RegionsView", 1); } catch (ArgumentException) { }
             return Until("H1 (");
         }
 
