@@ -7,7 +7,7 @@ namespace FlyApp.Tests
 {
     /// <summary>
     /// Issue 28's joins (after the servers' steps: StepU sorts after StepS): a client on a table's
-    /// new order, a table's waiter, the floor plan after a logout.
+    /// new order, a table's waiter; the floor plan after a logout is the last step.
     /// </summary>
     public partial class ScreensTests
     {
@@ -76,8 +76,12 @@ namespace FlyApp.Tests
             Host.Tap("RegionsView", 1);
         }
 
+        /// <summary>
+        /// The last step (StepZ): the floor plan started after pairing again may come up without its
+        /// regions' pages, so no step follows it.
+        /// </summary>
         [Fact]
-        public void StepU3_TheLoginScreenClosedAfterALogoutClosesTheFloorPlan()
+        public void StepZ1_TheLoginScreenClosedAfterALogoutClosesTheFloorPlan()
         {
             _App.ToRegions();
             Host.Menu("MnuLogout");
