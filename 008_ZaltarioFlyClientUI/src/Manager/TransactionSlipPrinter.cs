@@ -53,6 +53,10 @@ namespace Zaltario.Fly.Client.UI
 
         public static void PrintTransactionsReport(TransactionsReportData report)
         {
+            // As the slips: printed only while printing on the device is on.
+            if (!PmPreferences.Default.PrintOnZaltarioFly)
+                return;
+
             var operations = new List<object>
             {
                 Line(0, report.MerchantName ?? string.Empty),
