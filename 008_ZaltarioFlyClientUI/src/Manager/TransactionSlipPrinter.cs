@@ -20,8 +20,7 @@ namespace Zaltario.Fly.Client.UI
 
         public static void PrintTransactionSlip(TransactionSlipData slip, TransactionSlipPurpose purpose)
         {
-            // As the receipts: printed on the device only while printing on the device is on.
-            if (slip == null || !PmPreferences.Default.PrintOnZaltarioFly)
+            if (slip == null)
                 return;
 
             var operations = new List<object>
@@ -53,10 +52,6 @@ namespace Zaltario.Fly.Client.UI
 
         public static void PrintTransactionsReport(TransactionsReportData report)
         {
-            // As the slips: printed only while printing on the device is on.
-            if (!PmPreferences.Default.PrintOnZaltarioFly)
-                return;
-
             var operations = new List<object>
             {
                 Line(0, report.MerchantName ?? string.Empty),
@@ -99,6 +94,10 @@ namespace Zaltario.Fly.Client.UI
         /// </summary>
         private static void Queue(string description, List<object> operations)
         {
+            // As the receipts: printed on the device only while printing on the device is on.
+            if (!PmPreferences.Default.PrintOnZaltarioFly)
+                return;
+
             operations.Add(new { OperationType = "LineFeedOperation", OperationValue = new { LineCount = 3 } });
             operations.Add(new { OperationType = "CutOperation", OperationValue = new { Full = false } });
 
