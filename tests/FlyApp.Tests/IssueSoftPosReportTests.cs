@@ -48,6 +48,18 @@ namespace FlyApp.Tests
             Assert.Contains(lines, line => line.StartsWith(time.ToString("g", CultureInfo.InvariantCulture)) && line.Contains("Reversed"));
         }
 
+        [Fact]
+        public void StepW3_ThePeriodReportHoldsTheMinuteItsEndNames()
+        {
+            // A payment made in the minute the dialog opens, which its own period ends with.
+            PmDatabase.Default.Db.AddSoftPosTransactionData(PersistenceMapper.Map(new TransactionSlipData { Amount = 7.37, DateTime = DateTime.Now, Status = TransactionSlipStatus.Approved }));
+            _App.ToRegions();
+            Host.Menu("MnuSoftPosOptions");
+            Host.Tap("btnReportForThePeriod");
+            Host.Tap("btnOkFragmentReportFog");
+            Assert.Contains("7.37", LastReport());
+        }
+
         /// <summary>Picks a day at 07:00 for a field of the period, on the date and time pickers.</summary>
         private void Pick(string field, DateTime day)
         {

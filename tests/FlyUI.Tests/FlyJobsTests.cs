@@ -297,7 +297,7 @@ namespace FlyUI.Tests
             KeepSlip(7.07, yesterday.AddHours(12), TransactionSlipStatus.Approved);
             KeepSlip(3.03, System.DateTime.Now, TransactionSlipStatus.Approved);
 
-            var report = PrintReport(() => new PmTurnover().PeriodSoftPosReport(yesterday, System.DateTime.Today));
+            var report = PrintReport(() => new PmTurnover().PeriodSoftPosReport(yesterday, yesterday));
             Assert.Contains("7.07", report);
             Assert.DoesNotContain("3.03", report);
         }

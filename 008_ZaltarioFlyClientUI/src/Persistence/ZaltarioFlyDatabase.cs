@@ -51,16 +51,19 @@ namespace Zaltario.Fly.Client.Persistence.SQLite
 
         public IEnumerable<SoftposTransactionData> GetDailySoftPosTransactionData(DateTime day, bool isClosed)
         {
-            return GetPeriodSoftPosTransactionData(day, isClosed ? day.Date.AddDays(1) : day, isClosed);
+            return GetPeriodSoftPosTransactionData(day, day, isClosed);
         }
 
         /// <summary>
-        /// Transactions from dateFrom, its time of day included; a closed period ends at dateTo, its
-        /// time of day as well, an open one ends where dateTo begins.
+        /// Transactions from dateFrom, its time of day included; a closed period also holds the whole
+        /// minute dateTo names, or the whole of dateTo when it has no time of day; an open one ends
+        /// where dateTo begins.
         /// </summary>
         public IEnumerable<SoftposTransactionData> GetPeriodSoftPosTransactionData(DateTime dateFrom, DateTime dateTo, bool isClosed)
         {
-            var end = isClosed ? dateTo : dateTo.Date;
+            var end = !isClosed ? dateTo.Date
+                : dateTo.TimeOfDay == TimeSpan.Zero ? dateTo.AddDays(1)
+                : dateTo.AddTicks(-(dateTo.Ticks % TimeSpan.TicksPerMinute)).AddMinutes(1);
             var list = new List<SoftposTransactionData>();
 
             using (var connection = Open())

@@ -20,7 +20,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 			IEnumerable<TransactionSlipData> slips;
 			// Merchant and terminal details come from the report's transactions; with none they
 			// stay empty strings.
-			GetTransactionData(DateTime.Today, DateTime.Today.AddDays(1), out merchantName, out terminalId, out merchantId, out slips);
+			GetTransactionData(DateTime.Today, DateTime.Today, out merchantName, out terminalId, out merchantId, out slips);
 
 			TransactionSlipPrinter.PrintTransactionsReport(new TransactionsReportData(merchantName, DateTime.Today, terminalId, merchantId, slips));
         }
@@ -41,7 +41,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 			// Looks back 300 days: called on 1 March, it covers closed transactions from about 4
 			// May of the previous year through today.
 			var dateFrom = DateTime.Today.AddDays(-300);
-			var periodTransactionsData = PmDatabase.Default.Db.GetPeriodSoftPosTransactionData(dateFrom, DateTime.Today.AddDays(1), isClosed: true);
+			var periodTransactionsData = PmDatabase.Default.Db.GetPeriodSoftPosTransactionData(dateFrom, DateTime.Today, isClosed: true);
 			return periodTransactionsData.Select(s => PersistenceMapper.Parse(s));
 		}
 
