@@ -246,6 +246,9 @@ namespace Zaltario.Analytics.Client.AndroidGui
 			public const int YouCanChangeLanguageInPreferences = 2131296296;
 			public const int YouCanSpecifyTheDescriptionOfTheProblem = 2131296305;
 			public const int app_name = 2131296256;
+			public const int charged = 2131296312;
+			public const int data_not_loaded = 2131296314;
+			public const int loading = 2131296310;
 			public const int menu_enter_code = 2131296309;
 			public const int menu_preferences = 2131296306;
 			public const int menu_remove_account = 2131296307;
@@ -254,6 +257,12 @@ namespace Zaltario.Analytics.Client.AndroidGui
 			public const int period_statistics_month = 2131296267;
 			public const int period_statistics_week = 2131296268;
 			public const int period_statistics_year = 2131296269;
+			public const int pref_active_server = 2131296317;
+			public const int pref_language = 2131296316;
+			public const int pref_switch_on_disconnect = 2131296318;
+			public const int refresh = 2131296315;
+			public const int total = 2131296313;
+			public const int waiter = 2131296311;
 
 			private String()
 			{
