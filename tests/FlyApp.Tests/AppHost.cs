@@ -45,6 +45,9 @@ namespace FlyApp.Tests
             Until("== CaptureActivity");
             Host.Tap("button1");
             Until("BtnLogin");
+            // As a person waits for it: a PIN sent before the version check answers drops the check,
+            // and the workstation it sets stays unset.
+            Assert.True(Host.WaitFor(() => Host.Toasts.Contains("Connected.")), "The version check did not answer.");
         }
 
         /// <summary>
