@@ -445,6 +445,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
 		protected override void OnDestroy()
 		{
 			base.OnDestroy();
+			PmPreferences.Default.PreferencesChanged -= Preferences_PreferencesChanged;
 			_ToastExit.Cancel();
 			_ToastExit.Dispose();
 		}
