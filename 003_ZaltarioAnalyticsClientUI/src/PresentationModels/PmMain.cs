@@ -362,6 +362,7 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
                 PmStrings.Default[StringId.No],
                 () =>
                 {
+                    PmPreferences.Default.CurrentAccount.AuthenticationToken = null;
                     PmPreferences.Default.Save();
                     this.PairingState = PairState.NotPaired;
                 },
