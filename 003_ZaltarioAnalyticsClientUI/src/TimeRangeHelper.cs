@@ -122,11 +122,10 @@ namespace Zaltario.Analytics.Client.UI
 		{
 			get
 			{
-				// Starts from yesterday and goes one month back, so the range runs up to roughly
-				// yesterday.
+				// Starts one month before today and ends yesterday, with today not included.
 				var lastDay = TimeRangeHelper.Today.RangeFrom.AddDays(-1);
-				var firstDateOfMonth = lastDay.AddMonths(-1);
-				return TimeRangeHelper.GetMonthRange(firstDateOfMonth);
+				var firstDateOfMonth = TimeRangeHelper.Today.RangeFrom.AddMonths(-1);
+				return CreateTimeRange(TimeRangeType.Month, firstDateOfMonth, lastDay);
 			}
 		}
 
@@ -151,9 +150,9 @@ namespace Zaltario.Analytics.Client.UI
 		{
 			get
 			{
-				// Built as a one-month range starting a month before today.
-				var firstDateOfYear = TimeRangeHelper.Today.RangeFrom.AddMonths(-1);
-				return TimeRangeHelper.GetMonthRange(firstDateOfYear);
+				// Built as a one-year range starting a year before today.
+				var firstDateOfYear = TimeRangeHelper.Today.RangeFrom.AddYears(-1);
+				return TimeRangeHelper.GetYearRange(firstDateOfYear);
 			}
 		}
 		#endregion
