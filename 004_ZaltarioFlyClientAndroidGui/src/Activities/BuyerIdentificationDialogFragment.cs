@@ -300,11 +300,14 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
             public override View GetView(int position, View convertView, ViewGroup parent)
             {
                 T item = _Items[position];
-                // Recycled rows are reused as they are, so each reuse adds one more Click handler
-                // to the same row.
+                // Recycled rows are reused as they are; the Click handler is attached once, when the
+                // row is inflated, and reads the current position from the row's tag.
+                bool isNewRow = convertView == null;
                 LinearLayout rowView = (convertView ?? _Context.LayoutInflater.Inflate(Resource.Layout.SelectListItemDialogRow, parent, false)) as LinearLayout;
                 SetTextView(rowView, Resource.Id.TextView, item.ToString());
-                rowView.Click += (s, e) => _ClickAction(item);
+                rowView.Tag = position;
+                if (isNewRow)
+                    rowView.Click += (s, e) => _ClickAction(_Items[(int)rowView.Tag]);
                 return rowView;
             }
             protected void SetTextView(LinearLayout view, int id, string text)
