@@ -36,8 +36,8 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
         {
             // Initialize and get variables for Pm and dialog view
             var view = inflater.Inflate(Resource.Layout.PaymentMethodCombinedDialogLayout, container, false);
-            // _Pm comes from OnAttach; this RequestClose handler is removed in OnDestroy, but
-            // PropertyChanged is never removed.
+            // _Pm comes from OnAttach; this RequestClose handler is removed in OnDestroy, and so
+            // is PropertyChanged.
             _Pm.RequestClose += _Pm_RequestClose;
             // Dialog is null when the fragment is shown embedded rather than as a dialog.
             if (Dialog != null)
@@ -164,6 +164,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
         {
             base.OnDestroy();
             _Pm.RequestClose -= _Pm_RequestClose;
+            _Pm.PropertyChanged -= _Pm_PropertyChanged;
         }
     }
 }
