@@ -29,7 +29,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
 			_Pm.RequestClose += _Pm_RequestClose;
 			// Both OkClicked and RequestClose from the model dismiss the dialog; the fragment does
 			// not close itself on OK.
-			_Pm.OkClicked += () => Dismiss();
+			_Pm.OkClicked += _Pm_OkClicked;
 
 
 			var btnOk = view.FindViewById<Button>(Resource.Id.btn_ok_qty);
@@ -85,6 +85,11 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
 			Dismiss();
 		}
 
+		private void _Pm_OkClicked()
+		{
+			Dismiss();
+		}
+
 		public override void OnAttach(Android.App.Activity p0)
 		{
 			base.OnAttach(p0);
@@ -96,6 +101,8 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
 		{
 			base.OnDestroy();
 			_Pm.PropertyChanged -= _Pm_PropertyChanged;
+			_Pm.RequestClose -= _Pm_RequestClose;
+			_Pm.OkClicked -= _Pm_OkClicked;
 			_EditCustomQuantity.Dispose();
 		}
 
