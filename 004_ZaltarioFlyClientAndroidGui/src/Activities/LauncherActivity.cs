@@ -143,7 +143,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
 					if (Build.VERSION.SdkInt >= BuildVersionCodes.Tiramisu)
 					{
 						// Only a refused notification permission can be continued past; any other
-						// refusal ends in the dialogs below without a launch path beyond "Later".
+						// refusal lists the refused permissions and closes the launcher.
 						var notifIdx = Array.IndexOf(permissions, POST_NOTIFICATIONS);
 						if (notifIdx >= 0 && grantResults[notifIdx] != Permission.Granted)
 						{
@@ -177,11 +177,12 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
 						}
 						else
 						{
+							var refused = permissions.Select((p, i) => (p, r: grantResults[i])).Where(x => x.r != Permission.Granted).Select(x => x.p);
+
 							new AlertDialog.Builder(this)
-								.SetTitle("Notifications disabled")
-								.SetMessage("You can enable notifications in the app settings.")
-								.SetNegativeButton("Later", (s, e) => LaunchApp())
-								.Show();
+							.SetTitle("Permissions not granted")
+							.SetMessage("Permissions needed to continue: " + string.Join(';', refused))
+							.SetPositiveButton("Ok", (s, e) => { this.Finish(); }).Show();
 						}
 					}
 					else
