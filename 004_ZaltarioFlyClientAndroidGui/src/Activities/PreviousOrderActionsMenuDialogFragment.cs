@@ -102,8 +102,9 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
 		{
 			base.OnDestroy();
 			// Unhooking PropertyChanged stops the model from updating views of a destroyed dialog.
-			// The RequestClose handler stays attached.
+			// The RequestClose handler is detached as well.
 			_Pm.PropertyChanged -= _Pm_PropertyChanged;
+			_Pm.RequestClose -= _Pm_RequestClose;
 			_TxtQuantity.Dispose();
 			_TxtTotalPrice.Dispose();
 			_TxtName.Dispose();
