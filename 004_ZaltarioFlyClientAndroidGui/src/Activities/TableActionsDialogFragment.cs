@@ -29,10 +29,13 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
 
             _BtnTransferCharges = view.FindViewById<View>(Resource.Id.btnTransferCharges);
 
-            _BtnTransferCharges.Click += (s, e) => { this._Pm.TransferChargesClick(); };
+            _BtnTransferCharges.Click += (s, e) => { this._Pm?.TransferChargesClick(); };
 
-            // _Pm stays null when the active region is not a PmRegion, and this line then throws.
-            _Pm.RequestClose += _Pm_RequestClose;
+            // _Pm stays null when the active region is not a PmRegion.
+            if (_Pm != null)
+            {
+                _Pm.RequestClose += _Pm_RequestClose;
+            }
 
             return view;
         }
