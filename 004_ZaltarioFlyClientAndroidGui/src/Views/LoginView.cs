@@ -326,6 +326,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
         public void Dispose()
         {
             _OrientationEventListener.OrientationChanged -= _OrientationEventListener_OrientationChanged;
+            _OrientationEventListener.Disable();
             _Pm.PropertyChanged -= _Pm_PropertyChanged;
             _Pm.Changed -= _Pm_OnChanged;
             _Pm.StateChanged -= _Pm_OnStateChanged;
