@@ -38,8 +38,8 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 
         private bool _LayoutFinished;
         /// <summary>
-        /// Running total of scroll deltas in weight units; each new scroll adds to it, so the split
-        /// follows the whole drag, not just the last step.
+        /// Running total of scroll deltas in weight units. The weights already hold the earlier
+        /// steps, so each scroll moves the split by its own step only.
         /// </summary>
         private float _LastResizeDelta = 0;
 
@@ -99,13 +99,14 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             float oneGestureWeight = _ViewHeight / sumWeights;
 
             // Calculate coefficient
-            float delta = ((float)distancePixels / oneGestureWeight) + _LastResizeDelta;
+            float step = (float)distancePixels / oneGestureWeight;
+            float delta = step + _LastResizeDelta;
             // Example: height 1000 over weights 600+400 gives 1 pixel per weight unit, so 50
             // pixels adds 50; the weight 600 becomes (600-50)/1000 = 0.55.
             _LastResizeDelta = delta;
 
             // Calculate weights
-            float w = (layoutSubgroups.Weight - delta) / (float)sumWeights;
+            float w = (layoutSubgroups.Weight - step) / (float)sumWeights;
 
             // Portrait and landscape keep separate ratios, so changing one leaves the other alone.
             if (_ParentActivity.Resources.Configuration.Orientation == Orientation.Portrait)
