@@ -128,6 +128,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
         public void Dispose()
         {
             _Pm.PropertyChanged -= _Pm_PropertyChanged;
+            _PmOrders.CurrentOrder.PropertyChanged -= CurrentOrder_PropertyChanged;
             _View.Dispose();
             _TxtTotal.Dispose();
             _TxtAddGuest.Dispose();
@@ -568,6 +569,14 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
                             viewHolder.Quantity.PaintFlags = viewHolder.Quantity.PaintFlags & ~PaintFlags.StrikeThruText;
                             viewHolder.TotalPrice.PaintFlags = viewHolder.TotalPrice.PaintFlags & ~PaintFlags.StrikeThruText;
                             viewHolder.Name.PaintFlags = viewHolder.Name.PaintFlags & ~PaintFlags.StrikeThruText;
+                            viewHolder.Gang.PaintFlags = viewHolder.Gang.PaintFlags & ~PaintFlags.StrikeThruText;
+                            viewHolder.Discount.PaintFlags = viewHolder.Discount.PaintFlags & ~PaintFlags.StrikeThruText;
+                            viewHolder.Modifiers.PaintFlags = viewHolder.Modifiers.PaintFlags & ~PaintFlags.StrikeThruText;
+                            viewHolder.Quantity.SetTextColor(new Color(viewHolder.OriginalQuantityColor));
+                            viewHolder.LblX.SetTextColor(new Color(viewHolder.OriginalXColor));
+                            viewHolder.Discount.SetTextColor(new Color(viewHolder.OriginalDiscountColor));
+                            viewHolder.Gang.SetTextColor(new Color(viewHolder.OriginalGangColor));
+                            viewHolder.Modifiers.SetTextColor(new Color(viewHolder.OriginalModifiersColor));
                             Color color = _Context.Resources.GetColor(Resource.Color.zaltario_orange);
                             viewHolder.TotalPrice.SetTextColor(color);
                             viewHolder.Name.SetTextColor(color);
