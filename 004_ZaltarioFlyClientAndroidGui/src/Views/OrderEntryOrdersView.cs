@@ -155,12 +155,9 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
       // active group.
       UpdateFromModel();
 
-      // This handler is added on every reload and never removed, so each reload adds another
-      // NotifyDataSetChanged call per request.
-      _Pm.NotifyGroupsChangedRequested += () =>
-        {
-          NotifyGroupsChanged();
-        };
+      // The handler is removed before it is added, so it stays hooked only once across reloads.
+      _Pm.NotifyGroupsChangedRequested -= NotifyGroupsChanged;
+      _Pm.NotifyGroupsChangedRequested += NotifyGroupsChanged;
     }
     private void NotifyGroupsChanged()
     {
@@ -260,6 +257,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
     {
       _Pm.PropertyChanged -= _Pm_PropertyChanged;
       _Pm.PreviousOrdersLoaded -= pm_OnPreviousOrdersLoaded;
+      _Pm.NotifyGroupsChangedRequested -= NotifyGroupsChanged;
 
       foreach (OrderEntryOrderGroupView ogv in _OrderGroupViews)
       {
