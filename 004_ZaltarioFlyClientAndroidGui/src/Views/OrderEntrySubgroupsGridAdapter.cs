@@ -179,6 +179,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 				// Every visible button created is kept here so the checked state can be updated
 				// without rebinding the grid. The list is never pruned.
 				_AllButtons.Add(holder.Button);
+				_AllHolders.Add(holder);
 				convertView.Tag = holder;
 			}
 			else
@@ -192,7 +193,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 			// to be detached first or its changes would redraw the wrong cell.
 			if (holder.PmSubgroup != pmSubgroup)
 			{
-				if (holder.PmSubgroup != null)
+				if (holder.PmSubgroup != null && !_AllHolders.Any(h => h != holder && h.PmSubgroup == holder.PmSubgroup))
 				{
 					holder.PmSubgroup.OrderStatusChanged -= PmSubgroup_OnOrderStatusChanged;
 				}
@@ -278,6 +279,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 		}
 
 		List<ToggleButton> _AllButtons;
+		List<ViewHolderVisible> _AllHolders = new List<ViewHolderVisible>();
 
 		/// <summary>
 		/// Unsubscribes from the model so that it no longer refers to this adapter. Subgroups are
