@@ -105,6 +105,8 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 		{
 			// Detaches from the model so later property changes no longer touch the dialog.
 			_Pm.PropertyChanged -= _Pm_PropertyChanged;
+			_ProgressDialog.Dismiss();
+			_ProgressDialog.Dispose();
 		}
 
 		public void Close()
