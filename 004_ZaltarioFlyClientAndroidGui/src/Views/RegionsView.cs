@@ -383,6 +383,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
         public void Dispose()
         {
             _OrientationEventListener.OrientationChanged -= _OrientationEventListener_OrientationChanged;
+            _OrientationEventListener.Disable();
             _Pm.WorkStationChangedRequested -= _Pm_WorkStationChangedRequested;
             _Pm.PropertyChanged -= _Pm_PropertyChanged;
             _ProgressDialog.Dispose();
