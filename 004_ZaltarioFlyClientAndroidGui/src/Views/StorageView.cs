@@ -156,6 +156,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 					if (PmApplication.Default.LoggedInUser != null) {
 						binaryFormatter.Serialize(bufferedStream, PmApplication.Default.LoggedInUser); 
 					}
+					bufferedStream.Flush ();
 				} finally {
 					stream.Close ();
 					PmLogger.Default.Log(TAG, "SaveContextData completed.");
@@ -299,6 +300,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 					// bytes before it deserializes anything.
 					WriteToStream(bufferedStream, PmApplication.Default.ClientVersionCode);
 					binaryFormatter.Serialize(bufferedStream, ClientConfiguration.Default); 
+					bufferedStream.Flush ();
 					PmLogger.Default.Log(TAG, "SaveConfigurationData: completed.");
 				} finally {
 					stream.Close ();
@@ -326,6 +328,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 					PmLogger.Default.Log(TAG, "SaveClientCache: writing.");
 					WriteToStream(bufferedStream, PmApplication.Default.ClientVersionCode);
     				binaryFormatter.Serialize(bufferedStream, ClientCache.Default); 
+					bufferedStream.Flush ();
 					PmLogger.Default.Log(TAG, "SaveClientCache: completed.");
 				} finally {
 					stream.Close ();
