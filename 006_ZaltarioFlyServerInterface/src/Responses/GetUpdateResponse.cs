@@ -15,6 +15,7 @@ namespace Zaltario.Fly.Server.Interface.Responses
 
         public override void Deserialize(NetworkReader reader)
         {
+            base.Deserialize(reader);
             Data = reader.ReadByteArray();
         }
     }
