@@ -65,7 +65,7 @@ namespace Zaltario.Fly.Client.ServerWrapper
 			{
 				// IPAddress.Parse throws FormatException when the server is a host name rather
 				// than a literal address, so the server must be given as an IP.
-				if(IPAddress.Parse(this._TcpServerName).IsIPv6LinkLocal)
+				if(IPAddress.Parse(this._TcpServerName).AddressFamily == AddressFamily.InterNetworkV6)
 				{
 					this.OnLog(TAG, "InternalSend; Create TcpClient IPv6", null);
 					tcpClient = new TcpClient(AddressFamily.InterNetworkV6);
@@ -75,8 +75,7 @@ namespace Zaltario.Fly.Client.ServerWrapper
 					this.OnLog(TAG, "InternalSend; Create TcpClient IPv4", null);
 					tcpClient = new TcpClient(AddressFamily.InterNetwork);
 				}
-				// Only link-local IPv6 addresses get an IPv6 socket; every other address,
-				// including global IPv6, uses an IPv4 socket.
+				// IPv6 addresses get an IPv6 socket; every other address uses an IPv4 socket.
 				tcpClient.ReceiveBufferSize = 65536;
 				tcpClient.SendTimeout = this._SendTimeout;
 				tcpClient.ReceiveTimeout = this._ReceiveTimeout;
