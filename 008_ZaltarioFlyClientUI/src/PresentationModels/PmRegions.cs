@@ -189,9 +189,12 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 	        // clean regions
             foreach(var r in _Regions)
             {
-                // Old pages are disposed before the list is cleared; the folios page is disposed
-                // too yet added back below, so it is reused after Dispose.
-                r.Dispose();
+                // Old pages are disposed before the list is cleared; the folios page is kept
+                // because it is added back below.
+                if (r != _PmFolios)
+                {
+                    r.Dispose();
+                }
             }
 
             PmLogger.Default.Log(TAG, "Old regions count: " + _Regions.Count.ToString());
@@ -219,8 +222,8 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 			}
             else
             {
-				// Reads Reoni.Count before the null check below, so a null Reoni throws here.
-				PmLogger.Default.Log(TAG, "Adding new regions. New regions count: " + ClientCache.Default.Reoni.Count.ToString());
+				// Logs zero when Reoni is null.
+				PmLogger.Default.Log(TAG, "Adding new regions. New regions count: " + (ClientCache.Default.Reoni != null ? ClientCache.Default.Reoni.Count : 0).ToString());
 
 				if(ClientCache.Default.Reoni != null && ClientCache.Default.Reoni.Count > 0)
 				{
