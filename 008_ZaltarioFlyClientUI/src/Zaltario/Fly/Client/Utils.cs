@@ -68,7 +68,7 @@ namespace Zaltario.Fly.Client
             if (naVise)
             {
                 decimal p = vrednost * (decimal)Math.Pow(10, (double)zaokruzitiNa);
-                decimal d = Math.Truncate(p);
+                decimal d = Math.Floor(p);
 
                 if (Frac(p) >= 0.5M)
                     d = d + 1;
