@@ -38,6 +38,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
         /// Starts paused so no update loop runs before OnStart resumes it.
         /// </summary>
         bool _AutoUpdatePaused = true; 
+        int _AutoUpdateGeneration;
 
         public PmEventLog(IContextProxy proxy)
             : base(proxy)
@@ -323,6 +324,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
             if (_AutoUpdatePaused)
             {
                 _AutoUpdatePaused = false;
+                _AutoUpdateGeneration++;
                 if (loadNewItems)
                 {
                     ExecuteRequest(CreateLoadNewItemsRequest());
@@ -354,10 +356,11 @@ namespace Zaltario.Live.Client.XamarinForms.UI
         {
             // Polls every 5 seconds and skips a cycle while a load is in progress. ExecuteRequest
             // is posted to the main thread.
-            while (!_AutoUpdatePaused)
+            int generation = _AutoUpdateGeneration;
+            while (!_AutoUpdatePaused && generation == _AutoUpdateGeneration)
             {
                 await Task.Delay(5000);
-                if (!_AutoUpdatePaused && !IsLoading)
+                if (!_AutoUpdatePaused && generation == _AutoUpdateGeneration && !IsLoading)
                 {
                     await Task.Run(() =>
                     {
