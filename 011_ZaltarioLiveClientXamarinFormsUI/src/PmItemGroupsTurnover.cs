@@ -212,6 +212,9 @@ namespace Zaltario.Live.Client.XamarinForms.UI
                     {
                         GroupId = _ParentGroupId,
                         GroupName = _ParentGroupName,
+                        BackofficeGroupId = _ParentBackofficeGroupId,
+                        GroupExternalKey = _ParentGroupExternalKey,
+                        GroupLevel = _ParentGroupLevel,
                         DataItems = this._ResultItems
                     });
 
@@ -264,10 +267,13 @@ namespace Zaltario.Live.Client.XamarinForms.UI
         {
             if (_History.Count > 0)
             {
-                // Only the id, name and items are restored; the back-office id, external key and
-                // level keep their drilled-down values.
+                // The id, name, back-office id, external key, level and items of the saved level
+                // are restored.
                 _ParentGroupId = _History[_History.Count - 1].GroupId;
                 _ParentGroupName = _History[_History.Count - 1].GroupName;
+                _ParentBackofficeGroupId = _History[_History.Count - 1].BackofficeGroupId;
+                _ParentGroupExternalKey = _History[_History.Count - 1].GroupExternalKey;
+                _ParentGroupLevel = _History[_History.Count - 1].GroupLevel;
                 _ResultItems = _History[_History.Count - 1].DataItems;
                 _History.RemoveAt(_History.Count - 1);
 
@@ -297,6 +303,12 @@ namespace Zaltario.Live.Client.XamarinForms.UI
             public long? GroupId { get; set; }
 
             public string GroupName { get; set; }
+
+            public long? BackofficeGroupId { get; set; }
+
+            public string GroupExternalKey { get; set; }
+
+            public int GroupLevel { get; set; }
 
             public ItemGroupsTurnoverItemData[] DataItems { get; set; }
         }
