@@ -37,7 +37,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
 
             // With value 25 and maxTotal 200, this gives 12.5%; half-even rounding makes Percent
             // 12 and RestOfPercent 88.
-            decimal perc = (item.Value / maxTotal);
+            decimal perc = maxTotal == 0 ? 0 : (item.Value / maxTotal);
             perc = perc * 100;
             pm.Percent = Math.Floor(Double.Parse(Math.Round(perc).ToString()));
             pm.RestOfPercent = 100 - pm.Percent;
