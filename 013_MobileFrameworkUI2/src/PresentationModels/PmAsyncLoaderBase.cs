@@ -135,6 +135,7 @@ namespace MobileFramework.UI2.PresentationModels
             PmLogger.Default.Log(TAG, string.Format("DataLoaded; requestType = {0}, requestId = {1}", result.Request.GetType().Name, result.Request.Id));
 
             lock (_StateLock)
+            lock (_ReloadRequestLock)
             {
                 // Reference comparison: a reply to any earlier request is dropped without touching
                 // state or calling handlers.
