@@ -14,7 +14,7 @@ namespace PrintingService.QRCode
         private int _LastModuleSize;
         private int _LastModuleCount;
         private byte[] _LastPixelArray;
-        private static int[] _Mul;
+        private int[] _Mul;
 
         private readonly byte[] BLACK_BLOCK = new byte[80]; /* Just init so it's zeroed */
         private readonly byte[] WHITE_BLOCK = new byte[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
