@@ -148,6 +148,10 @@ namespace PrintingService.Drivers
                 // starts.
                 IntPtr eventObj = WinNativeMethods.CreateEvent( IntPtr.Zero, true, true, null);
                 OverlappEvent.hEvent = eventObj;
+                // The buffer stays pinned while the kernel may still use it.
+                GCHandle bufferPin = GCHandle.Alloc(buffer, GCHandleType.Pinned);
+                try
+                {
 
                 if (!WinNativeMethods.WriteFile(handle, ref buffer[start], count, IntPtr.Zero, ref OverlappEvent))
                 {
@@ -162,6 +166,8 @@ namespace PrintingService.Drivers
                         {
                             // Timed out! Cancel the overlapped operation.
                             WinNativeMethods.CancelIo(handle);
+                            // Wait until the cancelled operation has finished with the buffer.
+                            WinNativeMethods.GetOverlappedResult( handle, ref OverlappEvent, out written, true);
     
                             written = 0;
 
@@ -188,6 +194,12 @@ namespace PrintingService.Drivers
                     // Completed at once; GetOverlappedResult still fills the count of bytes
                     // written.
                     return WinNativeMethods.GetOverlappedResult( handle, ref OverlappEvent, out written, true);
+                }
+                }
+                finally
+                {
+                    WinNativeMethods.CloseHandle(eventObj);
+                    bufferPin.Free();
                 }
             }
 
