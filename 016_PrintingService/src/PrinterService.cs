@@ -228,8 +228,14 @@ namespace PrintingService
 				{
 					try
 					{
-						// Peek, not dequeue: a job stays at the head until it succeeds, so a
-						// failing job is retried on every pass and blocks the jobs behind it.
+						if (_UpdatePrinterStatusSignal)
+						{
+							_UpdatePrinterStatusSignal = false;
+							DriverUpdatePrinterStatus();
+						}
+						// Peek, not dequeue: a job stays at the head until it succeeds, so a job
+						// failing with a device error is retried on every pass and blocks the jobs
+						// behind it.
 						if (_Commands.TryPeek(out cmd))
 						{
 							DriverConnect();
@@ -239,7 +245,7 @@ namespace PrintingService
 								try
 								{
 									DriverExecuteCommand(cmd);
-									_Commands.TryDequeue(out var dequeuedCommand);
+									DequeueCommand(cmd);
 								}
 								catch (Exception e)
 								{
@@ -265,7 +271,7 @@ namespace PrintingService
 					{
 						// ApplicationException means an expected device failure: status is
 						// refreshed and the loop waits 2000 ms before retrying; any other
-						// exception is logged and retried at once.
+						// exception is logged and the job is marked as failed and removed.
 						lock (_SyncRoot)
 						{
 							if (e is ApplicationException)
@@ -277,6 +283,11 @@ namespace PrintingService
 							else
 							{
 								LogDebug($"FATAL PrintingThreadStart - Command execution failed\r\n{GetExceptionDetails(e)}");
+								if (cmd != null)
+								{
+									SkipPrinterCommand(cmd, e);
+									DequeueCommand(cmd);
+								}
 							}
 
 						}
@@ -299,6 +310,13 @@ namespace PrintingService
 				}
 			}
 			LogDebug("PrintingThreadStart - END");
+		}
+
+		private void DequeueCommand(PrinterCommand cmd)
+		{
+			var commands = _Commands;
+			if (commands.TryPeek(out var head) && head.Id == cmd.Id)
+				commands.TryDequeue(out head);
 		}
 
 		private void SkipPrinterCommand(PrinterCommand command, Exception e)
