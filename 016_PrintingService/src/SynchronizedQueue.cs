@@ -237,9 +237,12 @@ namespace PrintingService
         public T Last()
         {
             T b = default(T);
-            foreach (T e in _Queue)
+            lock (_SyncRoot)
             {
-                b = e;
+                foreach (T e in _Queue)
+                {
+                    b = e;
+                }
             }
             return b;
         }
