@@ -828,6 +828,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
         public void Dispose()
         {
             _OrientationEventListener.OrientationChanged -= _OrientationEventListener_OrientationChanged;
+            _OrientationEventListener.Disable();
             _Pm.PropertyChanged -= _Pm_PropertyChanged;
             _Pm.ShowPaymentTypeDialogRequested -= _Pm_OnShowPaymentTypeDialogRequested;
             _Pm.ShowEditOrderItemDialogRequested -= _Pm_OnShowEditOrderItemDialogRequested;
