@@ -332,6 +332,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             _Pm.StateChanged -= _Pm_OnStateChanged;
             _Pm.UpdateRequested -= _Pm_UpdateRequested;
             _View.Dispose();
+            _ProgressDialog.Dismiss();
             _ProgressDialog.Dispose();
             _TxtPassword.Dispose();
             _TxtLoginFailed.Dispose();

@@ -386,6 +386,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             _OrientationEventListener.Disable();
             _Pm.WorkStationChangedRequested -= _Pm_WorkStationChangedRequested;
             _Pm.PropertyChanged -= _Pm_PropertyChanged;
+            _ProgressDialog.Dismiss();
             _ProgressDialog.Dispose();
             _ConnectionErrorView.Dispose();
             _ConnectionErrorAnimation.Dispose();
