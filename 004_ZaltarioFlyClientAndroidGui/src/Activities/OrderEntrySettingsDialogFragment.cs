@@ -116,6 +116,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
             base.OnDestroy();
 
             _Pm.PropertyChanged -= _Pm_PropertyChanged;
+            _Pm.RequestClose -= _Pm_RequestClose;
 
             _TxtQuantity.Dispose();
             _TxtTotalPrice.Dispose();
