@@ -636,10 +636,9 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             // unit is 1 px, so a 50 px drag gives a delta of 50. In landscape _ViewHeight is still
             // used here while the weights were built from _ViewWidth.
             float pixelsPerWeightUnit = (float)_ViewHeight / totalWeight;
-            // The scroll callback reports the step since the last event, not the total drag.
-            // Adding _LastResizeDelta keeps the running total, because the ratio below is always
-            // applied to the weights the layout still holds.
-            float delta = (float)distancePixels / pixelsPerWeightUnit + _LastResizeDelta;
+            // The scroll callback reports the step since the last event, not the total drag, and
+            // the weights already hold the earlier steps, so only this step is applied.
+            float delta = (float)distancePixels / pixelsPerWeightUnit;
 
             Android.Util.Log.Info(TAG, "ResizeGroups: pixelsPerWeightUnit = " + pixelsPerWeightUnit);
             Android.Util.Log.Info(TAG, "ResizeGroups: delta = " + delta);
