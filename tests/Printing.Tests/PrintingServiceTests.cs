@@ -216,6 +216,23 @@ namespace Printing.Tests
         }
 
         [Fact]
+        public void APrinterTurnedBackOnPrintsItsJobAndReportsReady()
+        {
+            using var host = new PrintingServiceHost();
+            host.Ports["bar"].OpenError = "Printer is off";
+            host.Service.AddPrinter(PrintingServiceHost.TextPrinter("Bar", "bar"));
+            host.WaitUntil(() => host.Service.CanPrinterReceiveCommands("Bar"));
+            host.Service.QueueTextDocument("Bar", new TextDocument("waiter", "first"));
+            host.WaitUntil(() => host.Service.GetPrinterStatus("Bar").Status == PrinterStatus.Error);
+
+            host.Ports["bar"].OpenError = null;
+            host.WaitUntil(() => !host.Service.GetPrinterCommandQueue("Bar").Any());
+
+            // The status asked for is refreshed by the printing thread, as the app polls it.
+            host.WaitUntil(() => host.Service.GetPrinterStatus("Bar").Status == PrinterStatus.Ready);
+        }
+
+        [Fact]
         public void QueuedJobsSurviveARestartAndArePrinted()
         {
             string databasePath;
