@@ -636,10 +636,9 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             // unit is 1 px, so a 50 px drag gives a delta of 50. In landscape _ViewHeight is still
             // used here while the weights were built from _ViewWidth.
             float pixelsPerWeightUnit = (float)_ViewHeight / totalWeight;
-            // The scroll callback reports the step since the last event, not the total drag.
-            // Adding _LastResizeDelta keeps the running total, because the ratio below is always
-            // applied to the weights the layout still holds.
-            float delta = (float)distancePixels / pixelsPerWeightUnit + _LastResizeDelta;
+            // The scroll callback reports the step since the last event, not the total drag, and
+            // the weights already hold the earlier steps, so only this step is applied.
+            float delta = (float)distancePixels / pixelsPerWeightUnit;
 
             Android.Util.Log.Info(TAG, "ResizeGroups: pixelsPerWeightUnit = " + pixelsPerWeightUnit);
             Android.Util.Log.Info(TAG, "ResizeGroups: delta = " + delta);
@@ -828,6 +827,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
         public void Dispose()
         {
             _OrientationEventListener.OrientationChanged -= _OrientationEventListener_OrientationChanged;
+            _OrientationEventListener.Disable();
             _Pm.PropertyChanged -= _Pm_PropertyChanged;
             _Pm.ShowPaymentTypeDialogRequested -= _Pm_OnShowPaymentTypeDialogRequested;
             _Pm.ShowEditOrderItemDialogRequested -= _Pm_OnShowEditOrderItemDialogRequested;

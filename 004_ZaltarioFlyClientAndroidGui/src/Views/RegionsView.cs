@@ -383,8 +383,10 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
         public void Dispose()
         {
             _OrientationEventListener.OrientationChanged -= _OrientationEventListener_OrientationChanged;
+            _OrientationEventListener.Disable();
             _Pm.WorkStationChangedRequested -= _Pm_WorkStationChangedRequested;
             _Pm.PropertyChanged -= _Pm_PropertyChanged;
+            _ProgressDialog.Dismiss();
             _ProgressDialog.Dispose();
             _ConnectionErrorView.Dispose();
             _ConnectionErrorAnimation.Dispose();
