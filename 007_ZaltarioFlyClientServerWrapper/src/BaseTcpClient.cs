@@ -108,17 +108,17 @@ namespace Zaltario.Fly.Client.ServerWrapper
 					this.OnLog(TAG, "InternalSend; Deserialize result; create NetworkReader", null);
 
 					this.OnLog(TAG, "InternalSend; Deserialize result; Deserialize", null);
-					long timeReceiving100BytesInBits;
+					long bytesRead;
 					long milliseconds;
 					// Reads the response from the same stream before the acknowledgement byte is
 					// written; the server waits for that byte afterwards.
 					response = (Response)ZaltarioFlyServer.Default.Serializer.Deserialize(netStream,
-						out timeReceiving100BytesInBits, out milliseconds);
+						out bytesRead, out milliseconds);
 					// The average rate is bytes divided by milliseconds plus one, so zero elapsed
 					// time never divides by zero; for example 5000 bytes in 99 ms logs 50.
 					this.OnLog(TAG, string.Format("InternalSend; Deserialize result; Read {0} bytes in {1} milliseconds at {2:0.00} kbps",
-						timeReceiving100BytesInBits, milliseconds,
-						timeReceiving100BytesInBits / (milliseconds + 1)), null);
+						bytesRead, milliseconds,
+						bytesRead / (milliseconds + 1)), null);
 
 					// Put response in ProcessedRequests, so in case of network fails, we can retry the operation
 					this.OnLog(TAG, string.Format("Putting response {0} in ProcessedRequests", request.RequestId), null);
