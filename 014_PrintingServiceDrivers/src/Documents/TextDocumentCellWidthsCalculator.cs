@@ -45,7 +45,7 @@ namespace PrintingService.Drivers.Documents
             // percentage outside 0..100, such as \p* which is -1.
             int autoWidthCellsCount = 0;
 
-            var percentuals = new bool[lineFormat.Cells.Count];
+            var isAutoWidthCell = new bool[lineFormat.Cells.Count];
 
             var restLineWidth = lineWidth;
             var cellWidths = new int[lineFormat.Cells.Count];
@@ -89,7 +89,7 @@ namespace PrintingService.Drivers.Documents
                 }
                 else
                 {
-                    percentuals[cellIndex] = true;
+                    isAutoWidthCell[cellIndex] = true;
                     autoWidthCellsCount++;
                 }
             }
@@ -100,22 +100,20 @@ namespace PrintingService.Drivers.Documents
                 // Integer division; the remainder goes to one cell below, e.g. 10 over 3 cells
                 // gives 3, 3, 3 plus 1.
                 var cellWidth = restLineWidth / autoWidthCellsCount;
-                var firstDynamicWidthCellIndex = 0;
+                var lastDynamicWidthCellIndex = 0;
 
                 for (var cellIndex = 0; cellIndex < lineFormat.Cells.Count; cellIndex++)
                 {
-                    if (percentuals[cellIndex])
+                    if (isAutoWidthCell[cellIndex])
                     {
-                        // Despite the name, this ends up as the last dynamic cell, since it is
-                        // overwritten on each match.
-                        firstDynamicWidthCellIndex = cellIndex;
+                        lastDynamicWidthCellIndex = cellIndex;
                         cellWidths[cellIndex] = cellWidth;
                         restLineWidth = restLineWidth - cellWidths[cellIndex];
                     }
                 }
 
                 // Adds the division remainder so the dynamic cells fill the line exactly.
-                cellWidths[firstDynamicWidthCellIndex] = cellWidths[firstDynamicWidthCellIndex] + restLineWidth;
+                cellWidths[lastDynamicWidthCellIndex] = cellWidths[lastDynamicWidthCellIndex] + restLineWidth;
             }
 
             return cellWidths;
