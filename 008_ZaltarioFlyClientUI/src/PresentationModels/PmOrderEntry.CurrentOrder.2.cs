@@ -312,10 +312,10 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                         // recalculation and its ItemChanged event.
                         _CalculatePrices(item, () =>
                         {
-                            decimal modifiersPrice;
-                            var unitPrice = ParentOrderEntry.CalculateUnitPrice(item, UnitPriceOveride, out modifiersPrice);
+                            decimal itemDiscount;
+                            var unitPrice = ParentOrderEntry.CalculateUnitPrice(item, UnitPriceOveride, out itemDiscount);
                             SetUnitPrice(unitPrice);
-                            return modifiersPrice;
+                            return itemDiscount;
                         });
                     }
 
@@ -323,16 +323,16 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     {
                         _CalculatePrices(item, () =>
                         {
-                            decimal modifiersPrice;
-                            UnitPrice = ParentOrderEntry.CalculateUnitPrice(item, UnitPriceOveride, out modifiersPrice);
-                            return modifiersPrice;
+                            decimal itemDiscount;
+                            UnitPrice = ParentOrderEntry.CalculateUnitPrice(item, UnitPriceOveride, out itemDiscount);
+                            return itemDiscount;
                         });
                     }
                     
                     /// <summary>
-                    /// The delegate must set the unit price and return the modifier price computed
+                    /// The delegate must set the unit price and return the item's discount computed
                     /// alongside it. Discount precedence, from strongest: DiscountOverride if
-                    /// nonzero, then the active group discount if nonzero, then the modifier price
+                    /// nonzero, then the active group discount if nonzero, then the item's discount
                     /// that was returned.
                     /// </summary>
                     private void _CalculatePrices(Item item, Func<decimal> setUnitPiceFunc)
@@ -343,13 +343,13 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                         }
                         
                         //set item.UnitPrice to item.Price + item.Modifiers.Price
-                        decimal modifiersPrice = setUnitPiceFunc();
+                        decimal itemDiscount = setUnitPiceFunc();
                         
                         decimal discount;
                         if (ParentOrderEntry.Orders.ActiveOrderGroup.Discount != 0)
                             discount = ParentOrderEntry.Orders.ActiveOrderGroup.Discount;
                         else
-                            discount = modifiersPrice;
+                            discount = itemDiscount;
                         
                         if (DiscountOverride != 0)
                             discount = DiscountOverride;
@@ -362,9 +362,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                         {
                             Func<Item, decimal> f = modItem =>
                             {
-                                decimal modifiervrijjednost;
-                                decimal modifievrijcijena = ParentOrderEntry.CalculateUnitPrice(modItem, null, out modifiervrijjednost);
-                                return modifievrijcijena;
+                                return ParentOrderEntry.CalculateUnitPrice(modItem, null, out _);
                             };
                             decimal itemPrice = selectedModifierValue.GetSelectedModifierPrice(f);
                             decimal selectedModifierValueQuantity = selectedModifierValue.GetSelectedModifierQuantity(Quantity);
