@@ -66,10 +66,10 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
 			}
 
             // Style is reapplied on every call because recycled rows may carry another appearance.
-            var totalView = view.FindViewById<TextView>(Resource.Id.Quantity);
-            var styleView = view.FindViewById<TextView>(Resource.Id.Total);
-		    styleView.SetTextAppearance(_Context, Resource.Style.AppCompatText_ListItemLeft);
-		    totalView.SetTextAppearance(_Context, Resource.Style.AppCompatText_ListItemRight);
+            var quantityView = view.FindViewById<TextView>(Resource.Id.Quantity);
+            var totalView = view.FindViewById<TextView>(Resource.Id.Total);
+		    totalView.SetTextAppearance(_Context, Resource.Style.AppCompatText_ListItemLeft);
+		    quantityView.SetTextAppearance(_Context, Resource.Style.AppCompatText_ListItemRight);
 
             return view;
 		}
