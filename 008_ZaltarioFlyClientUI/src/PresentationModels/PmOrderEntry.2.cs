@@ -542,7 +542,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                 {
                     bool multipleDiscountsPresent = false;
                     decimal? discount = null;
-                    decimal totalPriceWithoutTax = decimal.Zero;
+                    decimal totalDiscountAmount = decimal.Zero;
                     decimal totalPrice = decimal.Zero;
 
                     if (ParentOrderEntry.Orders != null)
@@ -562,9 +562,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                                         multipleDiscountsPresent = discount != item.GetDiscount();
 
                                     totalPrice += item.UnitTotalPrice;
-                                    // This accumulates total minus discounted price, which is the
-                                    // discount amount, even though the name says "without tax".
-                                    totalPriceWithoutTax = totalPriceWithoutTax + item.UnitTotalPrice - item.UnitTotalDiscountPrice;
+                                    totalDiscountAmount = totalDiscountAmount + item.UnitTotalPrice - item.UnitTotalDiscountPrice;
                                 }
                             }
                         }
@@ -582,7 +580,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                                 multipleDiscountsPresent = discount != ((item.DiscountOverride != decimal.Zero) ? item.DiscountOverride : item.Discount);
 
                             totalPrice += item.TotalPriceWithModifiersPrice;
-                            totalPriceWithoutTax = totalPriceWithoutTax + item.TotalPriceWithModifiersPrice - item.TotalDiscountPriceWithModifiersPrice;
+                            totalDiscountAmount = totalDiscountAmount + item.TotalPriceWithModifiersPrice - item.TotalDiscountPriceWithModifiersPrice;
                         }
                     }
 
@@ -595,7 +593,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                             // With mixed discounts the effective percentage comes from amounts.
                             // For example, a total of 200 with 30 discounted gives 100*30/200 =
                             // 15%.
-                            decimal calculatedPercentage = (100 * (totalPriceWithoutTax) / totalPrice);
+                            decimal calculatedPercentage = (100 * (totalDiscountAmount) / totalPrice);
                             calculatedPercentage = Utils.GetRoundedDecimal(calculatedPercentage);
                             DiscountText = calculatedPercentage.ToString("0.##") + "%";
                         }
