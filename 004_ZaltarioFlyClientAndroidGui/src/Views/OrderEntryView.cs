@@ -714,11 +714,11 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
                     // Each weight is a pixel share of the measured size and is not a fraction, so
                     // the two weights always add up to _ViewHeight. New LayoutParams are assigned
                     // because changing the weight alone does not trigger a new layout pass.
-                    float totalWeight = _ViewHeight * _Pm.OrdersScreenRatioPortrait;
-                    float totalAvailableGroupsWeight = _ViewHeight - totalWeight;
+                    float ordersWeight = _ViewHeight * _Pm.OrdersScreenRatioPortrait;
+                    float groupsWeight = _ViewHeight - ordersWeight;
 
-                    _ViewOrderItemsView.View.LayoutParameters = new LinearLayout.LayoutParams(ordersLp.Width, ordersLp.Height, totalWeight);
-                    _OrderGroupsContainerView.LayoutParameters = new LinearLayout.LayoutParams(groupsLp.Width, groupsLp.Height, totalAvailableGroupsWeight);
+                    _ViewOrderItemsView.View.LayoutParameters = new LinearLayout.LayoutParams(ordersLp.Width, ordersLp.Height, ordersWeight);
+                    _OrderGroupsContainerView.LayoutParameters = new LinearLayout.LayoutParams(groupsLp.Width, groupsLp.Height, groupsWeight);
                 }
             }
             else
@@ -730,11 +730,11 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 
                     // Landscape uses the width as its scale. Example: a width of 1280 with a ratio
                     // of 0.4 gives weights 512 and 768.
-                    float totalWeight = _ViewWidth * _Pm.OrdersScreenRatioLandscape;
-                    float totalAvailableGroupsWeight = _ViewWidth - totalWeight;
+                    float ordersWeight = _ViewWidth * _Pm.OrdersScreenRatioLandscape;
+                    float groupsWeight = _ViewWidth - ordersWeight;
 
-                    _ViewOrderItemsView.View.LayoutParameters = new LinearLayout.LayoutParams(ordersLp.Width, ordersLp.Height, totalWeight);
-                    _OrderGroupsContainerView.LayoutParameters = new LinearLayout.LayoutParams(groupsLp.Width, groupsLp.Height, totalAvailableGroupsWeight);
+                    _ViewOrderItemsView.View.LayoutParameters = new LinearLayout.LayoutParams(ordersLp.Width, ordersLp.Height, ordersWeight);
+                    _OrderGroupsContainerView.LayoutParameters = new LinearLayout.LayoutParams(groupsLp.Width, groupsLp.Height, groupsWeight);
                 }
             }
         }
