@@ -167,16 +167,16 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 			// each bind.
 			holder.Button.Tag = new JavaHolder<PmGroup.PmSubgroup.PmItem>(pmItem);
 			holder.Button.Text = pmItem.Text;
-			string oqt = pmItem.OrderedQuantityText;
+			string orderedQuantityText = pmItem.OrderedQuantityText;
 			// An empty quantity text hides the label, so items that are not ordered show no count.
-			if (string.IsNullOrEmpty(oqt))
+			if (string.IsNullOrEmpty(orderedQuantityText))
 			{
 				holder.Quantity.Visibility = ViewStates.Gone;
 			}
 			else
 			{
 				holder.Quantity.Visibility = ViewStates.Visible;
-				holder.Quantity.Text = oqt;
+				holder.Quantity.Text = orderedQuantityText;
 			}
 			convertView.LayoutParameters.Height = GetChildHeight(position);
 			return convertView;
