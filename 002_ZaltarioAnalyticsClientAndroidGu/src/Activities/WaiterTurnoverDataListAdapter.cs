@@ -37,8 +37,8 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
             SetTextView(vg, Resource.Id.txtUncharged, PmApplication.Default.FormatNumber(posObj.Uncharged));
             SetTextView(vg, Resource.Id.txtTotal, PmApplication.Default.FormatNumber(posObj.Total));
 
-            var w1 = (float) (float) posObj.Total;
-            var w2 = (float)(float)(_Pm.MaxTotal - posObj.Total);
+            var w1 = (float) posObj.Total;
+            var w2 = (float)(_Pm.MaxTotal - posObj.Total);
 
             ImageView imgUncharged = vg.FindViewById<ImageView>(Resource.Id.barUncharged);
             int imgH = parent.Resources.GetDimensionPixelSize(Resource.Dimension.personal_summ_line_height);

@@ -99,14 +99,14 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             float oneGestureWeight = _ViewHeight / sumWeights;
 
             // Calculate coefficient
-            float step = (float)distancePixels / oneGestureWeight;
+            float step = distancePixels / oneGestureWeight;
             float delta = step + _LastResizeDelta;
             // Example: height 1000 over weights 600+400 gives 1 pixel per weight unit, so 50
             // pixels adds 50; the weight 600 becomes (600-50)/1000 = 0.55.
             _LastResizeDelta = delta;
 
             // Calculate weights
-            float w = (layoutSubgroups.Weight - step) / (float)sumWeights;
+            float w = (layoutSubgroups.Weight - step) / sumWeights;
 
             // Portrait and landscape keep separate ratios, so changing one leaves the other alone.
             if (_ParentActivity.Resources.Configuration.Orientation == Orientation.Portrait)

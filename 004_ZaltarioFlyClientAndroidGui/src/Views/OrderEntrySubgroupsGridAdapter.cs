@@ -210,8 +210,8 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 			// bind of a recycled button.
 			holder.Button.Tag = new JavaHolder<PmGroup.PmSubgroup>(pmSubgroup);
 			holder.Button.Text = pmSubgroup.Text;
-			holder.Button.TextOff = (string)holder.Button.Text;
-			holder.Button.TextOn = (string)holder.Button.Text;
+			holder.Button.TextOff = holder.Button.Text;
+			holder.Button.TextOn = holder.Button.Text;
 			holder.Button.Checked = (pmSubgroup == _Pm.ActiveSubgroup);
 
 			convertView.LayoutParameters.Height = GetChildHeight(position);

@@ -638,7 +638,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             float pixelsPerWeightUnit = (float)_ViewHeight / totalWeight;
             // The scroll callback reports the step since the last event, not the total drag, and
             // the weights already hold the earlier steps, so only this step is applied.
-            float delta = (float)distancePixels / pixelsPerWeightUnit;
+            float delta = distancePixels / pixelsPerWeightUnit;
 
             Android.Util.Log.Info(TAG, "ResizeGroups: pixelsPerWeightUnit = " + pixelsPerWeightUnit);
             Android.Util.Log.Info(TAG, "ResizeGroups: delta = " + delta);
@@ -653,7 +653,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
                 // Setting this ratio raises PropertyChanged, and UpdateFromModel then rewrites
                 // both weights in pixels. Example: weights 400 and 600 with a delta of 50 give
                 // (400 - 50) / 1000 = 0.35.
-                _Pm.OrdersScreenRatioPortrait = (float)(ordersLp.Weight - delta) / totalWeight;
+                _Pm.OrdersScreenRatioPortrait = (ordersLp.Weight - delta) / totalWeight;
             }
             else
             {
@@ -669,7 +669,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 
                 // Setting this raises PropertyChanged, and the weights are rebuilt from _ViewWidth
                 // before the next line runs.
-                _Pm.OrdersScreenRatioLandscape = (float)(ordersLp.Weight - delta) / totalWeight;
+                _Pm.OrdersScreenRatioLandscape = (ordersLp.Weight - delta) / totalWeight;
 
                 // Rescales the running delta by the change in the groups panel share. Example: the
                 // ratio moves from 0.4 to 0.5 and the delta is 50, so the new delta is 50 * 0.5 /

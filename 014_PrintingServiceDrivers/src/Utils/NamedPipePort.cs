@@ -83,7 +83,7 @@ namespace PrintingService.Drivers.Utils
                 }
 
                 count -= (int)writeCount;
-                offset += (uint)writeCount;
+                offset += writeCount;
             }
         }
 
@@ -113,7 +113,7 @@ namespace PrintingService.Drivers.Utils
                     throw new NamedPipePortException(NamedPipeDeviceError.NamedPipeReadFailed);
                 }
 
-                offset += (uint)readCount;
+                offset += readCount;
                 count -= (int)readCount;
             }
         }

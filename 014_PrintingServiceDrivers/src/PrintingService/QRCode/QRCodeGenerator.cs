@@ -59,7 +59,7 @@ namespace PrintingService.QRCode
                     _Mul = new int[qr.Size];
                     for (int i = 0; i < qr.Size; i++)
                     {
-                        _Mul[i] = (int)(i * moduleSize);
+                        _Mul[i] = i * moduleSize;
                     }
                 }
                 Stopwatches.Stop("QRCodeGenerator.CreateEx_Mul");
