@@ -14,22 +14,16 @@ namespace Zaltario.Fly.Client.UI
         /// </summary>
         public static (bool success, long priceListId) GetActiveRulePriceList(DateTime orderEntryDate)
         {
-            var date = orderEntryDate;
-            var time = date.TimeOfDay;
-            var day = date.DayOfWeek;
+            var time = orderEntryDate.TimeOfDay;
+            var day = orderEntryDate.DayOfWeek;
 
-            var rule = ClientCache.Default.PravilaCenovnika.Values.ToList().FirstOrDefault(plr => Rul(plr));
+            var rule = ClientCache.Default.PravilaCenovnika.Values.ToList().FirstOrDefault(Rule);
             if (rule != null)
             {
                 return (true, rule.PriceListId);
             }
 
             return (false, -1);
-
-            bool Rul(Server.Interface.Types.PriceListRule plr)
-            {
-                return Rule(plr);
-            }
 
             bool Rule(Server.Interface.Types.PriceListRule rule)
             {
@@ -47,7 +41,7 @@ namespace Zaltario.Fly.Client.UI
 
                 // Dates are compared as full DateTime values, so the time part of ValidFromDate
                 // and ValidToDate takes part in the comparison.
-                if ((date >= rule.ValidFromDate) && (date <= rule.ValidToDate) && (time >= timeFrom) && (time <= timeTo))
+                if ((orderEntryDate >= rule.ValidFromDate) && (orderEntryDate <= rule.ValidToDate) && (time >= timeFrom) && (time <= timeTo))
                 {
                     // Within the date and time window, the rule applies only on weekdays whose
                     // flag is set.

@@ -51,8 +51,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 				}
 				// Same rounding as for subgroups. Example: 13 items in a 4 column, 3 row grid
 				// gives 16 cells.
-				int ret = Math.Max(count, Math.Max(minCount, maxCount));
-				return ret;
+				return Math.Max(count, Math.Max(minCount, maxCount));
 			}
 		}
 

@@ -83,8 +83,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 				}
 				// Pads to whole rows and to at least a full screen. Example: 7 subgroups in a 3 by
 				// 4 grid gives minCount 12 and maxCount 9, so 12 cells.
-				int ret = Math.Max(count, Math.Max(minCount, maxCount));
-				return ret;
+				return Math.Max(count, Math.Max(minCount, maxCount));
 			}
 		}
 

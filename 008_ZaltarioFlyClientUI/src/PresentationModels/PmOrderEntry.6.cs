@@ -200,8 +200,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 
                // Example: list price 2.50, Quantity 2, item quantity 1 gives 5.00, rounded by
                // Utils.GetRoundedDecimal.
-               decimal modifierPricceTimesQuantity = Utils.GetRoundedDecimal( modifierPrice * selectedQuantity * valueMetaQuantity );
-               return modifierPricceTimesQuantity;
+               return Utils.GetRoundedDecimal( modifierPrice * selectedQuantity * valueMetaQuantity );
             }
 
             public decimal GetSelectedModofierUnitPriceFromPriceList( Func<Item, decimal> unitPriceCalc )

@@ -96,8 +96,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     var gang = Zaltario.Fly.Client.ServerWrapper.Cache.ClientCache.Default.Gangovi[gangId.Value];
                     if (gang != null)
                     {
-                        var gangText = "[" + gang.Code + "]";
-                        return gangText;
+                        return "[" + gang.Code + "]";
                     }
                 }
                 return string.Empty;

@@ -55,8 +55,7 @@ namespace PrintingService.Internal
             var newOptions = new JsonSerializerOptions(options);
             newOptions.Converters.Remove(newOptions.GetConverter(typeof(PrinterSettings)));
 
-            PrinterSettings result = (PrinterSettings)JsonSerializer.Deserialize(document, realType, newOptions);
-            return result;
+            return (PrinterSettings)JsonSerializer.Deserialize(document, realType, newOptions);
         }
 
         public override void Write(Utf8JsonWriter writer, PrinterSettings value, JsonSerializerOptions options)
