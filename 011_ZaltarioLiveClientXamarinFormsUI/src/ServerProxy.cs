@@ -47,7 +47,7 @@ namespace Zaltario.Live.Client.XamarinForms.UI
         //
         // State
         //
-        static TimeSpan _Timeout = new TimeSpan(0, 0, 250);
+        static TimeSpan _Timeout = new TimeSpan(0, 0, DEFAULT_TIMEOUT);
 
         public ZaltarioLiveServerClient Client
         {

@@ -95,7 +95,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
             {
                 Dictionary<string, string> extras = new Dictionary<string, string>();
                 extras["instructionMessage"] = PmStrings.Default[StringId.ScanCardInstructions];
-                PmApplication.Default.StartActivityForResult(Parent.ContextProxy.Context, ActivityId.CaptureBarcode, extras, 1);
+                PmApplication.Default.StartActivityForResult(Parent.ContextProxy.Context, ActivityId.CaptureBarcode, extras, (int)RequestCode.ReadBarcode);
             }
 
             public void SelectFromListClick()
