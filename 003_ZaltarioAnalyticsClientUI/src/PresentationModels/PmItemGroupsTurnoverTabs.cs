@@ -39,10 +39,8 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
             PmMonth.PropertyChanged += new PropertyChangedEventHandler(Pm_PropertyChanged);
             PmYear.PropertyChanged += new PropertyChangedEventHandler(Pm_PropertyChanged);
 
-            // Assigning Day here differs from the field's default value of Day, so the setter does
-            // not run. _ActivePm stays null until RangeType changes, and the null checks in
-            // TimeRangeString and IsNextRangeVisible guard against that. TimeRange and BackPressed
-            // do not check and would throw.
+            // The field starts at Hour, the enum's first member, so assigning Day runs the
+            // setter: _ActivePm becomes PmDay and PmDay is reloaded.
             RangeType = TimeRangeType.Day;
         }
 

@@ -87,7 +87,8 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
 
             /// <summary>
             /// Returns the gang code in square brackets, for example "[2]" for a gang whose Code is
-            /// 2, and an empty string when the id is null or the cache has no matching entry.
+            /// 2, and an empty string when the id is null. An id missing from the cache throws
+            /// KeyNotFoundException.
             /// </summary>
             public string GetGangText(long? gangId)
             {
