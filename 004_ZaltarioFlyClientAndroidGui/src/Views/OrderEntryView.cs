@@ -638,7 +638,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             float pixelsPerWeightUnit = (float)_ViewHeight / totalWeight;
             // The scroll callback reports the step since the last event, not the total drag, and
             // the weights already hold the earlier steps, so only this step is applied.
-            float delta = (float)distancePixels / pixelsPerWeightUnit;
+            float delta = distancePixels / pixelsPerWeightUnit;
 
             Android.Util.Log.Info(TAG, "ResizeGroups: pixelsPerWeightUnit = " + pixelsPerWeightUnit);
             Android.Util.Log.Info(TAG, "ResizeGroups: delta = " + delta);
@@ -653,7 +653,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
                 // Setting this ratio raises PropertyChanged, and UpdateFromModel then rewrites
                 // both weights in pixels. Example: weights 400 and 600 with a delta of 50 give
                 // (400 - 50) / 1000 = 0.35.
-                _Pm.OrdersScreenRatioPortrait = (float)(ordersLp.Weight - delta) / totalWeight;
+                _Pm.OrdersScreenRatioPortrait = (ordersLp.Weight - delta) / totalWeight;
             }
             else
             {
@@ -669,7 +669,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 
                 // Setting this raises PropertyChanged, and the weights are rebuilt from _ViewWidth
                 // before the next line runs.
-                _Pm.OrdersScreenRatioLandscape = (float)(ordersLp.Weight - delta) / totalWeight;
+                _Pm.OrdersScreenRatioLandscape = (ordersLp.Weight - delta) / totalWeight;
 
                 // Rescales the running delta by the change in the groups panel share. Example: the
                 // ratio moves from 0.4 to 0.5 and the delta is 50, so the new delta is 50 * 0.5 /
@@ -714,11 +714,11 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
                     // Each weight is a pixel share of the measured size and is not a fraction, so
                     // the two weights always add up to _ViewHeight. New LayoutParams are assigned
                     // because changing the weight alone does not trigger a new layout pass.
-                    float totalWeight = _ViewHeight * _Pm.OrdersScreenRatioPortrait;
-                    float totalAvailableGroupsWeight = _ViewHeight - totalWeight;
+                    float ordersWeight = _ViewHeight * _Pm.OrdersScreenRatioPortrait;
+                    float groupsWeight = _ViewHeight - ordersWeight;
 
-                    _ViewOrderItemsView.View.LayoutParameters = new LinearLayout.LayoutParams(ordersLp.Width, ordersLp.Height, totalWeight);
-                    _OrderGroupsContainerView.LayoutParameters = new LinearLayout.LayoutParams(groupsLp.Width, groupsLp.Height, totalAvailableGroupsWeight);
+                    _ViewOrderItemsView.View.LayoutParameters = new LinearLayout.LayoutParams(ordersLp.Width, ordersLp.Height, ordersWeight);
+                    _OrderGroupsContainerView.LayoutParameters = new LinearLayout.LayoutParams(groupsLp.Width, groupsLp.Height, groupsWeight);
                 }
             }
             else
@@ -730,11 +730,11 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 
                     // Landscape uses the width as its scale. Example: a width of 1280 with a ratio
                     // of 0.4 gives weights 512 and 768.
-                    float totalWeight = _ViewWidth * _Pm.OrdersScreenRatioLandscape;
-                    float totalAvailableGroupsWeight = _ViewWidth - totalWeight;
+                    float ordersWeight = _ViewWidth * _Pm.OrdersScreenRatioLandscape;
+                    float groupsWeight = _ViewWidth - ordersWeight;
 
-                    _ViewOrderItemsView.View.LayoutParameters = new LinearLayout.LayoutParams(ordersLp.Width, ordersLp.Height, totalWeight);
-                    _OrderGroupsContainerView.LayoutParameters = new LinearLayout.LayoutParams(groupsLp.Width, groupsLp.Height, totalAvailableGroupsWeight);
+                    _ViewOrderItemsView.View.LayoutParameters = new LinearLayout.LayoutParams(ordersLp.Width, ordersLp.Height, ordersWeight);
+                    _OrderGroupsContainerView.LayoutParameters = new LinearLayout.LayoutParams(groupsLp.Width, groupsLp.Height, groupsWeight);
                 }
             }
         }
