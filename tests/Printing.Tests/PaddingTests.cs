@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Printing.Tests
 {
-    public class IssuePaddingTests
+    public class PaddingTests
     {
         [Fact]
         public void ADoubleWidthCellIsPaddedToTheColumnsOfItsCell()

@@ -6,7 +6,7 @@ using Zaltario.Fly.Client.AndroidGui.Activities;
 namespace FlyApp.Tests
 {
     /// <summary>
-    /// Issue 28's joins (after the servers' steps: StepU sorts after StepS): a client on a table's
+    /// The joins at a table (after the servers' steps: StepU sorts after StepS): a client on a table's
     /// new order, a table's waiter; the floor plan after a logout is the last step.
     /// </summary>
     public partial class ScreensTests
