@@ -236,15 +236,15 @@ namespace PrintingService
         /// </summary>
         public T Last()
         {
-            T b = default(T);
+            T last = default(T);
             lock (_SyncRoot)
             {
                 foreach (T e in _Queue)
                 {
-                    b = e;
+                    last = e;
                 }
             }
-            return b;
+            return last;
         }
     }
 }
