@@ -37,11 +37,6 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
         private int _ViewWidth = 0;
 
         private bool _LayoutFinished;
-        /// <summary>
-        /// Running total of scroll deltas in weight units. The weights already hold the earlier
-        /// steps, so each scroll moves the split by its own step only.
-        /// </summary>
-        private float _LastResizeDelta = 0;
 
         public View View { get { return _View; } }
 
@@ -100,10 +95,8 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 
             // Calculate coefficient
             float step = distancePixels / oneGestureWeight;
-            float delta = step + _LastResizeDelta;
             // Example: height 1000 over weights 600+400 gives 1 pixel per weight unit, so 50
             // pixels adds 50; the weight 600 becomes (600-50)/1000 = 0.55.
-            _LastResizeDelta = delta;
 
             // Calculate weights
             float w = (layoutSubgroups.Weight - step) / sumWeights;

@@ -643,11 +643,6 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             Android.Util.Log.Info(TAG, "ResizeGroups: pixelsPerWeightUnit = " + pixelsPerWeightUnit);
             Android.Util.Log.Info(TAG, "ResizeGroups: delta = " + delta);
 
-            // Store the running total before the ratio setter can raise PropertyChanged. That
-            // event rebuilds the layout params and changes ordersLp.Weight, which the next scroll
-            // step reads.
-            _LastResizeDelta = delta;
-
             if (_ParentActivity.Resources.Configuration.Orientation == Orientation.Portrait)
             {
                 // Setting this ratio raises PropertyChanged, and UpdateFromModel then rewrites
@@ -657,32 +652,14 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             }
             else
             {
-                // When the previous landscape ratio reached 1, the rescale below divided by zero
-                // and left an infinite running delta. In that case this scroll step does nothing
-                // further.
-                if (float.IsInfinity(_LastResizeDelta))
-                {
-                    return;
-                }
-
-                float prevOrdersScreenRatioLandscape = _Pm.OrdersScreenRatioLandscape;
-
-                // Setting this raises PropertyChanged, and the weights are rebuilt from _ViewWidth
-                // before the next line runs.
+                // Setting this raises PropertyChanged, and the weights are rebuilt from _ViewWidth.
                 _Pm.OrdersScreenRatioLandscape = (ordersLp.Weight - delta) / totalWeight;
-
-                // Rescales the running delta by the change in the groups panel share. Example: the
-                // ratio moves from 0.4 to 0.5 and the delta is 50, so the new delta is 50 * 0.5 /
-                // 0.6 ≈ 41.7. If prevOrdersScreenRatioLandscape is 1, the result is infinite and
-                // the check above catches it.
-                _LastResizeDelta = delta * (1.0F - _Pm.OrdersScreenRatioLandscape) / (1.0F - prevOrdersScreenRatioLandscape);
             }
         }
 
         bool _LayoutFinished;
         int _ViewHeight;
         int _ViewWidth;
-        float _LastResizeDelta;
 
         private void ViewTreeObserver_GlobalLayout(object? sender, EventArgs e)
         {
