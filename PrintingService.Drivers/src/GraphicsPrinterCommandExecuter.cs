@@ -31,6 +31,10 @@ namespace PrintingService.Drivers
         private int _MaxChunkLines;
         private double _Dpi;
         private int _ChunkLineCount;
+        /// <summary>
+        /// Text lines of the chunk being laid out; they count as printed once the chunk is sent.
+        /// </summary>
+        private int _ChunkTextLines;
         private int _WidthInPixels;
         private int _LineFeedBefore;
         private int _LineFeedAfter;
@@ -219,6 +223,7 @@ namespace PrintingService.Drivers
         {
             _Pd = new PrintDocument();
             _ChunkLineCount = 1;
+            _ChunkTextLines = 0;
         }
 
         /// <summary>
@@ -235,18 +240,17 @@ namespace PrintingService.Drivers
         }
 
         /// <summary>
-        /// The line count is read before Print so LinesPrinted grows even when the rendered image
-        /// is empty and nothing is sent.
+        /// The chunk's text lines count as printed only once it has been sent, so a chunk that
+        /// fails is printed again when the job resumes.
         /// </summary>
         private void DumpChunkToPrinter()
         {
-            var lines = _Pd.LineCount;
             var bitmatrix = _Printer.Print(_Pd);
             if (bitmatrix.Height > 0 && bitmatrix.Width > 0)
             {
                 PrintImageOnPrinter(bitmatrix);
             }
-            LinesPrinted += lines;
+            LinesPrinted += _ChunkTextLines;
 
             StartChunk();
         }
@@ -262,9 +266,9 @@ namespace PrintingService.Drivers
         }
 
         /// <summary>
-        /// LinesPrinted counts every wrapped line, printed or not, so lines whose running index is
-        /// below skipLinesCount are laid out but dropped; this lets a print resume after the lines
-        /// already out.
+        /// LinesPrinted counts the wrapped lines skipped and those whose chunk has been sent, so
+        /// lines whose running index is below skipLinesCount are dropped; this lets a print resume
+        /// after the lines already out.
         /// </summary>
         public virtual void PrintLine(TextDocumentLineFormat lineFormat, string[] cellValues, int skipLinesCount)
         {
@@ -303,9 +307,13 @@ namespace PrintingService.Drivers
                     // Reset so later LineFeed and divider calls are not drawn in the last cell's
                     // style.
                     _CellFontStyle = TextDocumentCellFontStyle.Regular;
+                    _ChunkTextLines++;
                     InternalNewLine();
                 }
-                LinesPrinted++;
+                else
+                {
+                    LinesPrinted++;
+                }
             }
             PrintingService.Utils.Stopwatches.Stop("GraphicsPrinterCommandExecuter.PrintLine");
         }
@@ -336,9 +344,8 @@ namespace PrintingService.Drivers
 
         public virtual void PrintQRCode(string text, ContentAlignment alignment, int size, QRCodeModel model, QRCodeCorrectionLevel correctionLevel)
         {
-            // Characters outside ASCII are turned into '?' by the encoding before the QR code is
-            // built.
-            PrintBytesQRCode(Encoding.ASCII.GetBytes(text), alignment, size, model, correctionLevel);
+            // The text goes into the QR code as UTF-8, as the ESC/POS printers get it.
+            PrintBytesQRCode(Encoding.UTF8.GetBytes(text), alignment, size, model, correctionLevel);
         }
 
         public void PrintDivider(char dividerChar)
@@ -509,7 +516,9 @@ namespace PrintingService.Drivers
             var heightPx = widthMm == 0 ? MmToPixels(heightMm) : (int)Math.Round(((decimal)heightMm / widthMm) * widthPx);
             var bitmatrix = new ZXing.MultiFormatWriter().encode(text, (ZXing.BarcodeFormat)format, widthPx, heightPx);
 
-            byte[] buffer = new byte[widthPx * heightPx];
+            // The encoder may return a larger matrix than asked for when the content needs more
+            // modules; the image takes the matrix's own size.
+            byte[] buffer = new byte[bitmatrix.Width * bitmatrix.Height];
             for (int x = 0; x < bitmatrix.Width; x++)
             {
                 for (int y = 0; y < bitmatrix.Height; y++)
@@ -519,7 +528,7 @@ namespace PrintingService.Drivers
                     buffer[y * bitmatrix.Width + x] = bitmatrix[x, y] == true ? (byte)0 : (byte)1;
                 }
             }
-            PrintImage(widthPx, heightPx, buffer, ContentAlignment.Center);
+            PrintImage(bitmatrix.Width, bitmatrix.Height, buffer, ContentAlignment.Center);
         }
         #endregion
     }

@@ -118,10 +118,21 @@ namespace PrintingService.Drivers
             
             while (count > 0)
             {
-                // The handle is overlapped but this call passes no OVERLAPPED structure.
-                if (! WinNativeMethods.ReadFile(_Handle, ref buffer[Start], (uint)count, out Read, IntPtr.Zero) || (Read == 0))
+                // The handle is overlapped, so the read gets an OVERLAPPED structure and its result
+                // is waited for; the buffer stays pinned while the kernel may still use it.
+                OVERLAPPED overlapped = new OVERLAPPED();
+                GCHandle bufferPin = GCHandle.Alloc(buffer, GCHandleType.Pinned);
+                try
                 {
-                    throw new WinLptPortException(WinLptPortDeviceError.PortReadFailed);
+                    if ((! WinNativeMethods.ReadFile(_Handle, ref buffer[Start], (uint)count, IntPtr.Zero, ref overlapped) && Marshal.GetLastWin32Error() != ERROR_IO_PENDING)
+                        || ! WinNativeMethods.GetOverlappedResult(_Handle, ref overlapped, out Read, true) || (Read == 0))
+                    {
+                        throw new WinLptPortException(WinLptPortDeviceError.PortReadFailed);
+                    }
+                }
+                finally
+                {
+                    bufferPin.Free();
                 }
 
                 Start += Read;

@@ -58,5 +58,57 @@ namespace Printing.Tests
             Assert.Equal(84, bars.IndexOf(true));
             Assert.Equal(491, bars.LastIndexOf(true));
         }
+
+        [Fact]
+        public void ABarcodeLongerThanItsWidthIsPrintedWhole()
+        {
+            using var host = new PrintingServiceHost();
+            host.Service.AddPrinter(PrintingServiceHost.GraphicsPrinter("Bar", "bar"));
+            var document = new TextDocument("waiter", "barcode");
+            document.Operations.Add(new PrintBarcodeOperation("12345678901234567890", 10, 10, BarcodeFormat.CODE_128));
+
+            var bars = EscPos.Raster(host.Print("Bar", document), out _).First(row => row.Any(dark => dark)).ToList();
+
+            // 10 mm is 80 px; the code needs 145 modules, which the encoder draws 1 px each.
+            Assert.Equal(145, bars.LastIndexOf(true) - bars.IndexOf(true) + 1);
+        }
+
+        [Fact]
+        public void AQRCodeKeepsItsLettersOutsideAscii()
+        {
+            using var host = new PrintingServiceHost();
+            host.Service.AddPrinter(PrintingServiceHost.GraphicsPrinter("Bar", "bar"));
+            byte[] qrCode(string text)
+            {
+                var document = new TextDocument("waiter", "qr");
+                document.Operations.Add(new PrintQRCodeOperation(text, ContentAlignment.Center, 40, QRCodeModel.Model2, QRCodeCorrectionLevel.Low));
+                return host.Print("Bar", document);
+            }
+
+            // Not the code of "?aj", which an ASCII encoding would make of it.
+            Assert.NotEqual(qrCode("?aj"), qrCode("Čaj"));
+        }
+
+        [Fact]
+        public void AJobResumedAfterAFailedChunkPrintsThatChunkAgain()
+        {
+            using var host = new PrintingServiceHost();
+            host.Service.AddPrinter(PrintingServiceHost.GraphicsPrinter("Bar", "bar"));
+            host.Service.AddPrinter(PrintingServiceHost.GraphicsPrinter("Kitchen", "kitchen"));
+            var document = new TextDocument("waiter", "two chunks");
+            int format = document.AddLineFormat(@"{\Al}");
+            document.Operations.Add(new PrintLineOperation(format, "first"));
+            document.Operations.Add(new CutOperation(true));
+            document.Operations.Add(new PrintLineOperation(format, "second"));
+            var whole = host.Print("Bar", document);
+            int lastCut(byte[] bytes) => Enumerable.Range(0, bytes.Length - 2).Last(i => bytes[i] == 0x1D && bytes[i + 1] == 0x56 && bytes[i + 2] == 0);
+
+            // The kitchen printer fails while the chunk after the cut goes out (64 bytes a write).
+            host.Ports["kitchen"].FailingWrite = lastCut(whole) / 64 + 5;
+            var resumed = host.Print("Kitchen", document);
+
+            // The resumed job sends that chunk, with "second", as a printer that did not fail got it.
+            Assert.Equal(whole.Skip(lastCut(whole)), resumed.Skip(lastCut(resumed)));
+        }
     }
 }
