@@ -258,6 +258,21 @@ namespace FlyUI.Tests
         }
 
         [Fact]
+        public void ACancelledLineTakesOffTheTotalItAdded()
+        {
+            // Prices without tax in a currency without decimals: the beer's 4 with 20 % is 5.
+            _App.UseNewServer("\"PricesAreWithTax\": true", "\"PricesAreWithTax\": false", "\"CurrencyDecimals\": 2", "\"CurrencyDecimals\": 0");
+            var orderEntry = OrderEntry.OpenTable(_App, 1);
+            orderEntry.Orders.CurrentOrder.SellItem(3, 1);
+            Assert.Equal(5m, orderEntry.Orders.CurrentOrder.Total);
+
+            var actions = new PmOrderEntry.PmItemActions(orderEntry, orderEntry.Orders.CurrentOrder.GetItemAt(0));
+            actions.RequestClose += () => { };
+            actions.CancelItem();
+            Assert.Equal(0m, orderEntry.Orders.CurrentOrder.Total);
+        }
+
+        [Fact]
         public void NextGangIsGivenToTheLinesWithoutOne()
         {
             var orderEntry = OrderEntry.OpenTable(_App, 4);

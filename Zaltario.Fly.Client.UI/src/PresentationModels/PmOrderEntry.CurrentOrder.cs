@@ -287,7 +287,7 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                     Items.Remove(item);
                     // The amount taken off must be computed the same way as the amount
                     // CalculateTotal adds, or Total drifts after removal.
-                    Total -= GetItemPrice(item);
+                    Total = Utils.GetRoundedDecimal(Total - GetItemPrice(item));
                     Parent.ActiveOrderGroup.RefreshHasDiscount();
                     item.ItemChanged -= item_OnItemChanged;
 
@@ -404,11 +404,11 @@ namespace Zaltario.Fly.Client.UI.PresentationModels
                             FirstCalculateTaxThenRest
                         )
                     {
-                        tmpTotal += newItemTotalPrice + Utils.GetRoundedDecimal(newItemTotalPrice * Utils.GetRoundedDecimal(taxPercentFraction)) - (oldItemTotalPrice + Utils.GetRoundedDecimal(oldItemTotalPrice * Utils.GetRoundedDecimal(taxPercentFraction)));
+                        tmpTotal += newItemTotalPrice + Utils.GetRoundedDecimal(newItemTotalPrice * taxPercentFraction) - (oldItemTotalPrice + Utils.GetRoundedDecimal(oldItemTotalPrice * taxPercentFraction));
                     }
                     else
                     {
-                        tmpTotal += Utils.GetRoundedDecimal(newItemTotalPrice * (1 + Utils.GetRoundedDecimal(taxPercentFraction))) - Utils.GetRoundedDecimal(oldItemTotalPrice * (1 + Utils.GetRoundedDecimal(taxPercentFraction)));
+                        tmpTotal += Utils.GetRoundedDecimal(newItemTotalPrice * (1 + taxPercentFraction)) - Utils.GetRoundedDecimal(oldItemTotalPrice * (1 + taxPercentFraction));
                     }
 
 
