@@ -638,6 +638,7 @@ namespace Zaltario.Fly.Client.AndroidGui
 		public partial class Xml
 		{
 			public const int preferences = 2131034112;
+			public const int provider_paths = 2131034113;
 
 			private Xml()
 			{

@@ -116,6 +116,24 @@ namespace FlyApp.Tests
         }
 
         [Fact]
+        public void StepJ5b_TheBuyersIdTypeIsShownAgainAsChosen()
+        {
+            _App.ToRegions();
+            Host.Tap("H3");
+            _App.Until("OrdersIndicator: \"■□\"");
+            Host.Tap("BtnActions");
+            Host.Tap("btnBuyerIdentification");
+            Host.Tap("BtnIdType");
+            Host.Tap("15 - JMBG - PG");
+            Host.Type("EditId", "0101990710011");
+            Host.Tap("BtnOk");
+            Host.Tap("BtnActions");
+            Host.Tap("btnBuyerIdentification");
+            _App.Until("BtnIdType: \"15 (JPG)\"");
+            Host.Tap("BtnBack");
+        }
+
+        [Fact]
         public void StepJ6_TheSentLogCarriesTheAppsLog()
         {
             _App.ToRegions();

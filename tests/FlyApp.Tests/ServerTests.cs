@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using Android.Content;
 using Android.StandIn;
 using Xunit;
 using Zaltario.Fly.Client.UI.PresentationModels;
@@ -74,9 +76,13 @@ namespace FlyApp.Tests
                 Host.Tap("button1");
                 _App.Until("version 1.0.41 is required. Update now?");
                 Host.Tap("button1");
-                string downloaded = Path.Combine(_App.DataDirectory, "sdcard", "Download", "zaltario.fly.apk");
-                Assert.True(Host.WaitFor(() => File.Exists(downloaded)), "Nothing was downloaded.");
+                // Into the app's own files, which the package installer may read through the app's provider.
+                string downloaded = Path.Combine(_App.DataDirectory, "files", "Download", "zaltario.fly.apk");
+                Assert.True(Host.WaitFor(() => Host.OutsideIntents.Any(i => i.Action == Intent.ActionView)), "No installer was started.");
                 Assert.Equal(File.ReadAllBytes(apk), File.ReadAllBytes(downloaded));
+                var install = Host.OutsideIntents.Last(i => i.Action == Intent.ActionView);
+                Assert.Equal("content://zaltario.fly.client.androidgui.fileprovider/download/zaltario.fly.apk", install.Data.ToString());
+                Assert.True(install.Flags.HasFlag(ActivityFlags.GrantReadUriPermission));
             }
             finally
             {

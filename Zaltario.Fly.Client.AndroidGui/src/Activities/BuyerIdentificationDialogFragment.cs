@@ -81,8 +81,6 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
         void InitLists()
         {
             #region _IdTypeList
-            // Ids are not unique: "15" appears twice (LKO and JPG), so a lookup by Id always finds
-            // LKO first and the button shows LKO even for a stored JPG.
             _IdTypeList = new List<IdTypeItem>
             {
                 new IdTypeItem { Id = "10", Code = "PIB", Name = "PIB kupca", Description = "Domaće pravno lice identifikovano PIB-om" },
@@ -99,7 +97,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
                 new IdTypeItem { Id = "35", Code = "BIH", Name = "Broj lične karte BIH", Description = "Strano fizičko lice koje se identifikuje ličnom kartom iz Bosne i Hercegovine" },
                 new IdTypeItem { Id = "40", Code = "TIN", Name = "Poreski ID iz strane države (TIN)", Description = "Poreski identifikacioni broj izdat u instranstvu" },
                 new IdTypeItem { Id = "12", Code = "PIBJ", Name = "PIB i JBKJS kupca", Description = "Domaće pravno lice koje je identifikovano sa PIB i Jedinstvenim brojem korisnika javnih sredstava iz Evidencije korisnika javnih sredstava Uprave za trezor" },
-                new IdTypeItem { Id = "15", Code = "LKO", Name = "Broj lične karte po Odluci", Description = "Strano fizičko lice koje se identifikuje ličnom kartom zemalja članica Evropske unije, Kraljevine Norveške i Republike Island" },
+                new IdTypeItem { Id = "36", Code = "LKO", Name = "Broj lične karte po Odluci", Description = "Strano fizičko lice koje se identifikuje ličnom kartom zemalja članica Evropske unije, Kraljevine Norveške i Republike Island" },
                 new IdTypeItem { Id = "13", Code = "BPK", Name = "Kod (broj) penzionerske kartice", Description = "Fizičko lice – imalac penzionerske kartice" },
                 new IdTypeItem { Id = "14", Code = "PPG", Name = "PIB - PG", Description = "Pravno lice ili preduzetnik koji je identifikovan Poreskim identifikacionim brojem (PIB) i ima poljoprivredno gazdinstvo" },
                 new IdTypeItem { Id = "15", Code = "JPG", Name = "JMBG - PG", Description = "Domaće fizičko lice–preduzetnik poljoprivrednik odnosno preduzetnik, koje je identifikovano JMBG-om i ima poljoprivredno gazdinstvo" },

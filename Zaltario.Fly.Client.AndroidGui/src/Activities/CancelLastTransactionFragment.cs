@@ -23,6 +23,16 @@ namespace Zaltario.Fly.Client.AndroidGui.Activities
 
         public TransactionSlipData Transaction { get; }
 
+        /// <summary>
+        /// Android re-creates a fragment through its no-argument constructor; the transaction shown
+        /// is then the last one, which the turnover model gives.
+        /// </summary>
+        public CancelLastTransactionFragment()
+            : this(null, null)
+        {
+            Transaction = _PmTurnover.GetLastTransaction();
+        }
+
         public CancelLastTransactionFragment(RegionsActivity regionsActivity, TransactionSlipData transaction)
         {
             // The turnover model is created here for this dialog; the regions activity argument is

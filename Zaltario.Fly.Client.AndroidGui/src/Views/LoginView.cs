@@ -260,7 +260,7 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
 
         private void _Pm_UpdateRequested(byte[] data)
         {
-            var storagePath = Android.OS.Environment.ExternalStorageDirectory + "/Download";
+            var storagePath = _ParentActivity.FilesDir + "/Download";
             if (!System.IO.Directory.Exists(storagePath))
             {
                 System.IO.Directory.CreateDirectory(storagePath);
@@ -270,8 +270,8 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             System.IO.File.WriteAllBytes(destinationFile, data);
 
             var intent = new Intent(Intent.ActionView);
-            intent.SetDataAndType(Android.Net.Uri.FromFile(new Java.IO.File(destinationFile)), "application/vnd.android.package-archive");
-            intent.SetFlags(ActivityFlags.NewTask);
+            intent.SetDataAndType(AndroidX.Core.Content.FileProvider.GetUriForFile(_ParentActivity, _ParentActivity.PackageName + ".fileprovider", new Java.IO.File(destinationFile)), "application/vnd.android.package-archive");
+            intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.GrantReadUriPermission);
             _ParentActivity.StartActivity(intent);
         }
 

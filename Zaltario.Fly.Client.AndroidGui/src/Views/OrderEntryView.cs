@@ -827,6 +827,8 @@ namespace Zaltario.Fly.Client.AndroidGui.Views
             _Pm.ShowNumberOfGuestsDialogRequested -= _Pm_ShowNumberOfGuestsDialogRequested;
             _Pm.ShowNumberOfGuestsDialogForPaymentRequested -= _Pm_ShowNumberOfGuestsDialogForPaymentRequested;
             _Pm.ShowSelectGangDialogRequested -= _Pm_ShowSelectGangDialogRequested;
+            _Pm.ShowEditFolioDialogRequested -= _Pm_ShowEditFolioDialogRequested;
+            _Pm.SleepScreenRequested -= _Pm_SleepScreenRequested;
             // This removes a new lambda instance, so the one added in the constructor stays
             // attached.
             _BtnShowHideOrderedItemsPanel.Click -= (s, e) => { AvailableGroupsViewStateChange(); };

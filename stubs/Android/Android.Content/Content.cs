@@ -84,6 +84,7 @@ namespace Android.Content
 		LaunchedFromHistory = 0x00100000,
 		ClearTop = 0x04000000,
 		ReorderToFront = 0x00020000,
+		GrantReadUriPermission = 0x00000001,
 	}
 
 	[Register ("android/content/ComponentName", DoNotGenerateAcw = true)]

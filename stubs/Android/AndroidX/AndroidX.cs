@@ -1,7 +1,8 @@
 // Stand-in for AndroidX (Xamarin.AndroidX.AppCompat, .Fragment, .Core, .DrawerLayout, .ViewPager,
 // .Activity): the activity classes that MobileFramework.AndroidGUI's activities derive from, fragments
 // (run as Android.StandIn.Fragments says), the action bar, drawer and toolbar (as the Support library's
-// stand-in runs them), notifications, the view pager (its current page is shown) and activity results.
+// stand-in runs them), notifications, content URIs of the app's files (FileProvider), the view pager
+// (its current page is shown) and activity results.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -158,6 +159,29 @@ namespace AndroidX.Core.Content
 			}
 
 			internal int Id { get; }
+		}
+	}
+
+	/// <summary>
+	/// Content URIs for the app's own files: the roots are the files-path entries of the paths XML
+	/// that the manifest's provider of that authority names; a file under none of them is refused,
+	/// as on a device.
+	/// </summary>
+	[Register ("androidx/core/content/FileProvider", DoNotGenerateAcw = true)]
+	public class FileProvider : Java.Lang.Object
+	{
+		public static Android.Net.Uri GetUriForFile (Context context, string authority, Java.IO.File file)
+		{
+			var app = AppResources.Current;
+			var provider = app.Manifest?.Descendants ("provider").FirstOrDefault (p => (string) p.Attribute (AppResources.AndroidNs + "authorities") == authority)
+				?? throw new Java.Lang.IllegalArgumentException ("Couldn't find meta-data for provider with authority " + authority);
+			var paths = app.File (app.Reference ((string) provider.Element ("meta-data").Attribute (AppResources.AndroidNs + "resource")));
+			foreach (var root in paths.Elements ("files-path")) {
+				var folder = System.IO.Path.Combine (context.FilesDir.AbsolutePath, (string) root.Attribute ("path")).TrimEnd ('/') + "/";
+				if (file.AbsolutePath.StartsWith (folder, StringComparison.Ordinal))
+					return Android.Net.Uri.Parse ("content://" + authority + "/" + (string) root.Attribute ("name") + "/" + file.AbsolutePath.Substring (folder.Length));
+			}
+			throw new Java.Lang.IllegalArgumentException ("Failed to find configured root that contains " + file.AbsolutePath);
 		}
 	}
 }

@@ -227,6 +227,12 @@ namespace Java.Lang
 		public UnsupportedOperationException (string message) : base (message) {}
 	}
 
+	[Register ("java/lang/IllegalArgumentException", DoNotGenerateAcw = true)]
+	public class IllegalArgumentException : RuntimeException
+	{
+		public IllegalArgumentException (string message) : base (message) {}
+	}
+
 	[Register ("java/lang/IllegalStateException", DoNotGenerateAcw = true)]
 	public class IllegalStateException : RuntimeException
 	{
