@@ -285,6 +285,7 @@ namespace Zaltario.Analytics.Client.AndroidGui
 		public partial class Xml
 		{
 			public const int preferences = 2131034112;
+			public const int provider_paths = 2131034113;
 
 			private Xml()
 			{

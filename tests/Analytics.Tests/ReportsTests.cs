@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -31,6 +32,21 @@ namespace Analytics.Tests
             Assert.False(PmApplication.Default.HasSinglePos);
             Assert.Contains(PmStrings.Default[StringId.ConnectionSuccessful], _Host.Toasts);
             Assert.Contains(_Host.Started, s => s.Key == ActivityId.Main);
+        }
+
+        [Fact]
+        public void AClosedMainScreensModelNoLongerFollowsTheApplication()
+        {
+            var main = new PmMain(_Host);
+            main.Dispose();
+            var changed = new List<string>();
+            main.PropertyChanged += (sender, e) => { lock (changed) changed.Add(e.PropertyName); };
+
+            var posId = PmApplication.Default.PosId;
+            PmApplication.Default.PosId = 2;
+            PmApplication.Default.PosId = posId;
+
+            lock (changed) Assert.DoesNotContain("PosId", changed);
         }
 
         [Fact]

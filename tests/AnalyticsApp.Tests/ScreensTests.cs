@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Android.Content;
 using Android.StandIn;
 using Xunit;
 using Zaltario.Analytics.Client.UI.PresentationModels;
@@ -143,6 +144,35 @@ namespace AnalyticsApp.Tests
             Host.Tap("button1");
             _App.Until("txtWorkingDay2: \"03/14/2024\"");
 
+            Host.Menu("home");
+            Host.Tap("listViewAccounts", 0);
+            _App.Until("txtWorkingDay2: \"03/15/2024\"");
+        }
+
+        [Fact]
+        public void ANewerVersionIsDownloadedIntoTheAppsFilesForTheInstaller()
+        {
+            // A venue whose server offers version 2 of the app, with its package.
+            var data = Path.Combine(_App.DataDirectory, "venue-update.json");
+            File.WriteAllBytes(Path.Combine(_App.DataDirectory, "update.apk"), new byte[] { 0x50, 0x4B, 3, 4, 42 });
+            File.WriteAllText(data, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "receipts.json")).Replace("\"LatestClientVersionCode\": 1,", "\"LatestClientVersionCode\": 2, \"UpdateFile\": \"update.apk\","));
+            using var venue = Zaltario.Analytics.Stubs.Server.Program.Build(new[] { "--port", "0", "--data", data });
+            venue.StartAsync().Wait();
+            Host.Menu("home");
+            Host.Tap("fabAddAccount");
+            _App.Until("== PairingActivity");
+            Host.Menu("itemEnterCode");
+            Host.Type("edit", "GA;" + new Uri(venue.Urls.Single()).Authority + ";4711");
+            Host.Tap("button1");
+            _App.Until("== MainActivity");
+            _App.Until("button1");
+            Host.Tap("button1");
+
+            Assert.True(Host.WaitFor(() => Host.OutsideIntents.Any(i => i.Action == Intent.ActionView)), "No installer was started.");
+            var install = Host.OutsideIntents.Last(i => i.Action == Intent.ActionView);
+            Assert.Equal("content://zaltario.analytics.client.androidgui.fileprovider/download/zaltario.analytics.apk", install.Data.ToString());
+            Assert.True(install.Flags.HasFlag(ActivityFlags.GrantReadUriPermission));
+            Assert.Equal(new byte[] { 0x50, 0x4B, 3, 4, 42 }, File.ReadAllBytes(Path.Combine(_App.DataDirectory, "files", "Download", "zaltario.analytics.apk")));
             Host.Menu("home");
             Host.Tap("listViewAccounts", 0);
             _App.Until("txtWorkingDay2: \"03/15/2024\"");

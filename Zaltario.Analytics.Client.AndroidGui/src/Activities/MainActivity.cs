@@ -446,6 +446,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
 		{
 			base.OnDestroy();
 			PmPreferences.Default.PreferencesChanged -= Preferences_PreferencesChanged;
+			_Pm.Dispose();
 			_ToastExit.Cancel();
 			_ToastExit.Dispose();
 		}
@@ -456,7 +457,7 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
 		/// <param name="data">Данные</param>
 		void pm_UpdateRequested(byte[] data)
 		{
-			var dir = Environment.ExternalStorageDirectory + "/Download";
+			var dir = FilesDir + "/Download";
 			
 			if (!System.IO.Directory.Exists(dir))
 				System.IO.Directory.CreateDirectory(dir);
@@ -465,8 +466,8 @@ namespace Zaltario.Analytics.Client.AndroidGui.Activities
 			File.WriteAllBytes(name, data);
 
 			Intent promptInstall = new Intent(Intent.ActionView)
-				.SetDataAndType(Android.Net.Uri.FromFile(new Java.IO.File(name)), "application/vnd.android.package-archive")
-				.SetFlags(ActivityFlags.NewTask);
+				.SetDataAndType(AndroidX.Core.Content.FileProvider.GetUriForFile(this, PackageName + ".fileprovider", new Java.IO.File(name)), "application/vnd.android.package-archive")
+				.SetFlags(ActivityFlags.NewTask | ActivityFlags.GrantReadUriPermission);
 			
 			this.StartActivity(promptInstall);
 		}

@@ -73,6 +73,19 @@ namespace Zaltario.Analytics.Client.UI.PresentationModels
             this.ReloadDataFromAccount();
         }
 
+        /// <summary>
+        /// Detaches the model from the application's and the preferences' events, so a closed
+        /// main screen's model no longer reacts to them.
+        /// </summary>
+        public override void Dispose()
+        {
+            base.Dispose();
+            PmApplication.Default.PropertyChanged -= PmApplication_PropertyChanged;
+            PmPreferences.Default.CurrentAccountChanged -= Default_CurrentAccountChanged;
+            PmPreferences.Default.ShowPairing -= Default_ShowPairing;
+            PmPreferences.Default.AccountsChanged -= Default_AccountsChanged;
+        }
+
         private void Default_AccountsChanged()
         {
             this.ReloadAccounts();
